@@ -26,16 +26,16 @@ public class DmgEffect : EffectBase
         // Kills leftover fade and path tweens from a previous use. Otherwise they would keep
         // fighting the reset below.
         DOTween.Kill(DmgText);
-        DOTween.Kill(DmgText.cahedTransform);
+        DOTween.Kill(DmgText.cachedTransform);
 
-        DmgText.cahedTransform.localPosition = Vector3.zero;
+        DmgText.cachedTransform.localPosition = Vector3.zero;
         DmgText.color = Color.red;
         DmgText.CommitText(string.Format("-{0}", Dmg.ToString()));
         Points.Clear();
 
         // Path points are offsets from the text's start. Example: start (0,0) gives (0.2,0.47),
         // (0.6,0.77), (0.8,0.52), a rise then a drop.
-        Vector3 pivot = DmgText.cahedTransform.position;
+        Vector3 pivot = DmgText.cachedTransform.position;
         pivot.x += 0.2f;
         pivot.y += 0.47f;
         Points.Add(pivot);
@@ -48,7 +48,7 @@ public class DmgEffect : EffectBase
         pivot.y -= 0.25f;
         Points.Add(pivot);
 
-        DmgText.cahedTransform.DOPath(Points.ToArray(), 1.4f, PathType.CatmullRom, PathMode.Full3D, 10)
+        DmgText.cachedTransform.DOPath(Points.ToArray(), 1.4f, PathType.CatmullRom, PathMode.Full3D, 10)
             .SetEase(Ease.OutCubic);
 
         // The path runs 1.4s. Fading starts at 0.6s, so the text is gone at 1.6s, just after it
