@@ -11,6 +11,24 @@ namespace Start
         {
             Experiment<VisitorPattern>("VisitorPattern");
             Experiment<AbstractTest>("AbstractTest");
+            Engine.RegisterScene("SeqTest", () =>
+            {
+                var ob1 = Make<Transform>("OB1");
+                ob1.position = new Vector3(0, 2, 0);
+                Make<SeqTest>("SeqTest").OB1 = ob1;
+            });
+            Engine.RegisterScene("AlphaTest", () =>
+            {
+                var a = Make<AlphaTest>("AlphaTest");
+                a.gameObject.AddComponent<MeshRenderer>();
+                a.transform.localPosition = a.StartPos = new Vector2(-2, 0);
+                a.EndPos = new Vector2(2, 1);
+                a.Time = a.ScaleTime = 1;
+                a.EndScale = 2;
+                a.thisColor = new Color(1, 0, 0, 0.5f);
+            });
+            // Hidden at its start; each activation plays its clip until the clip ends.
+            Engine.RegisterScene("Tk2dAnimatorObject", () => Make<tk2dSpriteAnimator>("Tk2dAnimatorObject").gameObject.AddComponent<Tk2dAnimatorObject>());
         }
 
         /// <summary>An object named after the scene, carrying the script.</summary>

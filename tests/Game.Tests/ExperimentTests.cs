@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
 
@@ -31,6 +32,68 @@ namespace Game.Tests
             {
                 play.Load("AbstractTest");
                 Assert.Equal(new[] { "cc", "ffff" }, play.Log);
+            }
+        }
+
+        static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual); }
+
+        [Fact]
+        public void SeqTestPlayMovesXThenYThenOB1OneSecondEach()
+        {
+            using (var play = new Play())
+            {
+                play.Load("SeqTest");
+                var seq = Engine.FindAny("SeqTest").GetComponent<SeqTest>();
+                seq.Play();
+                Engine.RunFor(0.5f);
+                Near(new Vector3(2.25f, 0, 0), seq.transform.position);  // OutQuad, the ease a tween gets by default
+                Engine.RunFor(1f);
+                Near(new Vector3(3, 2.25f, 0), seq.transform.position);
+                Near(new Vector3(0, 2, 0), seq.OB1.position);
+                Engine.RunFor(1.5f);
+                Near(new Vector3(3, 3, 0), seq.transform.position);
+                Near(new Vector3(7, 2, 0), seq.OB1.position);
+            }
+        }
+
+        [Fact]
+        public void AlphaTestMoveYoyosBetweenItsPositionsAndScalesAndTintsItsOwnMaterial()
+        {
+            using (var play = new Play())
+            {
+                play.Load("AlphaTest");
+                var a = Engine.FindAny("AlphaTest").GetComponent<AlphaTest>();
+                a.Move();
+                Engine.RunFor(0.5f);
+                Near(Vector3.Lerp(a.StartPos, a.EndPos, 1 - 1 / 32f), a.transform.localPosition);  // OutExpo at half time
+                Engine.RunFor(0.5f);
+                Near(a.EndPos, a.transform.localPosition);
+                Near(Vector3.one * 2, a.transform.localScale);
+                Engine.RunFor(1f);
+                Near(a.StartPos, a.transform.localPosition);
+                Near(Vector3.one, a.transform.localScale);
+                Engine.RunFor(1f);
+                Near(a.EndPos, a.transform.localPosition);
+                Assert.Equal(a.thisColor, a.Ren.material.color);
+            }
+        }
+
+        [Fact]
+        public void Tk2dAnimatorObjectPlaysItsClipWhenEnabledAndHidesWhenItEnds()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Tk2dAnimatorObject");
+                var go = Engine.FindAny("Tk2dAnimatorObject");
+                Assert.False(go.activeSelf);
+                for (int i = 0; i < 2; i++)
+                {
+                    go.SetActive(true);
+                    Engine.RunFor(tk2dSpriteAnimationClip.PlaceholderLength - 0.1f);
+                    Assert.True(go.activeSelf);
+                    Engine.RunFor(0.2f);
+                    Assert.False(go.activeSelf);
+                }
             }
         }
     }
