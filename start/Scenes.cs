@@ -11,6 +11,15 @@ namespace Start
         {
             Experiment<VisitorPattern>("VisitorPattern");
             Experiment<AbstractTest>("AbstractTest");
+            Engine.RegisterScene("NGUIBasicButton", NGUIBasicButtonScene);
+        }
+
+        /// <summary>An NGUIBasicButton wired to a card list row: a click counts one more copy on the row.</summary>
+        static void NGUIBasicButtonScene()
+        {
+            var row = Make<CardListItem>("CardListItem");
+            foreach (var label in new[] { "Name", "Rank", "Count" }) Make<UILabel>(label, row.transform);
+            Make<NGUIBasicButton>("NGUIBasicButton").OnClickMethod = new EventDelegate(row, "AddCount");
         }
 
         /// <summary>An object named after the scene, carrying the script.</summary>
