@@ -29,6 +29,15 @@ namespace Start
             });
             // Hidden at its start; each activation plays its clip until the clip ends.
             Engine.RegisterScene("Tk2dAnimatorObject", () => Make<tk2dSpriteAnimator>("Tk2dAnimatorObject").gameObject.AddComponent<Tk2dAnimatorObject>());
+            Engine.RegisterScene("NGUIBasicButton", NGUIBasicButtonScene);
+        }
+
+        /// <summary>An NGUIBasicButton wired to a card list row: a click counts one more copy on the row.</summary>
+        static void NGUIBasicButtonScene()
+        {
+            var row = Make<CardListItem>("CardListItem");
+            foreach (var label in new[] { "Name", "Rank", "Count" }) Make<UILabel>(label, row.transform);
+            Make<NGUIBasicButton>("NGUIBasicButton").OnClickMethod = new EventDelegate(row, "AddCount");
         }
 
         /// <summary>An object named after the scene, carrying the script.</summary>
