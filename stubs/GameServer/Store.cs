@@ -471,7 +471,7 @@ namespace Server
             User u = U(userKey, userID);
             var rows = Scenarios.Where(s => s.EpisodeID == episodeID).OrderBy(s => s.ID)
                 .Select(s => new { s, c = Clears.FirstOrDefault(p => p.UserID == u.ID && p.TaskID == s.ID) }).ToList();
-            var open = rows.Where(r => r.c != null).Concat(rows.Where(r => r.c == null).Take(1));
+            var open = rows.Where(r => r.c != null).Concat(rows.Where(r => r.c == null).Take(1)).OrderBy(r => r.s.ID);
             return Ds(T(open.Select(r => new { ScenarioID = r.s.ID, r.s.ScenarioType, ClearCount = r.c == null ? 0 : r.c.Count, ClearRank = r.c == null ? 0 : r.c.Rank })));
         }
 
@@ -841,8 +841,7 @@ namespace Server
             Gift g = Gifts.FirstOrDefault(x => x.UserID == u.ID && x.ID == userGiftBoxID);
             if (g == null) return R(Fail);
             Gifts.Remove(g);
-            if (g.ItemType == Card || g.ItemType == Champion || g.ItemType == Gem || g.ItemType == Powder || g.ItemType == Ticket || g.ItemType == SkinItem || g.ItemType == Icon)
-                Give(u, g.ItemType, g.ItemID, g.ItemCount, g.Subject);
+            if (g.ItemType >= Card && g.ItemType <= Champion) Give(u, g.ItemType, g.ItemID, g.ItemCount, g.Subject);
             return R(Ok);
         }
 
