@@ -61,9 +61,9 @@ namespace PlayService {
         
         /// <remarks/>
         public PlayService() {
-            // Every instance starts with this fixed endpoint. Assign Url before issuing calls to
+            // Every instance starts at the server address setting. Assign Url before issuing calls to
             // target another server; calls already in flight keep the address they started with.
-            this.Url = "http://203.0.113.10/SOUW/PlayService.asmx";
+            this.Url = GameSettings.ServerUrl + "SOUW/PlayService.asmx";
         }
         
         /// <remarks/>

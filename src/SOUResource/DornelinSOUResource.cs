@@ -40,9 +40,9 @@ namespace SOUResource {
         
         public DornelinSOUResource()
             : base() {
-            // The default endpoint is fixed here. Callers can assign Url after construction to
+            // The default endpoint is under the server address setting. Callers can assign Url after construction to
             // point at another host before issuing any call.
-            this.Url = "http://203.0.113.10/SOUW/Resource.asmx";
+            this.Url = GameSettings.ServerUrl + "SOUW/Resource.asmx";
         }
 
         public event GetPlatformInfoListCompletedEventHandler GetPlatformInfoListCompleted;

@@ -39,13 +39,13 @@ namespace UserService {
         private void OnCheckUserSessionCompleted(object arg) {
             // When no handler is attached, the completion is dropped without notice. That includes
             // any fault or transport error raised by the call.
-            if ((this.dwv != null)) {
+            if ((this.CheckUserSessionCompleted != null)) {
                 // The base class always passes InvokeCompletedEventArgs to this callback, so the
                 // cast holds on this path.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are handed to the handler here and not thrown. A handler has
                 // to check them before using the result.
-                this.dwv(this, new CheckUserSessionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CheckUserSessionCompleted(this, new CheckUserSessionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -123,9 +123,9 @@ namespace UserService {
         
         private void OnUpdateUsersGiftBoxCompleted(object arg) {
             // Without a handler, the gift-box result and any error are discarded.
-            if ((this.dww != null)) {
+            if ((this.UpdateUsersGiftBoxCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dww(this, new UpdateUsersGiftBoxCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateUsersGiftBoxCompleted(this, new UpdateUsersGiftBoxCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -171,9 +171,9 @@ namespace UserService {
         }
         
         private void OnCheckMiniIconByUserCompleted(object arg) {
-            if ((this.dwx != null)) {
+            if ((this.CheckMiniIconByUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dwx(this, new CheckMiniIconByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CheckMiniIconByUserCompleted(this, new CheckMiniIconByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -223,9 +223,9 @@ namespace UserService {
         }
         
         private void OnUpdateMiniIconByUserCompleted(object arg) {
-            if ((this.dwy != null)) {
+            if ((this.UpdateMiniIconByUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dwy(this, new UpdateMiniIconByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateMiniIconByUserCompleted(this, new UpdateMiniIconByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -271,9 +271,9 @@ namespace UserService {
         }
         
         private void OnApplyBasicValueByUserCompleted(object arg) {
-            if ((this.dwz != null)) {
+            if ((this.ApplyBasicValueByUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dwz(this, new ApplyBasicValueByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ApplyBasicValueByUserCompleted(this, new ApplyBasicValueByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -315,9 +315,9 @@ namespace UserService {
         }
         
         private void OnCheckUserAchivementOfDontHaveCompleted(object arg) {
-            if ((this.dxa != null)) {
+            if ((this.CheckUserAchivementOfDontHaveCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxa(this, new CheckUserAchivementOfDontHaveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CheckUserAchivementOfDontHaveCompleted(this, new CheckUserAchivementOfDontHaveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -364,9 +364,9 @@ namespace UserService {
         }
         
         private void OnCreateUserInfoCompleted(object arg) {
-            if ((this.dxb != null)) {
+            if ((this.CreateUserInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxb(this, new CreateUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateUserInfoCompleted(this, new CreateUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -409,9 +409,9 @@ namespace UserService {
         }
         
         private void OnInsertUserLanguageCompleted(object arg) {
-            if ((this.dxc != null)) {
+            if ((this.InsertUserLanguageCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxc(this, new InsertUserLanguageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertUserLanguageCompleted(this, new InsertUserLanguageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -465,9 +465,9 @@ namespace UserService {
         }
         
         private void OnUpdateUserInfoCompleted(object arg) {
-            if ((this.dxd != null)) {
+            if ((this.UpdateUserInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxd(this, new UpdateUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateUserInfoCompleted(this, new UpdateUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -506,9 +506,9 @@ namespace UserService {
         }
         
         private void OnGetUserInfoCompleted(object arg) {
-            if ((this.dxe != null)) {
+            if ((this.GetUserInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxe(this, new GetUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetUserInfoCompleted(this, new GetUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -550,9 +550,9 @@ namespace UserService {
         }
         
         private void OnSearchUserOfNickNameForFriendListCompleted(object arg) {
-            if ((this.dxf != null)) {
+            if ((this.SearchUserOfNickNameForFriendListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxf(this, new SearchUserOfNickNameForFriendListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SearchUserOfNickNameForFriendListCompleted(this, new SearchUserOfNickNameForFriendListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -613,9 +613,9 @@ namespace UserService {
         }
 
         private void OnInsertUserAuthCompleted(object arg) {
-            if ((this.dxg != null)) {
+            if ((this.InsertUserAuthCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxg(this, new InsertUserAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertUserAuthCompleted(this, new InsertUserAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -671,9 +671,9 @@ namespace UserService {
         }
 
         private void OnUpdateUserAuthCompleted(object arg) {
-            if ((this.dxh != null)) {
+            if ((this.UpdateUserAuthCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxh(this, new UpdateUserAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateUserAuthCompleted(this, new UpdateUserAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -39,7 +39,7 @@ namespace UserService {
         /// <remarks/>
         public void InsertUserInviteAsync(string userKey, long userID, long buddyID, string nickName, object userState) {
             // Created once, so every call of this operation shares one callback that dispatches to
-            // the dxw handler.
+            // the InsertUserInviteCompleted handler.
             if ((this.InsertUserInviteOperationCompleted == null)) {
                 this.InsertUserInviteOperationCompleted = new System.Threading.SendOrPostCallback(this.OnInsertUserInviteCompleted);
             }
@@ -55,11 +55,11 @@ namespace UserService {
         private void OnInsertUserInviteCompleted(object arg) {
             // The handler is read at completion time, not at call time. A handler attached after
             // the call started still receives the result.
-            if ((this.dxw != null)) {
+            if ((this.InsertUserInviteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are copied over unchanged, so the handler must check Error
                 // before using the result.
-                this.dxw(this, new InsertUserInviteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertUserInviteCompleted(this, new InsertUserInviteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -133,13 +133,13 @@ namespace UserService {
         }
         
         private void OnUpdateUserInviteCompleted(object arg) {
-            // With no handler attached to dxx, the result and any Error are dropped and no
+            // With no handler attached to UpdateUserInviteCompleted, the result and any Error are dropped and no
             // exception is raised.
-            if ((this.dxx != null)) {
+            if ((this.UpdateUserInviteCompleted != null)) {
                 // InvokeAsync always hands its completion callback an InvokeCompletedEventArgs, so
                 // this cast holds for calls started above.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxx(this, new UpdateUserInviteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateUserInviteCompleted(this, new UpdateUserInviteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -190,10 +190,10 @@ namespace UserService {
         }
         
         private void OnGetUserInviteListCompleted(object arg) {
-            // Without a handler on dxy, the list and any error are discarded.
-            if ((this.dxy != null)) {
+            // Without a handler on GetUserInviteListCompleted, the list and any error are discarded.
+            if ((this.GetUserInviteListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxy(this, new GetUserInviteListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetUserInviteListCompleted(this, new GetUserInviteListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -242,10 +242,10 @@ namespace UserService {
         }
         
         private void OnGetUserInvitedListCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dxz.
-            if ((this.dxz != null)) {
+            // Completion is dropped when no handler is attached to GetUserInvitedListCompleted.
+            if ((this.GetUserInvitedListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dxz(this, new GetUserInvitedListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetUserInvitedListCompleted(this, new GetUserInvitedListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -291,10 +291,10 @@ namespace UserService {
         }
         
         private void OnSuggestUserListForInvietCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dya.
-            if ((this.dya != null)) {
+            // Completion is dropped when no handler is attached to SuggestUserListForInvietCompleted.
+            if ((this.SuggestUserListForInvietCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dya(this, new SuggestUserListForInvietCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SuggestUserListForInvietCompleted(this, new SuggestUserListForInvietCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -341,10 +341,10 @@ namespace UserService {
         }
         
         private void OnUserOnlineUpdateCompleted(object arg) {
-            // Completion and any error are dropped when no handler is attached to dyb.
-            if ((this.dyb != null)) {
+            // Completion and any error are dropped when no handler is attached to UserOnlineUpdateCompleted.
+            if ((this.UserOnlineUpdateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyb(this, new UserOnlineUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UserOnlineUpdateCompleted(this, new UserOnlineUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -393,10 +393,10 @@ namespace UserService {
         }
         
         private void OnInsertUserDeckCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dyc.
-            if ((this.dyc != null)) {
+            // Completion is dropped when no handler is attached to InsertUserDeckCompleted.
+            if ((this.InsertUserDeckCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyc(this, new InsertUserDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertUserDeckCompleted(this, new InsertUserDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -450,10 +450,10 @@ namespace UserService {
         }
         
         private void OnInsertUserDeckAndSetCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dyd.
-            if ((this.dyd != null)) {
+            // Completion is dropped when no handler is attached to InsertUserDeckAndSetCompleted.
+            if ((this.InsertUserDeckAndSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyd(this, new InsertUserDeckAndSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertUserDeckAndSetCompleted(this, new InsertUserDeckAndSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -513,10 +513,10 @@ namespace UserService {
         }
         
         private void OnUpdateUserDeckAndSetCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dye.
-            if ((this.dye != null)) {
+            // Completion is dropped when no handler is attached to UpdateUserDeckAndSetCompleted.
+            if ((this.UpdateUserDeckAndSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dye(this, new UpdateUserDeckAndSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateUserDeckAndSetCompleted(this, new UpdateUserDeckAndSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -562,10 +562,10 @@ namespace UserService {
         }
         
         private void OnGetUserDeckListByUserCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dyf.
-            if ((this.dyf != null)) {
+            // Completion is dropped when no handler is attached to GetUserDeckListByUserCompleted.
+            if ((this.GetUserDeckListByUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyf(this, new GetUserDeckListByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetUserDeckListByUserCompleted(this, new GetUserDeckListByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -614,10 +614,10 @@ namespace UserService {
         }
         
         private void OnDeleteUserDeckAndSetCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dyg.
-            if ((this.dyg != null)) {
+            // Completion is dropped when no handler is attached to DeleteUserDeckAndSetCompleted.
+            if ((this.DeleteUserDeckAndSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyg(this, new DeleteUserDeckAndSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteUserDeckAndSetCompleted(this, new DeleteUserDeckAndSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -670,10 +670,10 @@ namespace UserService {
         }
         
         private void OnInsertUserDeckSetCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dyh.
-            if ((this.dyh != null)) {
+            // Completion is dropped when no handler is attached to InsertUserDeckSetCompleted.
+            if ((this.InsertUserDeckSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyh(this, new InsertUserDeckSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertUserDeckSetCompleted(this, new InsertUserDeckSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -732,10 +732,10 @@ namespace UserService {
         }
         
         private void OnUpdatetUserDeckSetCompleted(object arg) {
-            // Completion is dropped when no handler is attached to dyi.
-            if ((this.dyi != null)) {
+            // Completion is dropped when no handler is attached to UpdatetUserDeckSetCompleted.
+            if ((this.UpdatetUserDeckSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dyi(this, new UpdatetUserDeckSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdatetUserDeckSetCompleted(this, new UpdatetUserDeckSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -4,9 +4,6 @@ namespace UserService {
     using System.ComponentModel;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
-    [System.Web.Services.WebServiceBindingAttribute(Name = "Dornelin_x0020_SOU_x0020_UserSoap", Namespace = "http://game-service.example/")]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class DornelinSOUUser : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <summary>
@@ -230,10 +227,10 @@ namespace UserService {
         /// own value.
         /// </summary>
         public DornelinSOUUser() {
-            // The address is fixed here, so a build only reaches another server if Url is
-            // reassigned at run time. Any replacement must be a full absolute URL to the .asmx
+            // The host comes from the server address setting (GameSettings.ServerUrl); Url can
+            // still be reassigned at run time. Any replacement must be a full absolute URL to the .asmx
             // endpoint, because the SOAP request is posted to exactly this string.
-            this.Url = "http://203.0.113.10/SOUW/UserService.asmx";
+            this.Url = GameSettings.ServerUrl + "SOUW/UserService.asmx";
         }
 
         /// <summary>

@@ -42,9 +42,9 @@ namespace UserService {
         }
         
         private void OnGetUsersRankingDataCompleted(object arg) {
-            if ((this.dzz != null)) {
+            if ((this.GetUsersRankingDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dzz(this, new GetUsersRankingDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetUsersRankingDataCompleted(this, new GetUsersRankingDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -84,9 +84,9 @@ namespace UserService {
     }
     
     private void OnGetUsersRankingDataOfTopRankerCompleted(object arg) {
-        if ((this.eaa != null)) {
+        if ((this.GetUsersRankingDataOfTopRankerCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eaa(this, new GetUsersRankingDataOfTopRankerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUsersRankingDataOfTopRankerCompleted(this, new GetUsersRankingDataOfTopRankerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -129,9 +129,9 @@ namespace UserService {
     }
     
     private void OnGetUserRankOfSearchCompleted(object arg) {
-        if ((this.eab != null)) {
+        if ((this.GetUserRankOfSearchCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eab(this, new GetUserRankOfSearchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUserRankOfSearchCompleted(this, new GetUserRankOfSearchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -171,9 +171,9 @@ namespace UserService {
     }
     
     private void OnGetUserRankRecordListCompleted(object arg) {
-        if ((this.eac != null)) {
+        if ((this.GetUserRankRecordListCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eac(this, new GetUserRankRecordListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUserRankRecordListCompleted(this, new GetUserRankRecordListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -216,9 +216,9 @@ namespace UserService {
     }
     
     private void OnInsertUserRecommendRegistCompleted(object arg) {
-        if ((this.ead != null)) {
+        if ((this.InsertUserRecommendRegistCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.ead(this, new InsertUserRecommendRegistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.InsertUserRecommendRegistCompleted(this, new InsertUserRecommendRegistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -258,9 +258,9 @@ namespace UserService {
     }
     
     private void OnGetUserRecommendDataCompleted(object arg) {
-        if ((this.eae != null)) {
+        if ((this.GetUserRecommendDataCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eae(this, new GetUserRecommendDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUserRecommendDataCompleted(this, new GetUserRecommendDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -303,9 +303,9 @@ namespace UserService {
     }
     
     private void OnInsertUserMountinDataCompleted(object arg) {
-        if ((this.eaf != null)) {
+        if ((this.InsertUserMountinDataCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eaf(this, new InsertUserMountinDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.InsertUserMountinDataCompleted(this, new InsertUserMountinDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -348,9 +348,9 @@ namespace UserService {
     }
     
     private void OnUpdateUserMountinDataCompleted(object arg) {
-        if ((this.eag != null)) {
+        if ((this.UpdateUserMountinDataCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eag(this, new UpdateUserMountinDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.UpdateUserMountinDataCompleted(this, new UpdateUserMountinDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -390,9 +390,9 @@ namespace UserService {
     }
     
     private void OnGetUserMountinDataOfUserCompleted(object arg) {
-        if ((this.eah != null)) {
+        if ((this.GetUserMountinDataOfUserCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eah(this, new GetUserMountinDataOfUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUserMountinDataOfUserCompleted(this, new GetUserMountinDataOfUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -432,9 +432,9 @@ namespace UserService {
     }
     
     private void OnGetUserMountinHighRankerCompleted(object arg) {
-        if ((this.eai != null)) {
+        if ((this.GetUserMountinHighRankerCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eai(this, new GetUserMountinHighRankerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUserMountinHighRankerCompleted(this, new GetUserMountinHighRankerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -477,9 +477,9 @@ namespace UserService {
     }
     
     private void OnUpdateMountinEventNoteByUserCompleted(object arg) {
-        if ((this.eaj != null)) {
+        if ((this.UpdateMountinEventNoteByUserCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eaj(this, new UpdateMountinEventNoteByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.UpdateMountinEventNoteByUserCompleted(this, new UpdateMountinEventNoteByUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -519,9 +519,9 @@ namespace UserService {
     }
     
     private void OnRanDomDefaultUserDeckCompleted(object arg) {
-        if ((this.eak != null)) {
+        if ((this.RanDomDefaultUserDeckCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.eak(this, new RanDomDefaultUserDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.RanDomDefaultUserDeckCompleted(this, new RanDomDefaultUserDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     }
