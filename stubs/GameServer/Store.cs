@@ -64,7 +64,7 @@ namespace Server
         public class Inquiry { public string Key = "", Sender = "", SnederPassword = "", Recipient = ""; }
         public class CardRules { public List<int> Units = new List<int>(), Magics = new List<int>(), Legends = new List<int>(); public int MakePowder, DismantlePowder, MinUnits, MinMagics; }
         public class Basics { public int Gems, Powder; public List<int> Icons = new List<int>(), Episodes = new List<int>(), Cards = new List<int>(); public Dictionary<int, int> Tickets = new Dictionary<int, int>(); }
-        public class Rules { public int ServerState, BattleWin, BattleLose, BattlePlus, RankWin, RankLose, Placement, RankRewardGems; public string MinVersion = "0", MeanTime = ""; }
+        public class Rules { public int ServerState, BattleWin, BattleLose, BattlePlus, RankWin, RankLose, Placement, RankRewardGems; public string MinVersion = "0.0", MeanTime = ""; }
 
         public long NextID;
         public List<User> Users = new List<User>();
@@ -660,12 +660,16 @@ namespace Server
 
         public DataSet CheckSouNoticeData() { return Ds(T(Notices.Select(n => new { n.ID, n.TitleKr, n.NoteKr, n.UpdateAct }))); }
 
+        static Version Three(Version v) { return new Version(v.Major, v.Minor, Math.Max(0, v.Build)); }
+
+        /// <summary>0 when open; the closed / maintenance state set in the data; 4002 for a version older than MinVersion.</summary>
         [OpResult]
         public Er CheckServerState(string deviceID, string version)
         {
             if (Rule.ServerState != Ok) return R(Rule.ServerState);
-            Version v, min = new Version(Rule.MinVersion + ".0");
-            return R(Version.TryParse(version, out v) && v < min ? 4002 : Ok);
+            Version v, min;
+            bool old = Version.TryParse(version, out v) && Version.TryParse(Rule.MinVersion, out min) && Three(v) < Three(min);
+            return R(old ? 4002 : Ok);
         }
 
         [OpResult]
