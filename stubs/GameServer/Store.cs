@@ -215,7 +215,7 @@ namespace Server
             if (u.Auths.Any(a => a.AuthID == authID)) return R(Registered);
             if (Users.Any(x => x != u && (x.NickName == nickName || x.Auths.Any(a => a.AuthID == authID)))) return R(Owned);
             u.Auths.Add(new Auth { Type = authType, AuthID = authID, Token = authToken, NickName = nickName, Url = profileURL });
-            if (u.NickName == "") u.NickName = nickName;
+            if (u.NickName == "") u.NickName = nickName ?? "";
             return R(Ok);
         }
 
