@@ -268,7 +268,7 @@ namespace UnityEngine
             {
                 var ev = e.Value;
                 if (ev.kind == Kind.Key) { keysDown.Add(ev.key); return; }
-                mousePosition = ev.pos;
+                mousePosition = new Vector3(ev.pos.x, ev.pos.y, 0f);
                 if (ev.kind == Kind.Down)
                 {
                     down = held = true;
