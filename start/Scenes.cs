@@ -29,12 +29,36 @@ namespace Start
             });
             // Hidden at its start; each activation plays its clip until the clip ends.
             Engine.RegisterScene("Tk2dAnimatorObject", () => Make<tk2dSpriteAnimator>("Tk2dAnimatorObject").gameObject.AddComponent<Tk2dAnimatorObject>());
+            Engine.RegisterScene("RxClickCheck", RxClickCheckScene);
+            Engine.RegisterScene("UtageUguiTitle", UtageUguiTitleScene);
         }
 
         /// <summary>An object named after the scene, carrying the script.</summary>
         static void Experiment<T>(string scene) where T : Component
         {
             Engine.RegisterScene(scene, () => Make<T>(scene));
+        }
+
+        /// <summary>RxClickCheck with the main camera it zooms and a box to click.</summary>
+        static void RxClickCheckScene()
+        {
+            var cam = Make<Camera>("Main Camera");
+            cam.tag = "MainCamera";
+            cam.transform.position = new Vector3(0, 0, -10);
+            Make<BoxCollider>("Cube").transform.position = new Vector3(120, 80, 0);
+            Make<RxClickCheck>("RxClickCheck");
+        }
+
+        /// <summary>The title with the project settings' boot and the views it opens, closed.</summary>
+        static void UtageUguiTitleScene()
+        {
+            Make<BootCustomProjectSetting>("BootCustomProjectSetting").CustomProjectSetting = ScriptableObject.CreateInstance<Utage.CustomProjectSetting>();
+            var title = Make<UtageUguiTitle>("Title");
+            title.mainGame = Make<UtageUguiMainGame>("MainGame");
+            title.load = Make<UtageUguiSaveLoad>("SaveLoad");
+            title.config = Make<UtageUguiConfig>("Config");
+            title.gallery = Make<UtageUguiGallery>("Gallery");
+            foreach (var view in new Utage.UguiView[] { title.mainGame, title.load, title.config, title.gallery }) view.gameObject.SetActive(false);
         }
 
         /// <summary>The one helper scenes and prefabs are built with: a named object with a component, under an optional parent.</summary>

@@ -96,5 +96,36 @@ namespace Game.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RxClickCheckLogsEachPressAndReleaseAndTogglesTheZoom()
+        {
+            using (var play = new Play())
+            {
+                play.Load("RxClickCheck");
+                GameConsole.Click(GameObject.Find("Cube"));
+                Assert.Equal(new[] { "(120.0, 80.0, 0.0) : (120.0, 80.0, 0.0)" }, play.Log);
+                Engine.RunFor(0.5f);
+                Assert.Equal(40f, Camera.main.fieldOfView, 3);
+                GameConsole.Click(GameObject.Find("Cube"));
+                Engine.RunFor(0.5f);
+                Assert.Equal(2, play.Log.Count);
+                Assert.Equal(60f, Camera.main.fieldOfView, 3);
+            }
+        }
+
+        [Fact]
+        public void UtageUguiTitleStartClosesTheTitleAndOpensTheMainGame()
+        {
+            using (var play = new Play())
+            {
+                play.Load("UtageUguiTitle");
+                GameConsole.Call(GameObject.Find("Title"), "OnTapStart", new string[0]);
+                Assert.False(Engine.FindAny("Title").activeSelf);
+                Assert.True(Engine.FindAny("MainGame").activeSelf);
+                Assert.False(Engine.FindAny("SaveLoad").activeSelf);
+                Assert.Same(Object.FindObjectOfType<BootCustomProjectSetting>().CustomProjectSetting, Utage.CustomProjectSetting.Instance);
+            }
+        }
     }
 }
