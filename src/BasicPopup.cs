@@ -269,7 +269,7 @@ public class BasicPopup : MonoBehaviour {
 	}
 
 	public BasicPopup UpdateFont(LanguageType type) {
-		if (type != LanguageType.English) {
+		if (type != LanguageType.EN) {
 			StaticManager.LANGUAGE = type;
 			Title.trueTypeFont = LocalizeManager.GetFont(LocalizeManager.FontUseType.Basic);
 			InnerText.trueTypeFont = LocalizeManager.GetFont(LocalizeManager.FontUseType.Basic);

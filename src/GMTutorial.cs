@@ -204,7 +204,7 @@ public class GMTutorial : GM {
     {
         yield return StartCoroutine( TouchCheck() );
 
-        TutoUnitPanel.cacehdGameObject.SetActive( false );
+        TutoUnitPanel.cachedGameObject.SetActive( false );
         SwapButton.gameObject.SetActive( false );
 
         yield return StartCoroutine( CreateUnit(
@@ -244,7 +244,7 @@ public class GMTutorial : GM {
 
         yield return new WaitForSeconds( 1f );
 
-        TutoUnitPanel.cacehdGameObject.SetActive( true );
+        TutoUnitPanel.cachedGameObject.SetActive( true );
         TutoUnitPanel.ThisCollider.enabled = false;
         yield return StartCoroutine( DropCheck() );
 
@@ -281,7 +281,7 @@ public class GMTutorial : GM {
         yield return StartCoroutine( TouchCheck() );
 
         TurnButton.SetState( global::TurnButton.State.Battle , false );
-        TutoUnitPanel.cacehdGameObject.SetActive( false );
+        TutoUnitPanel.cachedGameObject.SetActive( false );
         TutoUnitPanel.OnNext();
         TurnButton.SetState( global::TurnButton.State.Unit , false );
         CurTurn = false;
@@ -298,7 +298,7 @@ public class GMTutorial : GM {
             DataManager.Inst.GetCardData( 62 ).ToCopy() , FieldManager.Inst.TopUnitField[4] , true ) );
         yield return new WaitForSeconds( 0.7f );
 
-        TutoUnitPanel.cacehdGameObject.SetActive( true );
+        TutoUnitPanel.cachedGameObject.SetActive( true );
 
         yield return StartCoroutine( TutoPage.CoNextPage( "소환" ) );
 
@@ -308,7 +308,7 @@ public class GMTutorial : GM {
 
         yield return StartCoroutine( TouchCheck() );
 
-        TutoUnitPanel.cacehdGameObject.SetActive( false );
+        TutoUnitPanel.cachedGameObject.SetActive( false );
         TutoUnitPanel.OnNext();
 
         TurnButton.SetState( global::TurnButton.State.Battle , false );
@@ -332,7 +332,7 @@ public class GMTutorial : GM {
 
         BattleHighlight.AllDisable();
 
-        TutoUnitPanel.cacehdGameObject.SetActive( true );
+        TutoUnitPanel.cachedGameObject.SetActive( true );
 
         yield return StartCoroutine( TutoPage.CoNextPage( "전투 결과" ) );
         yield return StartCoroutine( TutoPage.CoNextPage( "10" ) );
@@ -348,7 +348,7 @@ public class GMTutorial : GM {
 
         yield return StartCoroutine( TouchCheck() );
 
-        TutoUnitPanel.cacehdGameObject.SetActive( false );
+        TutoUnitPanel.cachedGameObject.SetActive( false );
         TutoUnitPanel.OnNext();
 
         yield return new WaitForSeconds( 0.5f );
@@ -378,7 +378,7 @@ public class GMTutorial : GM {
 
         yield return StartCoroutine( UnitHandController.Draw( queue , 4 ) );
 
-        TutoUnitPanel.cacehdGameObject.SetActive( true );
+        TutoUnitPanel.cachedGameObject.SetActive( true );
 
         yield return StartCoroutine( TutoPage.CoNextPage( "MyTurn 회복" ) );
         yield return StartCoroutine( TutoPage.CoNextPage( " " ) );
@@ -408,11 +408,11 @@ public class GMTutorial : GM {
         yield return StartCoroutine( TouchCheck() );
 
         TurnButton.SetState( global::TurnButton.State.Battle , false );
-        TutoUnitPanel.cacehdGameObject.SetActive( false );
+        TutoUnitPanel.cachedGameObject.SetActive( false );
         TutoUnitPanel.OnNext();
 
         yield return StartCoroutine( BattleProcess() );
-        TutoUnitPanel.cacehdGameObject.SetActive( true );
+        TutoUnitPanel.cachedGameObject.SetActive( true );
 
         yield return StartCoroutine( TutoPage.CoNextPage( "16" ) );
         yield return StartCoroutine( TutoPage.CoNextPage( "17" ) );

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Magic;
 using UnityEngine;
 using System;
-using Model;
 using UniRx;
 using BitStrap;
 

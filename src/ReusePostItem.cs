@@ -1,5 +1,4 @@
 using UnityEngine;
-using Network;
 
 /// <summary>
 /// One reusable mailbox row; UpdateData rebinds it to whatever gift the scroll view assigns, so

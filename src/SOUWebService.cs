@@ -11,7 +11,6 @@ using FullInspector;
 using UniRx;
 using UniRx.Triggers;
 using UnionAssets.FLE;
-using UnityEngine.UI;
 using DG.Tweening;
 
 public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer>

@@ -67,7 +67,7 @@ namespace DG.Tweening
     {
         internal float duration;
         internal override float Length { get { return duration; } }
-        internal abstract void From(bool isRelative);
+        internal abstract void ApplyFrom(bool isRelative);
 
         internal static float Evaluate(Ease ease, float t)
         {
@@ -114,7 +114,7 @@ namespace DG.Tweening
         internal override void Apply(float time) { setter(lerp(start, end, Evaluate(ease, duration > 0 ? time / duration : 1f))); }
 
         /// <summary>Jumps to the given value now and tweens back to the current one.</summary>
-        internal override void From(bool isRelative)
+        internal override void ApplyFrom(bool isRelative)
         {
             T now = getter();
             T from = isRelative ? Ops<T>.add(now, end) : end;
@@ -243,7 +243,7 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
         public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
         public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.relative = isRelative; return t; }
-        public static T From<T>(this T t, bool isRelative = false) where T : Tweener { t.From(isRelative); return t; }
+        public static T From<T>(this T t, bool isRelative = false) where T : Tweener { t.ApplyFrom(isRelative); return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { t.onStart = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
     }

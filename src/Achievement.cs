@@ -1,0 +1,12 @@
+/// <summary>
+/// Achievements.
+/// </summary>
+public class Achievement
+{
+	public enum SortType
+	{
+		LOCK,
+		UNLOCK,
+		OPEN
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A map node.
+/// </summary>
+public class Node : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The ranking list.
+/// </summary>
+public class RankingView : BaseView<RankingView, UserRankData, RankingItem>
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The nodes of an episode's map.
+/// </summary>
+public class SOUNodeManager : MonoBehaviour
+{
+}
