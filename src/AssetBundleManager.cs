@@ -1,8 +1,9 @@
-using System;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Loads assets out of the game's asset bundles by bundle and asset name.
+/// Assets of the game's asset bundles by bundle and asset name: "name.unity3d", "asset" is the
+/// resource "name/asset" (prefabs the start registers; art is a blank placeholder).
 /// </summary>
 public class AssetBundleManager
 {
@@ -17,8 +18,8 @@ public class AssetBundleManager
 		}
 	}
 
-	public T GetAsset<T>(string bundle, string name) where T : UnityEngine.Object
+	public T GetAsset<T>(string bundle, string name) where T : Object
 	{
-		throw new NotImplementedException();
+		return Resources.Load<T>(Path.GetFileNameWithoutExtension(bundle) + "/" + name);
 	}
 }

@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using CardTypes;
 using UnityEngine;
+using UnityEngine.Headless;
 
 /// <summary>
-/// The game's data: card table by serial number or name, scene loading, the player's current
-/// episode/stage selection and work queued for the main thread.
+/// The game's data: the card table by serial number, scene loading, the player's current
+/// episode/stage selection and work handed to the main thread.
 /// </summary>
 public class DataManager
 {
@@ -20,6 +23,9 @@ public class DataManager
 		}
 	}
 
+	// The shipped card table (Data/Cards.txt beside the program) by serial number.
+	Dictionary<int, CardData> CardTable = new Dictionary<int, CardData>();
+	// "skinid_N" -> the serial number of the card the skin is drawn for.
 	public Dictionary<string, string> CardResourceName = new Dictionary<string, string>();
 	public Stack<Action> BackProcessStack = new Stack<Action>();
 	public bool IsBackProcessLock;
@@ -31,33 +37,109 @@ public class DataManager
 	public int CurrentNodeValue;
 	public bool IsSingleClear;
 
+	DataManager()
+	{
+		foreach (Dictionary<string, string> row in ReadTable("Cards"))
+		{
+			CardData data = new CardData();
+			foreach (KeyValuePair<string, string> cell in row)
+			{
+				if (cell.Key == "skins")
+				{
+					foreach (string id in cell.Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+						CardResourceName["skinid_" + id] = row["sn"];
+					continue;
+				}
+				var field = typeof(CardData).GetField(cell.Key);
+				field.SetValue(data, ParseCell(field.FieldType, cell.Value));
+			}
+			CardTable[data.sn] = data;
+		}
+	}
+
+	/// <summary>A cell of a table: a number, an enum value by name, numbers (or AbilityType names)
+	/// separated by commas, or text.</summary>
+	static object ParseCell(Type type, string text)
+	{
+		if (type == typeof(int))
+			return int.Parse(text, CultureInfo.InvariantCulture);
+		if (type.IsEnum)
+			return Enum.Parse(type, text);
+		if (type == typeof(int[]))
+			return Array.ConvertAll(text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries),
+				s => (int)Enum.Parse(typeof(AbilityType), s));
+		return text;
+	}
+
+	/// <summary>
+	/// Reads a data table shipped beside the program (Data/NAME.txt): tab-separated lines under a
+	/// header line of column names; empty lines and lines starting with '#' are skipped.
+	/// </summary>
+	public static List<Dictionary<string, string>> ReadTable(string name)
+	{
+		var rows = new List<Dictionary<string, string>>();
+		string[] header = null;
+		foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name + ".txt")))
+		{
+			if (line.Length == 0 || line.StartsWith("#"))
+				continue;
+			string[] cells = line.Split('\t');
+			if (header == null)
+			{
+				header = cells;
+				continue;
+			}
+			var row = new Dictionary<string, string>();
+			for (int i = 0; i < header.Length; i++)
+				row[header[i]] = i < cells.Length ? cells[i] : "";
+			rows.Add(row);
+		}
+		return rows;
+	}
+
+	/// <summary>The table's card (null for a number it lacks); callers copy it (ToCopy) before changing it.</summary>
 	public CardData GetCardData(int sn)
 	{
-		throw new NotImplementedException();
+		CardData data;
+		CardTable.TryGetValue(sn, out data);
+		return data;
 	}
 
 	public CardData GetCardData(string sn)
 	{
-		throw new NotImplementedException();
+		return GetCardData(int.Parse(sn, CultureInfo.InvariantCulture));
 	}
 
+	/// <summary>
+	/// Loads the scene in the background. isFade asks for the loading fade, which only draws:
+	/// the scene loads the same either way.
+	/// </summary>
 	public void AsyncLoadScene(string name, bool isFade = true)
 	{
-		throw new NotImplementedException();
+		Application.LoadLevelAsync(name);
 	}
 
+	/// <summary>Whether the player has the gems for the price.</summary>
 	public bool CheckUesGemStone(int price)
 	{
-		throw new NotImplementedException();
+		return SOUWebService.Inst.MyData.GemStone >= price;
 	}
 
+	/// <summary>
+	/// Runs work from a background thread on the main thread. Work for a named scene touches that
+	/// scene's objects, so it is dropped when another scene is loaded by the time it runs; work
+	/// for an empty name runs in any scene.
+	/// </summary>
 	public static void EnqueueMainThreadWork(string sceneName, Action work)
 	{
-		throw new NotImplementedException();
+		Engine.Post(() => {
+			if (string.IsNullOrEmpty(sceneName) || Application.loadedLevelName == sceneName)
+				work();
+		});
 	}
 
 	public static void LoadWebView(string url)
 	{
-		throw new NotImplementedException();
+		Application.OpenURL(url);
 	}
 }

@@ -3,7 +3,7 @@
 /// </summary>
 public class InGameText
 {
-	public static string POPUP_POST_TITLE = "";
-	public static string POPUP_GEM = "";
-	public static string POPUP_POWDER = "";
+	public const string POPUP_POST_TITLE = "우편함";
+	public const string POPUP_GEM = "원석 {0}개를 받았습니다.";
+	public const string POPUP_POWDER = "가루 {0}개를 받았습니다.";
 }

@@ -1,4 +1,3 @@
-using System;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
@@ -8,27 +7,34 @@ using UnityEngine;
 /// </summary>
 public static class StaticManager
 {
-	public static LanguageType LANGUAGE = LanguageType.KR;
+	public const string LINK_MAINTENANCE = "http://maintenance.example/notice";
 	public static bool IsOnlineBattle;
-	public const string LINK_MAINTENANCE = "";
+
+	/// <summary>The player's language, kept in PlayerPrefs so a change outlives the restart that follows it.</summary>
+	public static LanguageType LANGUAGE
+	{
+		get { return (LanguageType)PlayerPrefs.GetInt("LANGUAGE", (int)LanguageType.KR); }
+		set { PlayerPrefs.SetInt("LANGUAGE", (int)value); }
+	}
 
 	public static Sprite GetNguiMiniCard(string sn)
 	{
-		throw new NotImplementedException();
+		return AssetBundleManager.Inst.GetAsset<Sprite>("minicard.unity3d", sn);
 	}
 
 	public static Sprite GetProfileIcon(string id)
 	{
-		throw new NotImplementedException();
+		return AssetBundleManager.Inst.GetAsset<Sprite>("profileicon.unity3d", id);
 	}
 
 	public static void DOTMProColor(TextMeshPro text, Color color, float duration)
 	{
-		throw new NotImplementedException();
+		DOTween.To(() => text.color, c => text.color = c, color, duration).SetTarget(text);
 	}
 
+	/// <summary>Fades an NGUI widget or panel to the alpha; the tween's target is the widget.</summary>
 	public static Tweener DONguiFade<T>(this T target, float endValue, float duration) where T : UIRect
 	{
-		throw new NotImplementedException();
+		return DOTween.To(() => target.alpha, a => target.alpha = a, endValue, duration).SetTarget(target);
 	}
 }

@@ -1,12 +1,10 @@
-using System;
-
 namespace StringExtension
 {
 	public static class StringExtension
 	{
 		public static string SimpleFormat(string format, string arg)
 		{
-			throw new NotImplementedException();
+			return string.Format(format, arg);
 		}
 	}
 }

@@ -11,6 +11,7 @@ namespace Start
         {
             Experiment<VisitorPattern>("VisitorPattern");
             Experiment<AbstractTest>("AbstractTest");
+            Experiment<SplitTest>("SplitTest");
             Engine.RegisterScene("SeqTest", () =>
             {
                 var ob1 = Make<Transform>("OB1");

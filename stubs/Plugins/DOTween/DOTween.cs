@@ -242,6 +242,7 @@ namespace DG.Tweening
         /// <summary>-1 loops forever.</summary>
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
         public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
+        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
         public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.relative = isRelative; return t; }
         public static T From<T>(this T t, bool isRelative = false) where T : Tweener { t.ApplyFrom(isRelative); return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { t.onStart = action; return t; }
