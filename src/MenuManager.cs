@@ -1,8 +1,9 @@
-using System;
+using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// The main menu: panels, fade, the player's currencies, friend battles.
+/// The main menu: its panels, the fade behind opened views, the player's currencies and friend
+/// battles. The menu waits (IsMenuWait) until the player's cards and decks have loaded.
 /// </summary>
 public class MenuManager : MonoBehaviour
 {
@@ -19,15 +20,68 @@ public class MenuManager : MonoBehaviour
 	public UILabel PowderLabel;
 	public string AverageBattleReadyTime;
 	public bool IsMenuWait;
+	public MenuControlState CurControlState;
+
+	// The menu's panels by MenuButton index; the one at CurPanelIndex is shown.
+	public GameObject[] Panels = new GameObject[0];
+	public int CurPanelIndex;
+	// Dims the menu behind an opened view.
+	public UISprite FadeSprite;
 
 	void Awake()
 	{
 		Inst = this;
 	}
 
-	public bool MoveCenterPanel(int index) { throw new NotImplementedException(); }
-	public void SetFade(float alpha, float time, bool value) { throw new NotImplementedException(); }
-	public void RefreshItem() { throw new NotImplementedException(); }
-	public void OpenFriendBattle(long friendID) { throw new NotImplementedException(); }
-	public void SwitchingController(MenuControlState state) { throw new NotImplementedException(); }
+	void Start()
+	{
+		IsMenuWait = true;
+		RequestBlock.Inst.Set();
+		SOUWebService.Inst.InitUserShardAndDeck();
+		RefreshItem();
+	}
+
+	/// <summary>Shows the panel at the index; false while the menu waits or when it is shown already.</summary>
+	public bool MoveCenterPanel(int index)
+	{
+		if (IsMenuWait || index == CurPanelIndex || index < 0 || index >= Panels.Length)
+			return false;
+		Panels[CurPanelIndex].SetActive(false);
+		Panels[index].SetActive(true);
+		CurPanelIndex = index;
+		return true;
+	}
+
+	/// <summary>Fades the dimming to the alpha; value false hides it once faded.</summary>
+	public void SetFade(float alpha, float time, bool value)
+	{
+		DOTween.Kill(FadeSprite);
+		FadeSprite.cachedGameObject.SetActive(true);
+		FadeSprite.DONguiFade(alpha, time).OnComplete(() => FadeSprite.cachedGameObject.SetActive(value));
+	}
+
+	/// <summary>Reloads the player's currencies; the labels follow when the server answers.</summary>
+	public void RefreshItem()
+	{
+		SOUWebService.Inst.UpdateUserInfo();
+	}
+
+	/// <summary>Opens a friend battle field for the friend and goes to the battle, where the friend joins.</summary>
+	public void OpenFriendBattle(long friendID)
+	{
+		if (!SOUWebService.Inst.OpenFriendBattleField(friendID))
+		{
+			BasicPopup.Inst.ShowAlert(LocalizeManager.GetData("FRIEND_BATTLE_FAIL_TITLE"), LocalizeManager.GetData("FRIEND_BATTLE_FAIL_CONTENT_3"));
+			return;
+		}
+		SOUWebService.IsFriendBattle = true;
+		StaticManager.IsOnlineBattle = true;
+		DataManager.Inst.AsyncLoadScene("Battle");
+	}
+
+	/// <summary>Deck: the deck editor takes the player's input; None: nothing does (a popup is up).</summary>
+	public void SwitchingController(MenuControlState state)
+	{
+		CurControlState = state;
+	}
 }

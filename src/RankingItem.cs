@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +5,11 @@ using UnityEngine;
 /// </summary>
 public class RankingItem : BaseItem<UserRankData>
 {
+	public UILabel LabelRanking;
+	public UILabel LabelNickName;
+	public UILabel LabelScore;
+	public UISprite IconRank;
+
 	public override Transform cachedTransform()
 	{
 		return transform;
@@ -13,6 +17,15 @@ public class RankingItem : BaseItem<UserRankData>
 
 	public override int GetHeight()
 	{
-		throw new NotImplementedException();
+		return GetComponent<UIWidget>().height;
+	}
+
+	public override void SetData(UserRankData data)
+	{
+		base.SetData(data);
+		LabelRanking.text = data.Ranking.ToString();
+		LabelNickName.text = data.NickName;
+		LabelScore.text = data.RankScore.ToString();
+		IconRank.spriteName = BattlePanel.Inst.GetRankMiniIconName(data.Rank);
 	}
 }

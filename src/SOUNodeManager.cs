@@ -1,8 +1,23 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The nodes of an episode's map.
+/// The nodes of an episode's map, opened as the player's scenario data says; the first node is
+/// always open.
 /// </summary>
 public class SOUNodeManager : MonoBehaviour
 {
+	public List<SOUNode> Nodes = new List<SOUNode>();
+
+	void Start()
+	{
+		int episodeID = DataManager.Inst.SelectEpisodeID;
+		SOUWebService.Inst.InitScenarioData(episodeID);
+		for (int i = 0; i < Nodes.Count; i++)
+		{
+			NodeData data = SOUWebService.Inst.GetScenarioData(episodeID, Nodes[i].NodeID);
+			data.IsOpen |= i == 0;
+			Nodes[i].SetData(data);
+		}
+	}
 }

@@ -1,10 +1,23 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// A deck row of the versus screen.
+/// A deck row: its name and card count; picking it makes it the deck to play with.
 /// </summary>
 public class VSDeckItem : MonoBehaviour
 {
-	public void SetDeckData(DeckData data) { throw new NotImplementedException(); }
+	public UILabel LabelDeckName;
+	public UILabel LabelDeckCount;
+	public DeckData ThisData;
+
+	public void SetDeckData(DeckData data)
+	{
+		ThisData = data;
+		LabelDeckName.text = data.DeckName;
+		LabelDeckCount.text = data.DeckCount.ToString();
+	}
+
+	void OnClick()
+	{
+		SOUWebService.Inst.MyData.SelectedDeckID = ThisData.ID;
+	}
 }

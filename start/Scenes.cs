@@ -33,6 +33,7 @@ namespace Start
             Engine.RegisterScene("NGUIBasicButton", NGUIBasicButtonScene);
             Engine.RegisterScene("RxClickCheck", RxClickCheckScene);
             Engine.RegisterScene("UtageUguiTitle", UtageUguiTitleScene);
+            MenuScenes.Register();
         }
 
         /// <summary>An NGUIBasicButton wired to a card list row: a click counts one more copy on the row.</summary>

@@ -76,10 +76,15 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
+        [ThreadStatic] static bool raising;
+        /// <summary>Tells the handlers of a log; a log written by a handler is not told again (no recursion).</summary>
         internal static void Raise(string condition, string stackTrace, LogType type)
         {
             var h = logMessageReceived;
-            if (h != null) h(condition, stackTrace, type);
+            if (h == null || raising) return;
+            raising = true;
+            try { h(condition, stackTrace, type); }
+            finally { raising = false; }
         }
 
         public static string loadedLevelName { get { return Engine.LoadedScene; } }

@@ -1,6 +1,6 @@
 // Stand-in for Stan's Assets' Android Native plug-in: Google Play sign-in, Google Cloud Messaging
-// push, the native popup, toast and status bar. There are no Google Play services here: the player
-// never connects or signs in, and the device never registers for push. Popups and toasts are logged.
+// push, the native popup and status bar. There are no Google Play services here: the player
+// never connects or signs in, and the device never registers for push. Popups are logged.
 using System;
 using UnityEngine;
 
@@ -81,9 +81,4 @@ public static class SA_StatusBar
 public static class AN_PoupsProxy
 {
     public static void showMessage(string title, string message) { Debug.Log(title + ": " + message); }
-}
-
-public static class AndroidToast
-{
-    public static void ShowToastNotification(string text) { Debug.Log(text); }
 }
