@@ -11,6 +11,7 @@ namespace Start
         /// GAME_PACE sets the real seconds per game second (1 by default; 0 runs as fast as it can).</summary>
         public static int Main(string[] args)
         {
+            AppDomain.CurrentDomain.UnhandledException += (s, e) => Debug.LogException((Exception)e.ExceptionObject);
             Boot();
             Engine.Pace = double.Parse(Environment.GetEnvironmentVariable("GAME_PACE") ?? "1", CultureInfo.InvariantCulture);
             if (args.Length == 0)
