@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// A unit's active skill, copied with its card data.
 /// </summary>
@@ -14,6 +12,6 @@ public class ActiveSkill
 
 	public object Clone()
 	{
-		throw new NotImplementedException();
+		return MemberwiseClone();
 	}
 }

@@ -1,8 +1,8 @@
-using System;
+using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// A card view of the deck editor and the inventory.
+/// A card view of the deck editor, the inventory and the card choosers: shows a card by number.
 /// </summary>
 public class EditorCard : MonoBehaviour
 {
@@ -12,7 +12,23 @@ public class EditorCard : MonoBehaviour
 
 	public Transform cachedTransform { get { return transform; } }
 
-	public void ChangeCard(int sn) { throw new NotImplementedException(); }
-	public virtual void ChangeCard(ShardData data) { throw new NotImplementedException(); }
-	public void SetAlpha(float value, float time) { throw new NotImplementedException(); }
+	/// <summary>Shows the card of the number (its art is the sprite named after it).</summary>
+	public void ChangeCard(int sn)
+	{
+		ThisData = DataManager.Inst.GetCardData(sn).ToCopy();
+		SpImg.SetSprite(sn.ToString());
+	}
+
+	/// <summary>Shows the player's shard: its card, counts kept in ThisShardData.</summary>
+	public virtual void ChangeCard(ShardData data)
+	{
+		ThisShardData = data;
+		ChangeCard(data.Sn);
+	}
+
+	/// <summary>Fades the card's art to the alpha over time seconds.</summary>
+	public void SetAlpha(float value, float time)
+	{
+		SpImg.DOFade(value, time);
+	}
 }

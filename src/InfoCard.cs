@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -7,13 +6,25 @@ using UnityEngine;
 public class InfoCard : MonoBehaviour
 {
 	public static InfoCard Inst;
+	// Where a card held for its details is parked meanwhile.
 	public Vector3 CardReturnPos;
+	public EditorCard ViewCard;
 
 	void Awake()
 	{
 		Inst = this;
+		DisableInfo();
 	}
 
-	public void ShowInfo(CardData data, bool thisField, int index) { throw new NotImplementedException(); }
-	public void DisableInfo() { throw new NotImplementedException(); }
+	/// <summary>Shows the card's details; index is its slot (-1 for a set spell card).</summary>
+	public void ShowInfo(CardData data, bool thisField, int index)
+	{
+		ViewCard.gameObject.SetActive(true);
+		ViewCard.ChangeCard(data.sn);
+	}
+
+	public void DisableInfo()
+	{
+		ViewCard.gameObject.SetActive(false);
+	}
 }

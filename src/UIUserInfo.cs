@@ -1,9 +1,9 @@
-using System;
 using System.Collections;
+using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// The battle HUD of both players: costs, life, hits.
+/// The battle HUD of both players (user true: the bottom player): costs, life, hits.
 /// </summary>
 public class UIUserInfo : MonoBehaviour
 {
@@ -20,11 +20,46 @@ public class UIUserInfo : MonoBehaviour
 		Inst = this;
 	}
 
-	public UserInfoSet GetUserInfo(bool user) { throw new NotImplementedException(); }
-	public void SetCost(bool user, int cost) { throw new NotImplementedException(); }
-	public void UseCost(bool user, int cost) { throw new NotImplementedException(); }
-	public bool CostCheck(bool user, int cost) { throw new NotImplementedException(); }
-	public void AddCurCost(bool user, int cost) { throw new NotImplementedException(); }
-	public void DirectHit(bool user, int dmg) { throw new NotImplementedException(); }
-	public IEnumerator PlayProfileMotion() { throw new NotImplementedException(); }
+	public UserInfoSet GetUserInfo(bool user)
+	{
+		return user ? BottomInfo : TopInfo;
+	}
+
+	public void SetCost(bool user, int cost)
+	{
+		GetUserInfo(user).SetCost(cost);
+	}
+
+	public void UseCost(bool user, int cost)
+	{
+		SetCost(user, GetUserInfo(user).CurCost - cost);
+	}
+
+	public bool CostCheck(bool user, int cost)
+	{
+		return GetUserInfo(user).CurCost >= cost;
+	}
+
+	public void AddCurCost(bool user, int cost)
+	{
+		SetCost(user, GetUserInfo(user).CurCost + cost);
+	}
+
+	/// <summary>The player loses dmg life, with a red flash.</summary>
+	public void DirectHit(bool user, int dmg)
+	{
+		GetUserInfo(user).IncreaseLife(-dmg);
+		tk2dSprite hit = user ? BottomInfoHit : TopInfoHit;
+		hit.color = Color.red;
+		hit.DOColor(Color.white, 0.5f);
+	}
+
+	/// <summary>Both players' panels open, the bottom one first.</summary>
+	public IEnumerator PlayProfileMotion()
+	{
+		BottomInfoPanel.DOScaleY(0f, 0.3f).From();
+		yield return new WaitForSeconds(0.2f);
+		TopInfoPanel.DOScaleY(0f, 0.3f).From();
+		yield return new WaitForSeconds(0.3f);
+	}
 }

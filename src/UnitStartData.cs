@@ -1,12 +1,16 @@
-using System;
-
 /// <summary>
-/// A unit placed at the start of a stage.
+/// A unit placed at the start of a stage: its card and stats as placed.
 /// </summary>
 public class UnitStartData
 {
+	public CardData Data;
+	public StatsSet Stats;
+	public int FieldIndex;
+
 	public UnitStartData(UnitCard unit)
 	{
-		throw new NotImplementedException();
+		Data = unit.ThisData;
+		Stats = unit.BasicStats;
+		FieldIndex = unit.ThisIndex;
 	}
 }

@@ -1,4 +1,4 @@
-using System;
+using DG.Tweening;
 using TMPro;
 using UnityEngine;
 
@@ -9,12 +9,37 @@ public class UserInfoSet : MonoBehaviour
 {
 	public UILabel LabelName;
 	public TextMeshPro TmLife;
+	public TextMeshPro TmCost;
 	public int CurCost;
 	public int CurLife;
 	public int MagicCount;
 
-	public void SetUser(string name, int icon, int life, int magicCount) { throw new NotImplementedException(); }
-	public void SetCost(int cost) { throw new NotImplementedException(); }
-	public void PreviewUseCost(int cost) { throw new NotImplementedException(); }
-	public void IncreaseLife(int value) { throw new NotImplementedException(); }
+	public void SetUser(string name, int icon, int life, int magicCount)
+	{
+		LabelName.text = name;
+		CurLife = life;
+		MagicCount = magicCount;
+		TmLife.text = life.ToString();
+	}
+
+	public void SetCost(int cost)
+	{
+		CurCost = cost;
+		DOTween.Kill(TmCost);
+		TmCost.text = cost.ToString();
+		TmCost.color = Color.white;
+	}
+
+	/// <summary>Shows in red what would be left after paying the cost.</summary>
+	public void PreviewUseCost(int cost)
+	{
+		TmCost.text = (CurCost - cost).ToString();
+		StaticManager.DOTMProColor(TmCost, Color.red, 0.3f);
+	}
+
+	public void IncreaseLife(int value)
+	{
+		CurLife += value;
+		TmLife.text = CurLife.ToString();
+	}
 }

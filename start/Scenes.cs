@@ -12,6 +12,7 @@ namespace Start
             Experiment<VisitorPattern>("VisitorPattern");
             Experiment<AbstractTest>("AbstractTest");
             Experiment<SplitTest>("SplitTest");
+            BattleScenes.Register();
             Engine.RegisterScene("SeqTest", () =>
             {
                 var ob1 = Make<Transform>("OB1");
