@@ -14,8 +14,9 @@ public class Field : MonoBehaviour
 	// true: the bottom (player's) side
 	public bool ThisUser;
 	public int ThisIndex;
-	// Shown while the slot is blocked (SetBlock).
+	// Shown while the slot is blocked (SetBlock), and while a card may be dropped here (SetHighlight).
 	public GameObject BlockSprite;
+	public GameObject Highlight;
 
 	UnitCard _CurUnitCard;
 	/// <summary>
@@ -54,6 +55,12 @@ public class Field : MonoBehaviour
 		IsBlock = value;
 		if (BlockSprite != null)
 			BlockSprite.SetActive(value);
+	}
+
+	public void SetHighlight(bool value)
+	{
+		if (Highlight != null)
+			Highlight.SetActive(value);
 	}
 
 	/// <summary>A unit card may be dropped here: a free, open unit slot.</summary>

@@ -1,12 +1,14 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using CardTypes;
+using DG.Tweening;
+using LitJson;
 using UnityEngine;
 
 /// <summary>
-/// The battle manager: turns and phases, decks and hands, card pools, drops, damage and the
-/// messages to the other player.
+/// The battle manager: turns and phases, decks and hands, card pools, drops, attacks, damage and
+/// the messages to the other player (an online battle's only). GMTutorial scripts a battle on it.
 /// </summary>
 public class GM : MonoBehaviour
 {
@@ -39,7 +41,7 @@ public class GM : MonoBehaviour
 		}
 	}
 
-	/// <summary>A card dropped on a field.</summary>
+	/// <summary>A card dropped on a field, as sent to the other player.</summary>
 	public class FieldDropData
 	{
 		public int sn;
@@ -65,36 +67,116 @@ public class GM : MonoBehaviour
 		}
 	}
 
-	/// <summary>A hand of unit cards.</summary>
+	/// <summary>The bottom player's hand of unit cards, laid out in a row.</summary>
 	public class UnitHand : MonoBehaviour
 	{
 		public GameObject CardPrefab;
 		public List<UnitCard> UnitList = new List<UnitCard>();
 
-		public void AddSnCard(int sn) { throw new NotImplementedException(); }
-		public IEnumerator Draw(Queue<int> deck, int count) { throw new NotImplementedException(); }
-		public void Execute() { throw new NotImplementedException(); }
+		public void AddSnCard(int sn)
+		{
+			UnitCard card = Inst.TakeCard(Inst.UnitCardPool, CardPrefab);
+			card.SetData(DataManager.Inst.GetCardData(sn).ToCopy(), true);
+			Inst.ToHand(card, transform);
+			UnitList.Add(card);
+		}
+
+		/// <summary>Draws from the deck until the hand holds count cards or the deck is empty.</summary>
+		public IEnumerator Draw(Queue<int> deck, int count)
+		{
+			while (UnitList.Count < count && deck.Count > 0)
+			{
+				AddSnCard(deck.Dequeue());
+				Execute();
+				yield return new WaitForSeconds(0.2f);
+			}
+		}
+
+		public void Execute()
+		{
+			Inst.LayOut(UnitList.ConvertAll(c => (Card)c));
+		}
 	}
 
-	/// <summary>A hand of spell cards.</summary>
+	/// <summary>The bottom player's hand of spell cards.</summary>
 	public class MagicHand : MonoBehaviour
 	{
 		public GameObject CardPrefab;
 		public List<MagicCard> MagicList = new List<MagicCard>();
 
-		public void AddSnCard(int sn) { throw new NotImplementedException(); }
-		public IEnumerator Draw(Queue<int> deck, int count) { throw new NotImplementedException(); }
-		public void Execute() { throw new NotImplementedException(); }
-		public void HandHighlight() { throw new NotImplementedException(); }
-		public void HandOffHighlight() { throw new NotImplementedException(); }
+		public void AddSnCard(int sn)
+		{
+			MagicCard card = Inst.TakeCard(Inst.MagicCardPool, CardPrefab);
+			card.SetData(DataManager.Inst.GetCardData(sn).ToCopy(), true);
+			Inst.ToHand(card, transform);
+			MagicList.Add(card);
+		}
+
+		public IEnumerator Draw(Queue<int> deck, int count)
+		{
+			while (MagicList.Count < count && deck.Count > 0)
+			{
+				AddSnCard(deck.Dequeue());
+				Execute();
+				yield return new WaitForSeconds(0.2f);
+			}
+		}
+
+		public void Execute()
+		{
+			Inst.LayOut(MagicList.ConvertAll(c => (Card)c));
+		}
+
+		/// <summary>Lights the spells the bottom player can pay for.</summary>
+		public void HandHighlight()
+		{
+			foreach (MagicCard card in MagicList)
+				card.SetHighlight(UIUserInfo.Inst.CostCheck(true, card.CurCost) && Inst.BottomArcaneGrave.CostCheck(card.ThisData), true);
+		}
+
+		public void HandOffHighlight()
+		{
+			foreach (MagicCard card in MagicList)
+				card.SetHighlight(false, true);
+		}
 	}
 
-	/// <summary>The target markers a spell can be dropped on.</summary>
+	/// <summary>The target markers a spell can be dropped on (its children), shown while they may be chosen.</summary>
 	public class TargetControl : MonoBehaviour
 	{
-		public TargetPanel GetTargetPanel(TargetPanelData data) { throw new NotImplementedException(); }
-		public void OnTargetHighlight(Target target) { throw new NotImplementedException(); }
-		public void OffTargetHighlight() { throw new NotImplementedException(); }
+		TargetPanel[] Panels { get { return GetComponentsInChildren<TargetPanel>(true); } }
+
+		public TargetPanel GetTargetPanel(TargetPanelData data)
+		{
+			return System.Array.Find(Panels, p => p.TPData.TargetType == data.TargetType && p.TPData.Sector == data.Sector && p.TPData.Index == data.Index);
+		}
+
+		/// <summary>
+		/// Shows the markers of the spell's target kind on its sector (Bottom: the caster's side,
+		/// Top: the other) and, for a single unit, only over units of the asked range and race it may target.
+		/// </summary>
+		public void OnTargetHighlight(Target target)
+		{
+			foreach (TargetPanel panel in Panels)
+			{
+				bool show = panel.TPData.TargetType == target.type
+					&& (target.sector == SectorType.All || panel.TPData.Sector == SectorType.All || panel.TPData.Sector == target.sector);
+				if (show && target.type == TargetType.Single)
+				{
+					UnitCard unit = FieldManager.Inst.GetUseField(panel.TPData.Sector == SectorType.Bottom)[panel.thisPositions[0]].CurUnitCard;
+					show = FieldManager.Inst.MagicTargetCheck(unit, true)
+						&& (target.rangetype == RangeType.None || unit.CurRange == target.rangetype)
+						&& (target.race == RaceType.None || unit.ThisData.race == target.race);
+				}
+				panel.gameObject.SetActive(show);
+			}
+		}
+
+		public void OffTargetHighlight()
+		{
+			foreach (TargetPanel panel in Panels)
+				panel.gameObject.SetActive(false);
+		}
 	}
 
 	public static GM Inst;
@@ -118,8 +200,12 @@ public class GM : MonoBehaviour
 	public GameObject BlackCircleSprite;
 	public tk2dSprite BlackSprite;
 	public Collider BlackSpriteCollider;
+	// The depth units stand at on the board.
 	public float FieldArea;
 	public int PlayerHp;
+	// The cost a turn starts with, before its side's growth (Bottom/TopAddCostValue).
+	public int TurnCost = 10;
+	public float HandSpacing = 1.5f;
 	public string BotName;
 	public string TopName;
 
@@ -136,48 +222,401 @@ public class GM : MonoBehaviour
 	public IController CardCon;
 	public IController CurController;
 	public BattleControlState CurControlState;
-	public KindType CurHand;
+	public KindType CurHand = KindType.Unit;
 	public Phase CurPhase;
+	// true: the bottom player's turn
 	public bool CurTurn;
 	public RaycastHit hit;
 	public Vector3 InfoSavePosition;
 	public bool isArcaneActiveTouch;
 	public bool isInfoControl;
 	public bool isMouseDragCheck;
+	public bool IsHandDrag;
 	public bool IsCurDmgTargetDead;
 	public bool IsCurHitPlay;
+	bool isEndThread;
 
 	public void Awake()
 	{
 		Inst = this;
 	}
 
-	public void InitCardPool() { throw new NotImplementedException(); }
-	public IEnumerator CreateUnit(CardData data, Field field, bool thisField, bool isToken) { throw new NotImplementedException(); }
-	public IEnumerator DmgAndText(int dmg, UnitCard target, UnitCard attacker, MagicCard magic, bool isMotion = true) { throw new NotImplementedException(); }
-	public IEnumerator DeathCheckByAllField() { throw new NotImplementedException(); }
-	public IEnumerator AttackProcess(UnitCard attacker, UnitCard target, int attackIndex, int targetIndex) { throw new NotImplementedException(); }
-	public IEnumerator BattleProcess() { throw new NotImplementedException(); }
-	public IEnumerator OnGiveUp(CommandValueData data) { throw new NotImplementedException(); }
-	public void SaveManaUpdate() { throw new NotImplementedException(); }
-	public void PositionTo(Transform target, Vector3 position) { throw new NotImplementedException(); }
-	public int GetReversCost(int cost) { throw new NotImplementedException(); }
-	public int GetCostValue() { throw new NotImplementedException(); }
-	public bool CheckElement() { throw new NotImplementedException(); }
-	public bool CheckRaycast(Vector3 position) { throw new NotImplementedException(); }
-	public void SendFieldDropData(FieldDropData data) { throw new NotImplementedException(); }
-	public bool SendSOUComm(SendCommType type, string value = "", int a = 0, int b = 0, int c = 0) { throw new NotImplementedException(); }
-	public bool IsSendWait() { throw new NotImplementedException(); }
-	public void SetHandDrag(bool value) { throw new NotImplementedException(); }
-	public void SwitchingController(BattleControlState state) { throw new NotImplementedException(); }
-	public void PlayTurnEffect() { throw new NotImplementedException(); }
-	public void RefreshFieldSkill() { throw new NotImplementedException(); }
-	public void OnFieldHighlight(bool value, KindType kind) { throw new NotImplementedException(); }
-	public void BtnHandChange() { throw new NotImplementedException(); }
-	public void DropFail() { throw new NotImplementedException(); }
-	public void ArcaneDropFail() { throw new NotImplementedException(); }
-	public void TargetProcess(TargetPanel target) { throw new NotImplementedException(); }
-	public void VisionSkipButton() { throw new NotImplementedException(); }
-	public void StopBattleProcess() { throw new NotImplementedException(); }
-	public void EndThread() { throw new NotImplementedException(); }
+	/// <summary>Takes the other player's commands as they come.</summary>
+	void Update()
+	{
+		while (!isEndThread && RefReceiveQueue.Count > 0)
+		{
+			CommandValueData data = RefReceiveQueue.Dequeue();
+			switch (data.Type)
+			{
+				case SendCommType.GiveUp:
+				case SendCommType.FriendBattleCancel:
+					StartCoroutine(OnGiveUp(data));
+					break;
+				case SendCommType.SimpleChat:
+					SimpleChat.Inst.RecieveChat(data.Value);
+					break;
+				case SendCommType.GraveDrop:
+					TopArcaneGrave.ThrowMagicCard(DataManager.Inst.GetCardData(data.Value));
+					break;
+			}
+		}
+	}
+
+	T TakeCard<T>(List<T> pool, GameObject prefab) where T : Card
+	{
+		if (pool.Count == 0)
+			return ((GameObject)Instantiate(prefab, BottomDeadCardTransform.position, Quaternion.identity)).GetComponent<T>();
+		T card = pool[0];
+		pool.RemoveAt(0);
+		card.cachedGameObject.SetActive(true);
+		card.CachedTransform.localScale = Vector3.one;
+		card.CachedTransform.rotation = Quaternion.identity;
+		return card;
+	}
+
+	void ToHand(Card card, Transform hand)
+	{
+		card.IsHand = true;
+		card.CachedTransform.SetParent(hand, true);
+		card.thisCollider.enabled = true;
+	}
+
+	/// <summary>Lays a hand out in a row, centred, numbering the cards by their place.</summary>
+	void LayOut(List<Card> hand)
+	{
+		for (int i = 0; i < hand.Count; i++)
+		{
+			hand[i].ThisIndex = i;
+			hand[i].CachedTransform.localScale = Vector3.one;
+			hand[i].CachedTransform.DOLocalMove(new Vector3((i - (hand.Count - 1) / 2f) * HandSpacing, 0f, 0f), 0.2f);
+		}
+	}
+
+	/// <summary>Puts the pooled cards away: hidden at their side's dead card pile.</summary>
+	public void InitCardPool()
+	{
+		foreach (Card card in UnitCardPool.ConvertAll(c => (Card)c).Concat(MagicCardPool.ConvertAll(c => (Card)c)))
+		{
+			if (card == null)
+				continue;
+			card.CachedTransform.SetParent(null, true);
+			card.CachedTransform.position = (card.ThisField ? BottomDeadCardTransform : TopDeadCardTransform).position;
+			card.CachedTransform.localScale = Vector3.one;
+			card.cachedGameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// A unit of the card comes onto the field from its side's dead card pile (the field counts as
+	/// taken at once); isSend tells the other player of the drop.
+	/// </summary>
+	public IEnumerator CreateUnit(CardData data, Field field, bool isSend, bool isToken)
+	{
+		UnitCard unit = TakeCard(UnitCardPool, UnitPrefab);
+		unit.SetData(data, field.ThisUser);
+		unit.IsToken = isToken;
+		field.CurUnitCard = unit;
+		Vector3 from = (field.ThisUser ? BottomDeadCardTransform : TopDeadCardTransform).position;
+		PositionTo(unit.CachedTransform, new Vector3(from.x, from.y, FieldArea));
+		unit.CachedTransform.DOMove(new Vector3(field.thisTransform.position.x, field.thisTransform.position.y, FieldArea), 0.3f);
+		yield return new WaitForSeconds(0.4f);
+		unit.Drop(FieldTransform, field);
+		unit.SetBattleActive(false);
+		if (isSend)
+			SendFieldDropData(new FieldDropData(data.sn, -1, unit.BasicStats, field.ThisIndex, false, data.skinid, isToken));
+	}
+
+	/// <summary>
+	/// The target takes dmg (more with DamageIncrease, less with DamageReduction), shown as a
+	/// number; at 0 health it is dead (isDead) before its hit triggers run. It leaves the board
+	/// at the next death check.
+	/// </summary>
+	public IEnumerator DmgAndText(int dmg, UnitCard target, UnitCard attacker, MagicCard magic, bool isMotion = true)
+	{
+		if (target == null)
+			yield break;
+		Ability ability;
+		if (target.ThisAbility.TryGetValue(AbilityType.DamageIncrease, out ability))
+			dmg += ability.Amount;
+		if (target.ThisAbility.TryGetValue(AbilityType.DamageReduction, out ability))
+			dmg -= ability.Amount;
+		dmg = Mathf.Max(0, dmg);
+		target.BasicStats.CurHp -= dmg;
+		target.SetStatsColor();
+		if (isMotion)
+			EffectManager.Inst.CreateHitEffect(target.CachedTransform.position, dmg);
+		IsCurDmgTargetDead = target.BasicStats.CurHp <= 0;
+		if (IsCurDmgTargetDead)
+			target.isDead = true;
+		IsCurHitPlay = true;
+		yield return StartCoroutine(target.Trigger.Play(target, UnitTrigger.UnitTriggerData.TriggerType.Hit));
+		IsCurHitPlay = false;
+		if (isMotion)
+			yield return new WaitForSeconds(0.3f);
+	}
+
+	/// <summary>Every unit of either side that is dead or out of health dies.</summary>
+	public IEnumerator DeathCheckByAllField()
+	{
+		foreach (Field field in FieldManager.Inst.BottomUnitField.Concat(FieldManager.Inst.TopUnitField))
+		{
+			UnitCard unit = field.CurUnitCard;
+			if (unit != null && (unit.isDead || unit.BasicStats.CurHp <= 0))
+				yield return StartCoroutine(unit.Death());
+		}
+	}
+
+	/// <summary>
+	/// The attacker hits the target (a melee target hits back), or the other player straight when
+	/// no unit faces it; a unit that attacks twice does so again.
+	/// </summary>
+	public IEnumerator AttackProcess(UnitCard attacker, UnitCard target, int attackIndex, int targetIndex)
+	{
+		int times = attacker.ThisAbility.ContainsKey(AbilityType.DoubleAttack) ? 2 : 1;
+		for (int i = 0; i < times && !attacker.isDead; i++)
+		{
+			if (target == null || target.isDead)
+			{
+				EffectManager.Inst.ShowUnitEffect(attacker, (attacker.ThisField ? EffectStorage.Inst.TopMagicStart : EffectStorage.Inst.BottomMagicStart).position);
+				UIUserInfo.Inst.DirectHit(!attacker.ThisField, attacker.BasicStats.CurAtk);
+				yield return new WaitForSeconds(0.5f);
+				continue;
+			}
+			if (attacker.CurRange == RangeType.Long)
+				yield return new WaitForSeconds(EffectStorage.Inst.ShowLongAttack(attacker, target, attacker.BasicStats.CurAtk));
+			else
+			{
+				Vector3 home = attacker.CachedTransform.position;
+				attacker.CachedTransform.DOMove(Vector3.Lerp(home, target.CachedTransform.position, 0.7f), 0.2f);
+				yield return new WaitForSeconds(0.2f);
+				EffectManager.Inst.ShowUnitEffect(attacker, target);
+				attacker.CachedTransform.DOMove(home, 0.2f);
+			}
+			int counter = target.BasicStats.CurAtk;
+			yield return StartCoroutine(DmgAndText(attacker.BasicStats.CurAtk, target, attacker, null));
+			if (attacker.CurRange == RangeType.Short)
+				yield return StartCoroutine(DmgAndText(counter, attacker, target, null));
+		}
+		yield return StartCoroutine(DeathCheckByAllField());
+	}
+
+	/// <summary>
+	/// The battle of the side whose turn it is: battle triggers run, then each of its units that
+	/// may attack hits the unit facing it, front row first.
+	/// </summary>
+	public IEnumerator BattleProcess()
+	{
+		CurPhase = Phase.Attack;
+		AttackField = FieldManager.Inst.GetUseField(CurTurn);
+		DefanseField = FieldManager.Inst.GetUseField(!CurTurn);
+		foreach (Field field in AttackField.Concat(DefanseField))
+			if (field.CurUnitCard != null)
+				yield return StartCoroutine(field.CurUnitCard.Trigger.Play(field.CurUnitCard, UnitTrigger.UnitTriggerData.TriggerType.BeginBattle));
+		for (int i = 0; i < AttackField.Length; i++)
+		{
+			UnitCard unit = AttackField[i].CurUnitCard;
+			if (unit == null || unit.isDead || !unit.IsBattleActive || unit.IsStun)
+				continue;
+			UnitCard target = ArcaneManager.Inst.GetOppositeUnit(unit);
+			yield return StartCoroutine(AttackProcess(unit, target, i, target == null ? -1 : target.ThisIndex));
+		}
+		CurPhase = Phase.End;
+	}
+
+	public IEnumerator OnGiveUp(CommandValueData data)
+	{
+		yield return null;
+		ResultPopup result = FindObjectOfType<ResultPopup>();
+		if (result != null)
+			result.OnResult(1);
+	}
+
+	/// <summary>Keeps the bottom player's cost growth (a battle's saved state).</summary>
+	public void SaveManaUpdate()
+	{
+		PlayerPrefs.SetInt("BattleAddCost", BottomAddCostValue);
+	}
+
+	public void PositionTo(Transform target, Vector3 position)
+	{
+		target.position = position;
+	}
+
+	/// <summary>What setting a card face down costs now: half its cost; the rest is paid when it is used.</summary>
+	public int GetReversCost(int cost)
+	{
+		return cost / 2;
+	}
+
+	/// <summary>The cost the side whose turn it is starts its turn with.</summary>
+	public int GetCostValue()
+	{
+		return Mathf.Max(0, TurnCost + (CurTurn ? BottomAddCostValue : TopAddCostValue));
+	}
+
+	/// <summary>The bottom grave's elements cover the picked spell (a set one paid them when set).</summary>
+	public bool CheckElement()
+	{
+		return SelectCard.Magic.isReverse || BottomArcaneGrave.CostCheck(SelectCard.Magic.ThisData);
+	}
+
+	/// <summary>Casts a ray from the screen point into the board; the nearest collider is in hit.</summary>
+	public bool CheckRaycast(Vector3 position)
+	{
+		return Physics.Raycast(Camera.main.ScreenPointToRay(position), out hit);
+	}
+
+	public void SendFieldDropData(FieldDropData data)
+	{
+		if (StaticManager.IsOnlineBattle)
+			SOUWebService.Inst.SendBattleCommend((int)(data.isReverse ? SecondCondition.HideUse : SecondCondition.UnitPlace), data.fieldIndex, data.sn, JsonMapper.ToJson(data));
+	}
+
+	/// <summary>Sends the command to the other player of an online battle; offline there is no one to tell.</summary>
+	public bool SendSOUComm(SendCommType type, string value = "", int a = 0, int b = 0, int c = 0)
+	{
+		if (!StaticManager.IsOnlineBattle)
+			return true;
+		return SOUWebService.Inst.SendBattleCommend(a, b, c, JsonMapper.ToJson(new CommandValueData(type, value)));
+	}
+
+	/// <summary>Sends go out at once (the web service's call returns when sent).</summary>
+	public bool IsSendWait()
+	{
+		return false;
+	}
+
+	public void SetHandDrag(bool value)
+	{
+		IsHandDrag = value;
+	}
+
+	public void SwitchingController(BattleControlState state)
+	{
+		CurControlState = state;
+		CurController = state == BattleControlState.Card ? CardCon : null;
+	}
+
+	/// <summary>The turn passes (CurTurn is the new one): turn-end triggers run and buffs count down on every unit.</summary>
+	public void PlayTurnEffect()
+	{
+		StartCoroutine(TurnEnd());
+	}
+
+	IEnumerator TurnEnd()
+	{
+		foreach (Field field in FieldManager.Inst.BottomUnitField.Concat(FieldManager.Inst.TopUnitField))
+		{
+			UnitCard unit = field.CurUnitCard;
+			if (unit == null)
+				continue;
+			yield return StartCoroutine(unit.Trigger.Play(unit, UnitTrigger.UnitTriggerData.TriggerType.TurnEnd));
+			unit.UpdateBuff(true);
+		}
+		yield return StartCoroutine(DeathCheckByAllField());
+	}
+
+	/// <summary>Binds between the cards on the board and in hand are checked again.</summary>
+	public void RefreshFieldSkill()
+	{
+		FieldManager.Inst.RefrashCheckBind(true);
+		FieldManager.Inst.RefrashCheckBind(false);
+	}
+
+	/// <summary>Lights the bottom fields the card kind may be dropped on (the other side hidden meanwhile), or puts the lights out.</summary>
+	public void OnFieldHighlight(bool value, KindType kind)
+	{
+		TopField.SetActive(!value);
+		foreach (Field field in FieldManager.Inst.BottomUnitField.Concat(FieldManager.Inst.BottomMagicField))
+			field.SetHighlight(value && (field.UnitDropCheck(kind) || field.MagicDropCheck(kind)));
+	}
+
+	/// <summary>Shows the other hand (units or spells).</summary>
+	public void BtnHandChange()
+	{
+		CurHand = CurHand == KindType.Unit ? KindType.Magic : KindType.Unit;
+		UnitHandController.gameObject.SetActive(CurHand == KindType.Unit);
+		MagicHandController.gameObject.SetActive(CurHand == KindType.Magic);
+	}
+
+	/// <summary>A unit dropped where it may not go returns to the hand.</summary>
+	public void DropFail()
+	{
+		if (SelectCard.Unit != null)
+			SelectCard.Unit.SetThisSp(true);
+		UIUserInfo.Inst.SetCost(true, UIUserInfo.Inst.BottomInfo.CurCost);
+		InfoCard.Inst.DisableInfo();
+		SelectCard.Reset();
+	}
+
+	/// <summary>A spell dropped where it may not go returns to the hand (or its field).</summary>
+	public void ArcaneDropFail()
+	{
+		Targeting.OffTargetHighlight();
+		if (SelectCard.Magic != null)
+			SelectCard.Magic.SetThisSp(true);
+		UIUserInfo.Inst.SetCost(true, UIUserInfo.Inst.BottomInfo.CurCost);
+		InfoCard.Inst.DisableInfo();
+		SelectCard.Reset();
+	}
+
+	/// <summary>
+	/// The bottom player casts the picked spell on the marker: it is paid (a set card its rest),
+	/// leaves the hand or its field, and joins the chain with the marker's units as targets.
+	/// </summary>
+	public void TargetProcess(TargetPanel target)
+	{
+		Targeting.OffTargetHighlight();
+		MagicCard magic = SelectCard.Magic;
+		UIUserInfo.Inst.UseCost(true, magic.GetUseCost());
+		if (magic.isReverse)
+			FieldManager.Inst.BottomMagicField[magic.ThisIndex].CurMagicCard = null;
+		else
+		{
+			BottomArcaneGrave.UseElementCost(magic.ThisData);
+			MagicHandController.MagicList.Remove(magic);
+		}
+		if (target.TPData.TargetType == TargetType.Chain)
+			ArcaneManager.Inst.SetTarget(true, magic);
+		else
+			ArcaneManager.Inst.SetTarget(true, magic, target.TPData, target.thisPositions, target.ThisTransform.position);
+		magic.Use();
+		magic.SetHighlight(false, false);
+		CurPhase = Phase.Magic;
+		SelectCard.Reset();
+	}
+
+	/// <summary>The bottom player throws the chosen spell of the hand into the grave (vision skip).</summary>
+	public void VisionSkipButton()
+	{
+		if (VisionSkipPanel.SelectedIndex == -1 || !SendSOUComm(SendCommType.GraveDrop, SelectCard.Magic.ThisData.sn.ToString(), 9, 0, 0))
+			return;
+		MagicCard magic = SelectCard.Magic;
+		MagicHandController.MagicList.Remove(magic);
+		EffectStorage.Inst.ShowDeathEffect(magic.CachedTransform.position, false);
+		VisionSkipPanel.Disable();
+		InfoCard.Inst.DisableInfo();
+		BottomArcaneGrave.ThrowMagicCard(magic.ThisData);
+		magic.CachedTransform.SetParent(null, true);
+		magic.CachedTransform.position = BottomDeadCardTransform.position;
+		MagicCardPool.Add(magic);
+		SelectCard.ResetByNotExcute();
+		MagicHandController.Execute();
+		CurPhase = Phase.Field;
+	}
+
+	public void StopBattleProcess()
+	{
+		StopAllCoroutines();
+		SetHandDrag(false);
+		SwitchingController(BattleControlState.None);
+	}
+
+	/// <summary>Stops taking the other player's commands.</summary>
+	public void EndThread()
+	{
+		isEndThread = true;
+		RefReceiveQueue.Clear();
+	}
 }

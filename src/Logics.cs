@@ -71,10 +71,10 @@ public class Logics {
 						if (targetUnit == null) {
 							targetUnit = userField [i].CurUnitCard;
 						} else {
-							// On a tie the earlier field keeps its place, because <= prefers the
+							// On a tie the earlier field keeps its place, because >= prefers the
 							// current pick; with attacks 3, 5, 5 the unit in the second field is
 							// chosen.
-							targetUnit = (targetUnit.BasicStats.CurAtk <= userField [i].CurUnitCard.BasicStats.CurAtk) ? targetUnit : userField [i].CurUnitCard;
+							targetUnit = (targetUnit.BasicStats.CurAtk >= userField [i].CurUnitCard.BasicStats.CurAtk) ? targetUnit : userField [i].CurUnitCard;
 						}
 					}
 				}

@@ -215,8 +215,8 @@ namespace Start
 
         /// <summary>
         /// Gives each empty object field of the component (public or [SerializeField]) an object of
-        /// its own under it: a plain child for a GameObject, else a child carrying the field's
-        /// component (a box for a Collider), wired in turn.
+        /// its own under it: a plain child, hidden, for a GameObject, else a child carrying the
+        /// field's component (a box for a Collider), wired in turn.
         /// </summary>
         static T Wire<T>(T c, int depth = 2) where T : Component
         {
@@ -229,7 +229,7 @@ namespace Start
                         || (Object)f.GetValue(c) != null)
                         continue;
                     var child = Scenes.Make<Transform>(f.Name, c.transform);
-                    if (type == typeof(GameObject)) f.SetValue(c, child.gameObject);
+                    if (type == typeof(GameObject)) { child.gameObject.SetActive(false); f.SetValue(c, child.gameObject); }
                     else f.SetValue(c, type == typeof(Transform) ? child : Wire(child.gameObject.AddComponent(type), depth - 1));
                 }
             return c;

@@ -104,5 +104,126 @@ namespace Game.Tests
                 Assert.Equal(1, grave.CurStackNone);
             }
         }
+
+        /// <summary>Casts the spell on the side's marker of the target kind (index: its field, row or column) as the chain takes it.</summary>
+        static MagicCard Cast(int sn, bool user, TargetType type, SectorType sector, int index)
+        {
+            MagicCard magic = Spell(sn, user);
+            TargetPanel panel = GM.Inst.Targeting.GetTargetPanel(new TargetPanelData { TargetType = type, Sector = sector, Index = index });
+            ArcaneManager.Inst.SetTarget(user, magic, panel.TPData, panel.thisPositions, panel.ThisTransform.position);
+            magic.Use();
+            return magic;
+        }
+
+        static void Resolve()
+        {
+            ArcaneManager.Inst.StartChain();
+            Assert.True(Engine.RunUntil(() => !ArcaneManager.Inst.IsArcanePhase, 30f));
+        }
+
+        [Fact]
+        public void SpellsFoundByTheirNumbersResolveFromTheTopOfTheChain()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Battle");
+                UnitCard guard = Unit(94, Top[2]), bear = Unit(95, Top[4]);
+                Cast(76, true, TargetType.Single, SectorType.Top, 4);
+                GM.Inst.MagicHandController.AddSnCard(37);
+                MagicCard shot = GM.Inst.MagicHandController.MagicList[0];
+                GM.Inst.SelectCard.SetMagic(shot);
+                UIUserInfo.Inst.SetCost(true, 5);
+                GM.Inst.TargetProcess(GM.Inst.Targeting.GetTargetPanel(new TargetPanelData { TargetType = TargetType.Single, Sector = SectorType.Top, Index = 2 }));
+                Assert.Empty(GM.Inst.MagicHandController.MagicList);
+                Assert.Equal(4, UIUserInfo.Inst.BottomInfo.CurCost);
+                Assert.Equal(2, ArcaneManager.Inst.ChainCardList.Count);
+
+                Resolve();
+                Assert.True(guard.isDead);
+                Assert.Null(Top[2].CurUnitCard);
+                Assert.Null(FieldManager.Inst.TopOFFieldUnit[0, 1]);
+                Assert.Contains(guard, GM.Inst.UnitCardPool);
+                Assert.Equal(2, bear.BasicStats.CurAtk);
+                Assert.Equal(new[] { 1, 1 }, new[] { GM.Inst.BottomArcaneGrave.StackNone, GM.Inst.BottomArcaneGrave.StackEvil });
+
+                GM.Inst.PlayTurnEffect();
+                Engine.RunFor(0.5f);
+                Assert.Equal(3, bear.BasicStats.CurAtk);
+            }
+        }
+
+        [Fact]
+        public void InformantCancelsTheSpellChainedBeforeItAndCostsItsCastersStrongestUnit()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Battle");
+                UnitCard guard = Unit(94, Bottom[0]), bear = Unit(95, Bottom[2]);
+                MagicCard shot = Cast(37, false, TargetType.Single, SectorType.Bottom, 0);
+                MagicCard informant = Spell(159, true);
+                ArcaneManager.Inst.SetTarget(true, informant);
+                informant.Use();
+
+                Resolve();
+                Assert.True(shot == null);
+                Assert.Equal(3, guard.BasicStats.CurHp);
+                Assert.Same(guard, Bottom[0].CurUnitCard);
+                Assert.True(bear.isDead);
+                Assert.Null(Bottom[2].CurUnitCard);
+            }
+        }
+
+        [Fact]
+        public void RecallSummonsTheDecksLastUnitOnAFreeFieldOfItsRange()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Battle");
+                Unit(94, Bottom[0]);
+                Unit(95, Bottom[2]);
+                GM.Inst.BottomUnitDeck = new System.Collections.Generic.Queue<int>(new[] { 97, 92 });
+                Cast(71, true, TargetType.FieldArea, SectorType.Bottom, 0);
+
+                Resolve();
+                Assert.Equal(92, Bottom[4].CurUnitCard.ThisData.sn);
+                Assert.Same(Bottom[4], Bottom[4].CurUnitCard.CurField);
+                Assert.Equal(new[] { 97 }, GM.Inst.BottomUnitDeck);
+            }
+        }
+
+        /// <summary>Drags with the mouse from a point to where the target is once the drag has begun.</summary>
+        static void Drag(Vector3 from, Transform to)
+        {
+            Input.Inject(Input.Kind.Down, from);
+            Engine.RunFor(0.1f);
+            foreach (var kind in new[] { Input.Kind.Move, Input.Kind.Move, Input.Kind.Up })
+                Input.Inject(kind, to.position);
+            Engine.RunFor(0.2f);
+        }
+
+        [Fact]
+        public void TheTutorialsSpellStageChainsTwoSpellsAndTheOpponentsAndFightsTheBattle()
+        {
+            using (var play = new Play())
+            {
+                DataManager.Inst.SelectStageString = "2";
+                play.Load("Tutorial");
+                GMTutorial tuto = GMTutorial.TutoInst;
+                Transform boar = tuto.Targeting.transform.Find("TopSingle3");
+                foreach (int cast in new[] { 1, 3 })
+                {
+                    Assert.True(Engine.RunUntil(() => tuto.CurTutoState == GMTutorial.TutoControllState.UseMagic, 60f));
+                    Drag(tuto.MagicHandController.MagicList[2].CachedTransform.position, boar);
+                    Assert.Equal(cast, ArcaneManager.Inst.ChainCardList.Count);
+                }
+
+                // Ice (2) and fire (3) outlast the opponent's blessing (+2) on the boar (3 health).
+                Assert.True(Engine.RunUntil(() => tuto.CurPhase == Phase.End, 60f));
+                Assert.Empty(ArcaneManager.Inst.ChainCardList);
+                Assert.Null(Top[3].CurUnitCard);
+                Assert.Equal(2, tuto.MagicHandController.MagicList.Count);
+                Assert.Empty(play.Log);
+            }
+        }
     }
 }
