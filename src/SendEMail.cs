@@ -19,9 +19,11 @@ public class SendEMail
 		Password = password;
 	}
 
+	/// <summary>A recipient is kept once, however often the title's data gives it.</summary>
 	public static void Add(string recipient)
 	{
-		Recipients.Add(recipient);
+		if (!Recipients.Contains(recipient))
+			Recipients.Add(recipient);
 	}
 
 	public static void Send(string subject, string body, Action onComplete)

@@ -7,8 +7,9 @@ namespace Start
 {
     public static class Program
     {
-        /// <summary>dotnet run --project start -- [SCENE]: loads the scene and runs the console on stdin.
-        /// GAME_PACE sets the real seconds per game second (1 by default; 0 runs as fast as it can).</summary>
+        /// <summary>dotnet run --project start [-- SCENE]: logs in and loads the main menu (or loads the scene),
+        /// then runs the console on stdin. GAME_PACE sets the real seconds per game second (1 by default; 0 runs
+        /// as fast as it can).</summary>
         public static int Main(string[] args)
         {
             AppDomain.CurrentDomain.UnhandledException += (s, e) => Debug.LogException((Exception)e.ExceptionObject);
@@ -16,12 +17,14 @@ namespace Start
             Engine.Pace = double.Parse(Environment.GetEnvironmentVariable("GAME_PACE") ?? "1", CultureInfo.InvariantCulture);
             if (args.Length == 0)
             {
-                Console.Out.WriteLine("Scenes: " + string.Join(", ", Engine.SceneNames));
-                Console.Out.WriteLine("usage: dotnet run --project start -- SCENE < commands");
-                return 2;
+                if (!Login())
+                {
+                    Console.Out.WriteLine("No log-in at " + GameSettings.ServerUrl + " (is the server stand-in running? dotnet run --project stubs/GameServer)");
+                    return 1;
+                }
             }
-            if (!Engine.LoadScene(args[0])) return 1;
-            Engine.Step();
+            else if (Engine.LoadScene(args[0])) Engine.Step();
+            else return 1;
             GameConsole.Run(Console.In);
             return 0;
         }
@@ -31,6 +34,19 @@ namespace Start
         {
             Engine.Reset();
             Scenes.RegisterAll();
+        }
+
+        /// <summary>Logs in as the game's title does (its scene is not among the scripts): the web service on this
+        /// device, its session (a new device's user is created first), the title's data, then the main menu,
+        /// until the menu shows the player's figures. False when the server does not let it in.</summary>
+        public static bool Login()
+        {
+            SOUWebService ws = SOUWebService.Inst;
+            ws.Init(SystemInfo.deviceUniqueIdentifier);
+            ws.GetSession();
+            if (!Engine.RunUntil(() => ws.IsConnect)) return false;
+            ws.TitleInit(() => DataManager.Inst.AsyncLoadScene("NewMain"));
+            return Engine.RunUntil(() => Application.loadedLevelName == "NewMain" && !MenuManager.Inst.IsMenuWait && MenuManager.Inst.GemStoneLabel.text != "");
         }
     }
 }

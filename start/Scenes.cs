@@ -33,6 +33,11 @@ namespace Start
             Engine.RegisterScene("NGUIBasicButton", NGUIBasicButtonScene);
             Engine.RegisterScene("RxClickCheck", RxClickCheckScene);
             Engine.RegisterScene("UtageUguiTitle", UtageUguiTitleScene);
+            // Loads the scene named (AbstractTest) at its first frame, logging the progress.
+            Engine.RegisterScene("SceneLoadAsyncTest", () => Make<SceneLoadAsyncTest>("SceneLoadAsyncTest").NextSceneName = "AbstractTest");
+            // Its own SOAP client; a sphere tweens to and fro while the Rx pipeline logs select/sub.
+            Experiment<RxThread>("RxThread");
+            Engine.RegisterScene("ExRTexture", ExRTextureScene);
             MenuScenes.Register();
         }
 
@@ -58,6 +63,15 @@ namespace Start
             cam.transform.position = new Vector3(0, 0, -10);
             Make<BoxCollider>("Cube").transform.position = new Vector3(120, 80, 0);
             Make<RxClickCheck>("RxClickCheck");
+        }
+
+        /// <summary>ExRTexture with the main camera and the cube whose renderer takes the render texture.</summary>
+        static void ExRTextureScene()
+        {
+            var cam = Make<Camera>("Main Camera");
+            cam.tag = "MainCamera";
+            var cube = Make<MeshRenderer>("Cube1");
+            Make<ExRTexture>("ExRTexture").Cubes.Add(cube.gameObject);
         }
 
         /// <summary>The title with the project settings' boot and the views it opens, closed.</summary>

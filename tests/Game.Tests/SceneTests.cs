@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Server;
+using UnityEngine;
+using UnityEngine.Headless;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The start's log-in and every scene it registers, against a server stand-in of the test's own.
+    /// Each test disposes its server before its play, so the web service's quit-time offline call fails as at
+    /// a real quit without a server and the next test's web service is made anew.</summary>
+    public class SceneTests : IDisposable
+    {
+        readonly string shippedUrl = GameSettings.ServerUrl;
+        readonly int shippedMailPort = GameSettings.MailPort;
+
+        public void Dispose()
+        {
+            GameSettings.ServerUrl = shippedUrl;
+            GameSettings.MailPort = shippedMailPort;
+        }
+
+        static GameServer Serve()
+        {
+            var server = GameServer.Start(0);
+            GameSettings.ServerUrl = server.Url;
+            GameSettings.MailPort = server.SmtpPort;
+            return server;
+        }
+
+        [Fact]
+        public void TheStartLogsInAndNewMainShowsTheServersNicknameGemsAndPowder()
+        {
+            using (var play = new Play())
+            using (var server = Serve())
+            {
+                Assert.True(Start.Program.Login());
+                Store.User player = server.Store.Users.Single(u => u.DeviceID == SystemInfo.deviceUniqueIdentifier);
+                Assert.Equal("NewMain", Application.loadedLevelName);
+                Assert.Equal(new[] { "Tester", player.Gems.ToString(), player.Powder.ToString() },
+                    new[] { MenuManager.Inst.NickNameLabel.text, MenuManager.Inst.GemStoneLabel.text, MenuManager.Inst.PowderLabel.text });
+            }
+        }
+
+        [Fact]
+        public void EveryMenuAndExperimentSceneRunsTwoSecondsWithoutAnException()
+        {
+            var exceptions = new List<string>();
+            Application.LogCallback onLog = (condition, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(condition); };
+            using (var play = new Play())
+            using (var server = Serve())
+            {
+                Assert.True(Start.Program.Login());
+                Application.logMessageReceived += onLog;
+                DataManager.Inst.SelectEpisodeID = 1; // the episode the world map shows
+                try
+                {
+                    foreach (string scene in Engine.SceneNames.Except(new[] { "Tutorial", "Single", "Battle" }).ToList())
+                    {
+                        play.Load(scene);
+                        Engine.RunFor(2f);
+                        Assert.True(exceptions.Count == 0, scene + ": " + string.Join("\n", exceptions));
+                    }
+                }
+                finally
+                {
+                    Application.logMessageReceived -= onLog;
+                    DataManager.Inst.SelectEpisodeID = 0;
+                }
+            }
+        }
+    }
+}
