@@ -248,8 +248,15 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
         public static bool anyKeyDown { get { return keysDown.Count > 0 || down; } }
-        public static int touchCount { get { return 0; } }
-        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+        // The screen is a touch screen: a press is also touch 0 (Began, Moved or Stationary, Ended).
+        static Touch touch;
+        static Vector3 lastPosition;
+        public static int touchCount { get { return held || up ? 1 : 0; } }
+        public static Touch GetTouch(int index)
+        {
+            if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
+            return touch;
+        }
         public static bool multiTouchEnabled { get; set; }
 
         /// <summary>Queues a mouse event (the touch device stand-in); one event is taken each frame.</summary>
@@ -260,10 +267,16 @@ namespace UnityEngine
         internal static void Reset()
         {
             lock (queue) queue.Clear();
-            keysDown.Clear(); down = up = held = false; pressed = null; mousePosition = Vector3.zero;
+            keysDown.Clear(); down = up = held = false; pressed = null; mousePosition = lastPosition = Vector3.zero;
         }
 
         internal static void BeginFrame()
+        {
+            ReadEvent();
+            SetTouch();
+        }
+
+        static void ReadEvent()
         {
             down = up = false;
             keysDown.Clear();
@@ -294,6 +307,13 @@ namespace UnityEngine
                 }
             }
             if (held && pressed != null) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+        }
+
+        static void SetTouch()
+        {
+            var phase = down ? TouchPhase.Began : up ? TouchPhase.Ended : mousePosition != lastPosition ? TouchPhase.Moved : TouchPhase.Stationary;
+            touch = new Touch { position = mousePosition, deltaPosition = mousePosition - lastPosition, phase = phase };
+            lastPosition = mousePosition;
         }
 
         static GameObject HitUnderMouse()

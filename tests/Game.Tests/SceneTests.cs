@@ -45,7 +45,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EveryMenuAndExperimentSceneRunsTwoSecondsWithoutAnException()
+        public void EverySceneRunsTwoSecondsWithoutAnException()
         {
             var exceptions = new List<string>();
             Application.LogCallback onLog = (condition, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(condition); };
@@ -55,9 +55,10 @@ namespace Game.Tests
                 Assert.True(Start.Program.Login());
                 Application.logMessageReceived += onLog;
                 DataManager.Inst.SelectEpisodeID = 1; // the episode the world map shows
+                DataManager.Inst.SelectStageString = "1"; // the tutorial stage, as EnterTutorial selects it
                 try
                 {
-                    foreach (string scene in Engine.SceneNames.Except(new[] { "Tutorial", "Single", "Battle" }).ToList())
+                    foreach (string scene in Engine.SceneNames.ToList())
                     {
                         play.Load(scene);
                         Engine.RunFor(2f);
@@ -68,6 +69,7 @@ namespace Game.Tests
                 {
                     Application.logMessageReceived -= onLog;
                     DataManager.Inst.SelectEpisodeID = 0;
+                    DataManager.Inst.SelectStageString = null;
                 }
             }
         }
