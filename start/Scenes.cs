@@ -39,6 +39,8 @@ namespace Start
             // Its own SOAP client; a sphere tweens to and fro while the Rx pipeline logs select/sub.
             Experiment<RxThread>("RxThread");
             Engine.RegisterScene("ExRTexture", ExRTextureScene);
+            // Idle until one of its public methods or menu items is called (CreateCo logs "co" three times).
+            Experiment<MagicDebug>("MagicDebug");
             MenuScenes.Register();
         }
 

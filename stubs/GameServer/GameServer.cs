@@ -26,9 +26,12 @@ namespace Server
             using (var s = Start(args.Length > 0 ? int.Parse(args[0]) : 8723, args.Length > 1 ? int.Parse(args[1]) : 2525))
             {
                 Console.Out.WriteLine("GameServer: {0} (SMTP 127.0.0.1:{1})", s.Url, s.SmtpPort);
-                new ManualResetEvent(false).WaitOne();
+                // Prints each mail as it arrives, so what the game sent can be read back here.
+                for (int read = 0; ; Thread.Sleep(200))
+                    lock (s.Mails)
+                        for (; read < s.Mails.Count; read++)
+                            Console.Out.WriteLine("Mail from {0} to {1}: {2}\n{3}\n", s.Mails[read].From, string.Join(", ", s.Mails[read].To), s.Mails[read].Subject, s.Mails[read].Body);
             }
-            return 0;
         }
 
         public readonly Store Store = new Store();

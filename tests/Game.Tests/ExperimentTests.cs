@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
@@ -125,6 +127,66 @@ namespace Game.Tests
                 Assert.True(Engine.FindAny("MainGame").activeSelf);
                 Assert.False(Engine.FindAny("SaveLoad").activeSelf);
                 Assert.Same(Object.FindObjectOfType<BootCustomProjectSetting>().CustomProjectSetting, Utage.CustomProjectSetting.Instance);
+            }
+        }
+    
+
+        [Fact]
+        public void SceneLoadAsyncTestLoadsAbstractTestLoggingItsProgressAndGoesWithItsScene()
+        {
+            using (var play = new Play())
+            {
+                play.Load("SceneLoadAsyncTest");
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "AbstractTest", 5));
+                Engine.RunFor(2.5f);  // its coroutine went with its scene: no "LoadComplete!!"
+                Assert.Equal(new[] { "Loadding...0", "Loadding...30", "Loadding...60", "Loadding...90", "cc", "ffff" }, play.Log);
+            }
+        }
+
+        [Fact]
+        public void RxThreadMovesItsSphereAndLogsSelectSubEverySecondRetryingAfterEveryThirdValue()
+        {
+            using (var play = new Play())
+            {
+                play.Load("RxThread");
+                Engine.RunFor(0.5f);
+                Assert.InRange(GameObject.Find("Sphere").transform.position.x, 2.5f, 2.6f);  // 5 a second, linear
+                Assert.True(Engine.RunUntil(() => play.Log.Count >= 8, 10));
+                Assert.Equal(new[] { "select", "sub", "select" }, play.Log.Take(3));
+                Assert.StartsWith("System.Exception: ex", play.Log[3]);
+                Assert.Equal(new[] { "select", "sub", "select", "sub" }, play.Log.Skip(4).Take(4));
+            }
+        }
+
+        [Fact]
+        public void MagicDebugIsIdleUntilCreateCoLogsCoThreeTimesASecondApart()
+        {
+            using (var play = new Play())
+            {
+                play.Load("MagicDebug");
+                Engine.RunFor(1f);
+                Assert.Empty(play.Log);
+                GameConsole.Call(GameObject.Find("MagicDebug"), "CreateCo", new string[0]);
+                Engine.RunFor(2.5f);
+                Assert.Equal(new[] { "co", "co" }, play.Log);
+                Engine.RunFor(1f);
+                Assert.Equal(3, play.Log.Count);
+            }
+        }
+
+        /// <summary>Nothing in the game makes a DelegateTest: its own calls show what it does.</summary>
+        [Fact]
+        public void DelegateTestGivesTheTargetItsDelegateAtTheFirstStep()
+        {
+            using (var play = new Play())
+            {
+                var target = new TargetTest();
+                target.Action();
+                IEnumerator set = new DelegateTest().Set(target);
+                Assert.Null(target.Del);
+                set.MoveNext();
+                target.Action();
+                Assert.Equal(new[] { "Del!!!" }, play.Log);
             }
         }
     }
