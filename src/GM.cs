@@ -235,15 +235,28 @@ public class GM : MonoBehaviour
 	public bool IsCurDmgTargetDead;
 	public bool IsCurHitPlay;
 	bool isEndThread;
+	// Online: seconds between two checks that the other player is still in the field.
+	public float PartnerCheckTime = 5f;
+	float nextPartnerCheck;
+	bool isPartnerChecking;
+	SOUWebService partnerService;
 
 	public void Awake()
 	{
 		Inst = this;
 	}
 
-	/// <summary>Takes the other player's commands as they come.</summary>
+	/// <summary>Takes the other player's commands as they come; online it asks the server for them and now
+	/// and then whether the other player is still there, one request at a time.</summary>
 	void Update()
 	{
+		if (StaticManager.IsOnlineBattle && !isEndThread && !isPartnerChecking && !SOUWebService.Inst.IsCommReceiving)
+		{
+			if (Time.time < nextPartnerCheck)
+				SOUWebService.Inst.GetBattleCommendDataAsync();
+			else
+				CheckPartner();
+		}
 		while (!isEndThread && RefReceiveQueue.Count > 0)
 		{
 			CommandValueData data = RefReceiveQueue.Dequeue();
@@ -261,6 +274,34 @@ public class GM : MonoBehaviour
 					break;
 			}
 		}
+	}
+
+	/// <summary>
+	/// Asks whether the other player is still in the field (the web service answers a gone one with
+	/// OnGiveUp). Its proxy takes one request at a time, so no command request goes out until the
+	/// answer is back.
+	/// </summary>
+	void CheckPartner()
+	{
+		nextPartnerCheck = Time.time + PartnerCheckTime;
+		isPartnerChecking = true;
+		if (partnerService == null)
+		{
+			partnerService = SOUWebService.Inst;
+			partnerService.SOUP.CheckBattleFieldOfPartnerCompleted += OnPartnerChecked;
+		}
+		partnerService.CheckUserConnectState();
+	}
+
+	void OnPartnerChecked(object sender, PlayService.CheckBattleFieldOfPartnerCompletedEventArgs args)
+	{
+		isPartnerChecking = false;
+	}
+
+	void OnDestroy()
+	{
+		if (partnerService != null)
+			partnerService.SOUP.CheckBattleFieldOfPartnerCompleted -= OnPartnerChecked;
 	}
 
 	T TakeCard<T>(List<T> pool, GameObject prefab) where T : Card
@@ -424,12 +465,13 @@ public class GM : MonoBehaviour
 		CurPhase = Phase.End;
 	}
 
+	/// <summary>The other player gave up or left: this side wins; a cancelled friend battle only closes the field.</summary>
 	public IEnumerator OnGiveUp(CommandValueData data)
 	{
 		yield return null;
 		ResultPopup result = FindObjectOfType<ResultPopup>();
 		if (result != null)
-			result.OnResult(1);
+			result.OnResult(data.Type == SendCommType.FriendBattleCancel ? 2 : 1);
 	}
 
 	/// <summary>Keeps the bottom player's cost growth (a battle's saved state).</summary>

@@ -139,6 +139,7 @@ namespace Start
             Wire(gm.SwapButton);
             Wire(gm.TurnButton);
             gm.BattleHighlight = Wire(Scenes.Make<UIInput>("SimpleChat").gameObject.AddComponent<SimpleChat>());
+            gm.BattleHighlight.ThisInput.onSubmit.Add(new EventDelegate(gm.BattleHighlight, "SendChat"));
             gm.BlackSprite = Scenes.Make<tk2dSprite>("Black");
             gm.BlackSprite.transform.position = new Vector3(0, 0, -9);
             gm.BlackSpriteCollider = gm.BlackSprite.gameObject.AddComponent<BoxCollider>();
@@ -148,6 +149,9 @@ namespace Start
                 tuto.TutoTarget_3 = gm.Targeting.transform.Find("TopSingle3").GetComponent<TargetPanel>();
             Wire(gm);
 
+            // The result (victory, defeat and the daily reward hidden) and the popup that asks before giving up.
+            Wire(Scenes.Make<ResultPopup>("ResultPopup")).gameObject.AddComponent<BoxCollider>();
+            MenuScenes.Popup();
             Wire(Scenes.Make<InfoCard>("InfoCard"));
             Wire(Scenes.Make<BattleLogRender>("BattleLogRender"));
             var effects = Scenes.Make<EffectStorage>("EffectManager");
