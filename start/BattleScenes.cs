@@ -149,11 +149,11 @@ namespace Start
                 tuto.TutoTarget_3 = gm.Targeting.transform.Find("TopSingle3").GetComponent<TargetPanel>();
             Wire(gm);
 
-            // The result (victory, defeat and the daily reward hidden) and the popup that asks before giving up.
-            Wire(Scenes.Make<ResultPopup>("ResultPopup")).gameObject.AddComponent<BoxCollider>();
-            MenuScenes.Popup();
             Wire(Scenes.Make<InfoCard>("InfoCard"));
             Wire(Scenes.Make<BattleLogRender>("BattleLogRender"));
+            MenuScenes.Popup();
+            // The result (victory, defeat and the daily reward hidden); the popup above asks before giving up.
+            Wire(Scenes.Make<ResultPopup>("ResultPopup")).gameObject.AddComponent<BoxCollider>();
             var effects = Scenes.Make<EffectStorage>("EffectManager");
             var em = effects.gameObject.AddComponent<EffectManager>();
             em.HitEffect = Prefab("Prefabs/DmgEffect");
