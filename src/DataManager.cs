@@ -111,11 +111,13 @@ public class DataManager
 	}
 
 	/// <summary>
-	/// Loads the scene in the background. isFade asks for the loading fade, which only draws:
-	/// the scene loads the same either way.
+	/// Loads the scene in the background and tells the server the player's state there (online in
+	/// the menu, in a battle). isFade asks for the loading fade, which only draws: the scene loads
+	/// the same either way.
 	/// </summary>
 	public void AsyncLoadScene(string name, bool isFade = true)
 	{
+		SOUWebService.Inst.SetPlayStateByLevelName(name);
 		Application.LoadLevelAsync(name);
 	}
 

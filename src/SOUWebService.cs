@@ -2836,8 +2836,8 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		AddAuth((int)SOUWebService.AuthType.Google,
 			MyData.UserID.ToString(),
 			MyData.UserID.ToString(),
-			MyData.DeviceID,
-			MyData.NickName);
+			MyData.NickName,
+			MyData.DeviceID);
 	}
 
 	[InspectorButton]

@@ -485,7 +485,7 @@ public class UserData
         get
         {
             // A profile ID of "0" is reported as "1".
-            if (_ApplyProfile.ProfileID.Equals("0"))
+            if (_ApplyProfile.ProfileID.Equals(0))
             {
                 return "1";
             }

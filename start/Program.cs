@@ -37,14 +37,24 @@ namespace Start
         }
 
         /// <summary>Logs in as the game's title does (its scene is not among the scripts): the web service on this
-        /// device, its session (a new device's user is created first), the title's data, then the main menu,
-        /// until the menu shows the player's figures. False when the server does not let it in.</summary>
+        /// device, the server gate, its session (a new device's user is created first), the first run's starting
+        /// data, the title's data, then the main menu, until the menu shows the player's figures. False when the
+        /// server does not let it in.</summary>
         public static bool Login()
         {
             SOUWebService ws = SOUWebService.Inst;
             ws.Init(SystemInfo.deviceUniqueIdentifier);
+            try { if (!ws.IsServerOpen(SystemInfo.deviceUniqueIdentifier, Application.version)) return false; }
+            catch (System.Net.WebException) { return false; }
             ws.GetSession();
             if (!Engine.RunUntil(() => ws.IsConnect)) return false;
+            // The first run on this device gives the player the starting cards, gems and icon, once (the key the
+            // web service's DeleteFirstInit clears).
+            if (!PlayerPrefs.HasKey("FirstInit"))
+            {
+                ws.FirstInit();
+                PlayerPrefs.SetInt("FirstInit", 1);
+            }
             ws.TitleInit(() => DataManager.Inst.AsyncLoadScene("NewMain"));
             return Engine.RunUntil(() => Application.loadedLevelName == "NewMain" && !MenuManager.Inst.IsMenuWait && MenuManager.Inst.GemStoneLabel.text != "");
         }

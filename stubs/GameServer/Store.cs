@@ -267,11 +267,12 @@ namespace Server
             return R(Fail);
         }
 
+        /// <summary>Applies one of the user's icons; 0 is the basic icon every user has (the game's FirstSetMiniProfile).</summary>
         [OpResult]
         public Er UpdateMiniIconByUser(string userKey, long userID, int iconId)
         {
             User u = U(userKey, userID);
-            if (!u.Icons.Contains(iconId)) return R(Fail);
+            if (iconId != 0 && !u.Icons.Contains(iconId)) return R(Fail);
             u.Icon = iconId;
             return R(Ok);
         }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the console driver, which stands in for the renderer and the
 // touch screen. It reads one command a line and prints the log as the frames run:
 //   load SCENE | wait SECONDS | click PATH | drag PATH PATH | type PATH TEXT | key KEY
-//   call PATH METHOD [ARGS] | show [PATH] | quit
+//   call PATH METHOD [ARGS] | show [PATH] | pause on|off | quit
 using System;
 using System.Collections;
 using System.Globalization;
@@ -69,6 +69,10 @@ namespace UnityEngine.Headless
                 case "show":
                     Console.Out.Write(Show(rest.Length == 0 ? null : Require(rest)));
                     break;
+                case "pause":
+                    Engine.SendToAll("OnApplicationPause", rest == "on");
+                    Engine.Step();
+                    break;
                 case "quit":
                     Application.Quit();
                     break;
@@ -92,7 +96,8 @@ namespace UnityEngine.Headless
             return cam != null ? cam.WorldToScreenPoint(world) : world;
         }
 
-        /// <summary>A tap: mouse down and up on the object, then NGUI's OnClick to it, as NGUI's camera sends.</summary>
+        /// <summary>A tap: mouse down and up on the object, then NGUI's OnClick to it, as NGUI's camera sends (not
+        /// through a disabled collider).</summary>
         public static void Click(GameObject go)
         {
             var p = ScreenPoint(go);
@@ -100,7 +105,8 @@ namespace UnityEngine.Headless
             Engine.Step();
             Input.Inject(Input.Kind.Up, p);
             Engine.Step();
-            if (!go.destroyed && go.activeInHierarchy) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            var col = go.GetComponent<Collider>();
+            if (!go.destroyed && go.activeInHierarchy && (col == null || col.enabled)) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             Engine.Step();
         }
 

@@ -94,6 +94,8 @@ namespace UnityEngine
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static bool isPlaying { get { return true; } }
         public static bool isEditor { get { return false; } }
+        /// <summary>The version the game was built as (the player settings' bundle version).</summary>
+        public static string version { get { return "1.0"; } }
         public static void Quit()
         {
             Engine.SendToAll("OnApplicationQuit");
