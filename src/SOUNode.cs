@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A node of the scenario map: open ones can be tapped for their popup.
+/// A node of the scenario map: open ones can be tapped for their popup, and pop their icon (a cleared
+/// node's clear icon, an open one's unlock icon of its type) when the map shows them.
 /// </summary>
 public class SOUNode : MonoBehaviour
 {
@@ -20,6 +21,10 @@ public class SOUNode : MonoBehaviour
 	{
 		Data = data;
 		GetComponent<Collider>().enabled = data.IsOpen;
+		if (data.ClearCount > 0)
+			SOUMapFactory.Inst.ShowIcon(data.ScenarioType == ScenarioType.BOSS ? SOUMapFactory.IconType.CLEAR_BOSS : SOUMapFactory.IconType.CLEAR_NORMAL, transform);
+		else if (data.IsOpen)
+			SOUMapFactory.Inst.ShowIcon((SOUMapFactory.IconType)data.ScenarioType, transform);
 	}
 
 	void OnClick()

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The nodes of an episode's map, opened as the player's scenario data says; the first node is
-/// always open.
+/// always open. After a clear (IsSingleClear) the episode's data is read again from the server.
 /// </summary>
 public class SOUNodeManager : MonoBehaviour
 {
@@ -12,6 +12,11 @@ public class SOUNodeManager : MonoBehaviour
 	void Start()
 	{
 		int episodeID = DataManager.Inst.SelectEpisodeID;
+		if (DataManager.Inst.IsSingleClear)
+		{
+			DataManager.Inst.IsSingleClear = false;
+			SOUWebService.Inst.NodeClearData.Remove(episodeID);
+		}
 		SOUWebService.Inst.InitScenarioData(episodeID);
 		for (int i = 0; i < Nodes.Count; i++)
 		{

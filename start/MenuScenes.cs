@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Reflection;
+using UniRx;
 using UnityEngine;
 using UnityEngine.Headless;
 
@@ -70,6 +71,36 @@ namespace Start
             var chat = Wire(Scenes.Make<UIChat>("UIChat", friend.FriendPanel.transform), "ChatTitle", "StateIcon", "ChatInput", "ChatView", "ChatScrollView");
             chat.ChatView.gameObject.AddComponent<BoxCollider>();
             On(Scenes.Make<UISprite>("Send", chat.transform), chat, "OnChat");
+            Episodes(ws, menu.transform);
+        }
+
+        /// <summary>The episode screen is not among the scripts: a button per episode of the title's list (BtnEpisodeN)
+        /// selects an owned or open one and loads its world map, or buys one not owned.</summary>
+        static void Episodes(SOUWebService ws, Transform parent)
+        {
+            foreach (int id in ws.CachingEpisodeData.Keys.ToList())
+            {
+                int episode = id;
+                On(Scenes.Make<UISprite>("BtnEpisode" + id, parent), null, null).gameObject.AddComponent<NGUIBasicButton>().OnClickMethod = new EventDelegate(() =>
+                {
+                    SOUEpisodeData data = ws.CachingEpisodeData[episode];
+                    if (data.DataType != SOUEpisodeData.Type.NotEpi)
+                    {
+                        DataManager.Inst.SelectEpisodeID = episode;
+                        DataManager.Inst.SelectEpisodeType = (CardTypes.EpisodeType)data.EpisodeType;
+                        DataManager.Inst.AsyncLoadScene("WorldMap");
+                        return;
+                    }
+                    ws.BuyEpisode(data.ShopID, episode).Subscribe(r =>
+                    {
+                        Debug.Log("BuyEpisode " + episode + ": " + r.ResultCode);
+                        if (r.ResultCode != 0) return;
+                        data.DataType = SOUEpisodeData.Type.MyEpi;
+                        ws.CachingEpisodeData[episode] = data;
+                        ws.UpdateUserInfo();
+                    });
+                });
+            }
         }
 
         /// <summary>The lobby: battle modes as toggles, the deck rows to battle with, the rank view and the event panel.</summary>
@@ -156,7 +187,7 @@ namespace Start
         }
 
         /// <summary>The world map: the map factory with its labels, node popup, fade, episode maps and node icons;
-        /// stage buttons, the scene fade, the friends screen and the popup.</summary>
+        /// stage buttons with the scene fade they load the tutorial through, the friends screen and the popup.</summary>
         static void WorldMapScene()
         {
             var map = Wire(Scenes.Make<SOUMapFactory>("SOUMapFactory"), "LabelEpisodeName", "LabelNickName", "LabelPowder", "LabelGemStone", "ProfileIcon", "NodePopup", "FadePanel", "SpriteSideBlack");
@@ -172,13 +203,19 @@ namespace Start
                 map.OpenIcons[type] = Engine.BuildAsset(() => Scenes.Make<SOUNodeIcon>(type.ToString()).gameObject);
             On(Scenes.Make<UISprite>("BtnMainMenu", map.transform), map, "OnMainMenu");
             On(Scenes.Make<UISprite>("BtnFriend", map.transform), map, "OnFriendMenu");
+            var fade = Scenes.Make<UIPanel>("FadeAsyncLoad");
+            fade.alpha = 0;
+            var load = fade.gameObject.AddComponent<FadeAsyncLoad>();
+            fade.gameObject.SetActive(false);
             for (int stage = 1; stage <= 3; stage++)
             {
                 var button = Scenes.Make<BtnStageData>("Stage" + stage);
                 button.StageNumber = stage.ToString();
-                On(button.gameObject.AddComponent<UISprite>(), button, "SetStageNumber");
+                // A tap selects the stage, then the fade loads the tutorial that plays it.
+                var tap = On(button.gameObject.AddComponent<UISprite>(), null, null).gameObject.AddComponent<UIButton>();
+                tap.onClick.Add(new EventDelegate(button, "SetStageNumber"));
+                tap.onClick.Add(new EventDelegate(() => button.StartCoroutine(load.Load("Tutorial"))));
             }
-            Scenes.Make<UIPanel>("FadeAsyncLoad").gameObject.AddComponent<FadeAsyncLoad>().gameObject.SetActive(false);
             FriendsScreen();
             Popup();
         }

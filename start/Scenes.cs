@@ -75,10 +75,13 @@ namespace Start
             Make<ExRTexture>("ExRTexture").Cubes.Add(cube.gameObject);
         }
 
+        // The project's settings asset: one for the program, as an asset of the project is.
+        static Utage.CustomProjectSetting projectSetting;
+
         /// <summary>The title with the project settings' boot and the views it opens, closed.</summary>
         static void UtageUguiTitleScene()
         {
-            Make<BootCustomProjectSetting>("BootCustomProjectSetting").CustomProjectSetting = ScriptableObject.CreateInstance<Utage.CustomProjectSetting>();
+            Make<BootCustomProjectSetting>("BootCustomProjectSetting").CustomProjectSetting = projectSetting ?? (projectSetting = ScriptableObject.CreateInstance<Utage.CustomProjectSetting>());
             var title = Make<UtageUguiTitle>("Title");
             title.mainGame = Make<UtageUguiMainGame>("MainGame");
             title.load = Make<UtageUguiSaveLoad>("SaveLoad");

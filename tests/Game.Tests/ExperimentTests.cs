@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
@@ -114,16 +115,19 @@ namespace Game.Tests
             }
         }
 
-        [Fact]
-        public void UtageUguiTitleStartClosesTheTitleAndOpensTheMainGame()
+        [Theory]
+        [InlineData("OnTapStart", "MainGame")]
+        [InlineData("OnTapLoad", "SaveLoad")]
+        [InlineData("OnTapConfig", "Config")]
+        [InlineData("OnTapGallery", "Gallery")]
+        public void EachUtageTitleTapClosesTheTitleAndOpensItsView(string tap, string view)
         {
             using (var play = new Play())
             {
                 play.Load("UtageUguiTitle");
-                GameConsole.Call(GameObject.Find("Title"), "OnTapStart", new string[0]);
-                Assert.False(Engine.FindAny("Title").activeSelf);
-                Assert.True(Engine.FindAny("MainGame").activeSelf);
-                Assert.False(Engine.FindAny("SaveLoad").activeSelf);
+                GameConsole.Call(GameObject.Find("Title"), tap, new string[0]);
+                var views = new[] { "Title", "MainGame", "SaveLoad", "Config", "Gallery" };
+                Assert.Equal(views.Select(v => v == view), views.Select(v => Engine.FindAny(v).activeSelf));
                 Assert.Same(Object.FindObjectOfType<BootCustomProjectSetting>().CustomProjectSetting, Utage.CustomProjectSetting.Instance);
             }
         }

@@ -189,7 +189,8 @@ namespace DG.Tweening
             return Add(new Tweener<T>(getter, setter, endValue, duration, lerp) { target = target });
         }
 
-        /// <summary>Advances every running tween; one whose target was destroyed is dropped.</summary>
+        /// <summary>Advances every running tween; one whose target was destroyed is dropped, and one whose getter,
+        /// setter or callback throws is killed with a warning, as DOTween's safe mode does.</summary>
         internal static void Advance(float deltaTime)
         {
             foreach (var t in tweens.ToList())
@@ -200,7 +201,7 @@ namespace DG.Tweening
                 t.elapsed += deltaTime;
                 bool end;
                 try { end = t.Goto(t.elapsed); }
-                catch (Exception e) { Debug.LogException(e); end = true; }
+                catch (Exception e) { Debug.LogWarning("DOTween safe mode: a tween's error was taken care of > " + e.Message); end = true; }
                 if (end) Remove(t, false);
             }
         }
