@@ -111,11 +111,13 @@ public class DataManager
 	}
 
 	/// <summary>
-	/// Loads the scene in the background. isFade asks for the loading fade, which only draws:
-	/// the scene loads the same either way.
+	/// Loads the scene in the background and tells the server the player's state there (online in
+	/// the menu, in a battle). isFade asks for the loading fade, which only draws: the scene loads
+	/// the same either way.
 	/// </summary>
 	public void AsyncLoadScene(string name, bool isFade = true)
 	{
+		SOUWebService.Inst.SetPlayStateByLevelName(name);
 		Application.LoadLevelAsync(name);
 	}
 
@@ -127,14 +129,16 @@ public class DataManager
 
 	/// <summary>
 	/// Runs work from a background thread on the main thread. Work for a named scene touches that
-	/// scene's objects, so it is dropped when another scene is loaded by the time it runs; work
-	/// for an empty name runs in any scene.
+	/// scene's objects, so it waits until that scene is loaded; work for an empty name runs in any
+	/// scene.
 	/// </summary>
 	public static void EnqueueMainThreadWork(string sceneName, Action work)
 	{
 		Engine.Post(() => {
 			if (string.IsNullOrEmpty(sceneName) || Application.loadedLevelName == sceneName)
 				work();
+			else
+				EnqueueMainThreadWork(sceneName, work);
 		});
 	}
 

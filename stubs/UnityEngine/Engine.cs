@@ -40,6 +40,8 @@ namespace UnityEngine.Headless
         static readonly Stopwatch clock = Stopwatch.StartNew();
         static double paceStart, paceGameStart;
 
+        static Engine() { WatchedRequest.Register(); }
+
         public static int MainThreadId { get; private set; } = Thread.CurrentThread.ManagedThreadId;
         public static string LoadedScene { get; private set; } = "";
         public static bool QuitRequested { get; internal set; }
@@ -648,8 +650,9 @@ namespace UnityEngine.Headless
                     op.isDone = true;
                 }
             }
+            // What is queued now runs now; what that work queues runs next frame.
             Action work;
-            while (mainThread.TryDequeue(out work))
+            for (int n = mainThread.Count; n > 0 && mainThread.TryDequeue(out work); n--)
             {
                 try { work(); } catch (Exception e) { Debug.LogException(e); }
             }
@@ -677,6 +680,7 @@ namespace UnityEngine.Headless
                 double due = paceStart + (Time.unscaledTime - paceGameStart) * Pace - clock.Elapsed.TotalSeconds;
                 if (due > 0) Thread.Sleep(TimeSpan.FromSeconds(due));
             }
+            else if (WatchedRequest.InFlight > 0) Thread.Sleep(TimeSpan.FromSeconds(FrameStep)); // a web request takes real time
         }
 
         static void Pass(string message)
@@ -697,14 +701,15 @@ namespace UnityEngine.Headless
             while (Time.unscaledTime < end && !QuitRequested) Step();
         }
 
-        /// <summary>Runs frames until the condition holds or maxSeconds of game time pass, letting
-        /// background work (web calls) catch up between frames.</summary>
+        /// <summary>Runs frames until the condition holds or maxSeconds pass, of game time and of real
+        /// time both, letting background work (web calls) catch up between frames.</summary>
         public static bool RunUntil(Func<bool> condition, float maxSeconds = 30f)
         {
             float end = Time.unscaledTime + maxSeconds;
+            double realEnd = clock.Elapsed.TotalSeconds + maxSeconds;
             while (!condition())
             {
-                if (Time.unscaledTime >= end || QuitRequested) return false;
+                if ((Time.unscaledTime >= end && clock.Elapsed.TotalSeconds >= realEnd) || QuitRequested) return false;
                 Step();
                 Thread.Sleep(2);
             }
