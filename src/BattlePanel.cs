@@ -288,6 +288,8 @@ public class BattlePanel : MenuPanel
 			case BattleMode.Event
 :
 				
+				// Nothing lays the event mode out, so its change ends here; else the mode toggles stay off for good.
+				SetChangeEnable(false);
 			break;
         }
     }

@@ -19,7 +19,22 @@ public class MenuManager : MonoBehaviour
 	public UILabel GemStoneLabel;
 	public UILabel PowderLabel;
 	public string AverageBattleReadyTime;
-	public bool IsMenuWait;
+	bool isMenuWait;
+	/// <summary>While true the menu does not move; when the wait ends, the shown panel's button runs its
+	/// method as a tap on it would (the lobby lists the decks just loaded).</summary>
+	public bool IsMenuWait
+	{
+		get { return isMenuWait; }
+		set
+		{
+			bool ended = isMenuWait && !value;
+			isMenuWait = value;
+			if (ended)
+				foreach (MenuButton button in FindObjectsOfType<MenuButton>())
+					if (button.MenuCtrl == this && button.Index == CurPanelIndex && button.OnClickMethod != null)
+						button.OnClickMethod.Execute();
+		}
+	}
 	public MenuControlState CurControlState;
 
 	// The menu's panels by MenuButton index; the one at CurPanelIndex is shown.
@@ -33,8 +48,11 @@ public class MenuManager : MonoBehaviour
 		Inst = this;
 	}
 
+	// Every panel wakes with the scene (the shop keeps its Inst for the post box); all but the current one hide.
 	void Start()
 	{
+		for (int i = 0; i < Panels.Length; i++)
+			Panels[i].SetActive(i == CurPanelIndex);
 		IsMenuWait = true;
 		RequestBlock.Inst.Set();
 		SOUWebService.Inst.InitUserShardAndDeck();

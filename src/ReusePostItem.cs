@@ -39,15 +39,15 @@ public class ReusePostItem : UIReuseScrollViewCell
     public UI2DSprite BonusProfile;
 
     /// <summary>
-    /// Claims an unclaimed gift: only the reward popup depends on the server call succeeding, the
-    /// row and cache entry are removed either way.
+    /// Claims an unclaimed gift: when the server hands it over, the reward popup shows and the row and
+    /// cache entry are removed; a failed claim leaves both.
     /// </summary>
     public void OnDelete()
     {
         if (!ThisData.GiftReceive)
         {
-            // This if guards only the switch below, not the removal after it.
             if(SOUWebService.Inst.GetGift(ThisData.ID))
+            {
             switch (ThisData.ItemType)
             {
                 case (byte)GiftType.Champion:
@@ -100,6 +100,7 @@ public class ReusePostItem : UIReuseScrollViewCell
             if (SOUWebService.Inst.CachingPostDataList.ContainsKey(ThisData.ID))
             {
                 SOUWebService.Inst.CachingPostDataList.Remove(ThisData.ID);
+            }
             }
         }
     }

@@ -16,6 +16,8 @@ namespace Start
             Engine.RegisterScene("NewMain", NewMainScene);
             Engine.RegisterScene("WorldMap", WorldMapScene);
             Engine.RegisterScene("EnterTutorial", EnterTutorialScene);
+            // The scene the language change loads (LanguageView): the game quits, to start again in the language chosen.
+            Engine.RegisterScene("Quit", Application.Quit);
             Engine.RegisterAsset("ShopItem/BoosterItem", () => ShopItemPrefab<ShopItem>("BoosterItem", ShopItemType.Booster).gameObject);
             Engine.RegisterAsset("ShopItem/GemStoneItem", () => ShopItemPrefab<ShopItem>("GemStoneItem", ShopItemType.GemStone).gameObject);
             Engine.RegisterAsset("ShopItem/ShopSkinItem", () => Wire(ShopItemPrefab<ShopSkinItem>("ShopSkinItem", ShopItemType.Skin), "MySkinIcon", "LabelLimit").gameObject);
@@ -49,7 +51,6 @@ namespace Start
                 button.MenuCtrl = menu;
                 button.Index = i;
                 button.OnClickMethod = onShow[i];
-                menu.Panels[i].SetActive(i == 0);
             }
 
             var language = Scenes.Make<UIPanel>("LanguageView").gameObject.AddComponent<LanguageView>();
@@ -88,6 +89,7 @@ namespace Start
             lobby.NormalBattleToggle.value = true;
             Wire(lobby.RebellionPanel, "GroupScoreBlock", "LabelUserScore", "LeftScoreGuage", "LabelLeftTitle", "LabelLeftScore", "LeftWhiteBack", "RightScoreGuage",
                 "LabelRightTitle", "LabelRightScore", "RightWhiteBack", "GroupSelectPopup", "GroupPopupIcon", "GroupSelectTitle");
+            lobby.RebellionPanel.GroupSelectPopup.gameObject.SetActive(false); // the confirm of a side picked
             return lobby;
         }
 

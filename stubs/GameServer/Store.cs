@@ -32,6 +32,7 @@ namespace Server
             public long ID; public string Key = "", DeviceID = "", NickName = "", PushID = "";
             public int Platform, Gems, Powder, Icon = 1, PlayState, Language, Attendance, RankScore, Win, Lose;
             public DateTime Attended; public bool Basic, RankReward;
+            public int? ShownRank; // the rank InsertUserRankData last answered
             public List<int> Icons = new List<int>(), Episodes = new List<int>(), Skins = new List<int>(), Collects = new List<int>();
             public Dictionary<int, int> Tickets = new Dictionary<int, int>();
             public List<string> Coupons = new List<string>();
@@ -868,14 +869,17 @@ namespace Server
             return Ds(Ranking(u => u.NickName.Contains(searchNickName ?? "")));
         }
 
-        /// <summary>Ref "change,score,rank,win,lose,rate,placed,placement" of the user's rank games.</summary>
+        /// <summary>Ref "change,score,rank,win,lose,rate,placed,placement" of the user's rank games; change is 1 (up) or
+        /// 2 (down) when the rank differs from the one the last call answered.</summary>
         [OpResult]
         public Er InsertUserRankData(string userKey, long userID)
         {
             User u = U(userKey, userID);
-            int games = u.Win + u.Lose;
-            return R(Ok, string.Format(CultureInfo.InvariantCulture, "0,{0},{1},{2},{3},{4:0.##},{5},{6}",
-                u.RankScore, u.RankScore / 100, u.Win, u.Lose, games == 0 ? 0f : 100f * u.Win / games, Math.Min(games, Rule.Placement), Rule.Placement));
+            int games = u.Win + u.Lose, rank = u.RankScore / 100;
+            int change = u.ShownRank == null || u.ShownRank == rank ? 0 : rank > u.ShownRank ? 1 : 2;
+            u.ShownRank = rank;
+            return R(Ok, string.Format(CultureInfo.InvariantCulture, "{7},{0},{1},{2},{3},{4:0.##},{5},{6}",
+                u.RankScore, rank, u.Win, u.Lose, games == 0 ? 0f : 100f * u.Win / games, Math.Min(games, Rule.Placement), Rule.Placement, change));
         }
 
         public DataSet GetUserRankRecordList(string userKey, long userID)

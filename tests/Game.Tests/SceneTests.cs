@@ -58,7 +58,7 @@ namespace Game.Tests
                 DataManager.Inst.SelectStageString = "1"; // the tutorial stage, as EnterTutorial selects it
                 try
                 {
-                    foreach (string scene in Engine.SceneNames.ToList())
+                    foreach (string scene in Engine.SceneNames.Where(s => s != "Quit").ToList()) // Quit ends the game
                     {
                         play.Load(scene);
                         Engine.RunFor(2f);
