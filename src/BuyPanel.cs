@@ -225,12 +225,12 @@ public class BuyPanel : MonoBehaviour
         }
 
         DOTween.To(()=> BayBtn.alpha, x=> BayBtn.alpha = x, 0f, MiddleSpeed);
-        OneBay.cachedTransform.DOLocalMoveY(BayShardTopPos.y,LowSpeed);
+        OneBay.cachedTransform.DOLocalMoveY(OneBayTopPos.y,LowSpeed);
 
         switch(shardType)
         {
             case ShopItemType.Booster:
-                MaxBay.cachedTransform.DOLocalMoveY(BayShardTopPos.y,LowSpeed);
+                MaxBay.cachedTransform.DOLocalMoveY(MaxBayTopPos.y,LowSpeed);
                 break;
         }
 

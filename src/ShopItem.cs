@@ -61,6 +61,7 @@ public class ShopItem : MonoBehaviour
     public void WhiteMotion(bool value)
     {
         IsWhiteTweening = true;
+        IsWhite = value;
         DOTween.Kill(White.cachedTransform);
 
         if (value)

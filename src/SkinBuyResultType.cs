@@ -1,9 +1,9 @@
 /// <summary>
-/// Result of buying a skin (the server's result codes).
+/// Result of buying a skin, as the shop tells them apart (ShopManager.BuySkin: -1, 0, 1).
 /// </summary>
 public enum SkinBuyResultType
 {
+	Fail = -1,
 	Sussess = 0,
-	Fail = 1001,
-	AlreadyHasSkin = 2005
+	AlreadyHasSkin = 1
 }

@@ -51,7 +51,7 @@ namespace Server
         public class Item { public int ID, ItemType, ItemID, ItemCount; }
         /// <summary>A daily quest or an achievement: TargetCount actions of ActType (on TargetID, 0 = any) earn the item.</summary>
         public class Task : Item { public string Code = "", NameKr = "", DetailKr = ""; public int ActType, TargetID, TargetCount, AchievementType; }
-        public class ShopItem { public int ID, ItemID, ItemType, BuyItemType, BuyCount, MoneyCount; public string ItemCode = "", BuyName = "", Note = "", DateString = ""; }
+        public class ShopItem { public int ID, ItemID, ItemType, BuyItemType, BuyCount, MoneyCount; public string ItemCode = "", BuyName = "", Note = "", DateString = ""; public DateTime? End; }
         public class Skin { public int ID, Sn; public string SkinName = ""; }
         public class Notice { public int ID; public string TitleKr = "", NoteKr = ""; public DateTime UpdateAct; }
         public class Episode { public int ID, EpisodeType, ShopID, Price; public string Code = "", Name = ""; public bool Free, Package; }
@@ -627,14 +627,14 @@ namespace Server
         #region Shop
 
         /// <summary>Buys a shop item: a booster pack for gems (Ref the drawn cards' sn; 1006 when the gems fall
-        /// short), a skin (2005 when owned) or gems paid through billing.</summary>
+        /// short), a skin (2005 when owned) or gems paid through billing; a sale past its end fails.</summary>
         [OpResult]
         public Er GetShopItemByUser(string userKey, long userID, int shopId, int itemId, int itemType, int itemCount)
         {
             User u = U(userKey, userID);
             ShopItem s = Shop.FirstOrDefault(x => x.ID == shopId && x.ItemID == itemId && x.ItemType == itemType);
             Pack p = Packs.FirstOrDefault(x => x.ID == itemId);
-            if (s == null || (itemType == Booster && p == null)) return R(Fail);
+            if (s == null || (itemType == Booster && p == null) || s.End < DateTime.Now) return R(Fail);
             if (itemType == SkinShop && u.Skins.Contains(itemId)) return R(Owned);
             if (!Pay(u, s.BuyItemType, s.BuyCount)) return R(Short);
             switch (itemType)
@@ -648,12 +648,12 @@ namespace Server
             }
         }
 
-        /// <summary>The shop's items; Table1 holds the codes of the skins the user already has.</summary>
+        /// <summary>The shop's items; Table1 holds the codes of the skins on sale to the user (those it has not).</summary>
         public DataSet CheckShopItemList(string userKey, long userID)
         {
             User u = U(userKey, userID);
             return Ds(T(Shop.Select(s => new { s.ID, s.ItemCode, s.BuyName, s.Note, s.ItemID, s.ItemType, s.BuyItemType, s.BuyCount, s.MoneyCount, s.DateString })),
-                T(Shop.Where(s => s.ItemType == SkinShop && u.Skins.Contains(s.ItemID)).Select(s => new { Code = s.ItemCode })));
+                T(Shop.Where(s => s.ItemType == SkinShop && !u.Skins.Contains(s.ItemID)).Select(s => new { Code = s.ItemCode })));
         }
 
         public DataSet CheckAttendenceReward() { return Ds(T(AttendanceRewards.Select(a => new { a.ID, a.ItemType, a.ItemID, a.ItemCount }))); }
