@@ -16,6 +16,7 @@ public class DetailPopup : MonoBehaviour
 
 	ShardActionData ThisData;
 	InvenCard ThisCard;
+	bool PowderChanged;
 
 	void Awake()
 	{
@@ -34,6 +35,11 @@ public class DetailPopup : MonoBehaviour
 		ButtonMake.enabled = data.CanMake;
 		ButtonDismantle.enabled = data.CanDismantle;
 		gameObject.SetActive(true);
+		// The powder a make or a dismantle spent or gave, reloaded once the detail has come: the web service's
+		// proxy takes one unnamed request at a time.
+		if (PowderChanged)
+			MenuManager.Inst.RefreshItem();
+		PowderChanged = false;
 	}
 
 	public void OnMake()
@@ -48,22 +54,24 @@ public class DetailPopup : MonoBehaviour
 			SOUWebService.Inst.DestroyShard(ThisCard.ThisData.sn);
 	}
 
-	/// <summary>One more copy: the inventory shows it, the powder is reloaded and the detail asked again.</summary>
+	/// <summary>One more copy: the inventory shows it and the detail is asked again.</summary>
 	public void SucessCreate()
 	{
 		ThisCard.IncreaseInvenCount();
+		InvenPanelManager.Inst.CountShard(ThisCard.ThisData.sn, 1);
 		Refresh();
 	}
 
 	public void SucessDestroy()
 	{
 		ThisCard.SetDecreaseCountState(1);
+		InvenPanelManager.Inst.CountShard(ThisCard.ThisData.sn, -1);
 		Refresh();
 	}
 
 	void Refresh()
 	{
-		MenuManager.Inst.RefreshItem();
+		PowderChanged = true;
 		SOUWebService.Inst.CheckShardAction(ThisCard);
 	}
 

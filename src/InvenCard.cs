@@ -162,9 +162,9 @@ public class InvenCard : EditorCard {
             default:
                 EmptyCardIcon.gameObject.SetActive(false);
                 SpCount.gameObject.SetActive(true);
-                // Only counts above 1 show a badge; its sprite name comes from the attribute, e.g.
-                // attr 3 gives "have_3_1".
-                SpCount.spriteName = string.Format(INVEN_HAVE_ICON_NAME, ThisData.attr);
+                // Only counts above 1 show a badge; its sprite name comes from the count, e.g.
+                // 3 gives "have_3_1".
+                SpCount.spriteName = string.Format(INVEN_HAVE_ICON_NAME, count);
                 SetAlpha(1, 0.3f);
                 break;
         }

@@ -49,16 +49,19 @@ public class InvenPanelManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>Copies the player got: one more on the card's slot, or a new card on the first page with room.</summary>
+	/// <summary>Copies the player got (a card the player had none of is new): one more on the card's slot, or a new
+	/// card on the first page with room.</summary>
 	public void AddInvenCard(int sn, int count)
 	{
+		if (!SOUWebService.Inst.MyData.Inventory.ContainsKey(sn))
+			NewShards.Add(sn);
+		CountShard(sn, count);
 		InvenCard card;
 		if (MyInventory.InventoryRefCard.TryGetValue(sn, out card))
 		{
 			card.IncreaseInvenCount(count);
 			return;
 		}
-		NewShards.Add(sn);
 		foreach (InvenPanel panel in InvenPanels)
 		{
 			if (panel.InCardCount < panel.InvenCards.Count)
@@ -67,6 +70,19 @@ public class InvenPanelManager : MonoBehaviour
 				return;
 			}
 		}
+	}
+
+	/// <summary>Keeps the player's cards, which the inventory is filled from, in step with a change of the card's count.</summary>
+	public void CountShard(int sn, int change)
+	{
+		ShardData data;
+		if (!SOUWebService.Inst.MyData.Inventory.TryGetValue(sn, out data))
+		{
+			data.Sn = sn;
+			data.UserShardID = SOUWebService.Inst.GetUserShardID(sn);
+		}
+		data.Count += change;
+		SOUWebService.Inst.MyData.Inventory[sn] = data;
 	}
 
 	/// <summary>Whether the card is new; isRemove marks it seen.</summary>

@@ -42,7 +42,8 @@ namespace Start
             var inventory = Scenes.Make<Transform>("Inventory");
             menu.Panels = new[] { lobby.gameObject, inventory.gameObject, Shop() };
             // What each menu button runs once its panel is shown (the shop fills itself when enabled).
-            EventDelegate[] onShow = { new EventDelegate(lobby, "InitVSPanel"), new EventDelegate(Inventory(inventory, deckRow), "InitInventory"), new EventDelegate() };
+            InvenPanelManager cards = Inventory(inventory, deckRow);
+            EventDelegate[] onShow = { new EventDelegate(lobby, "InitVSPanel"), new EventDelegate(() => { cards.InitInventory(); DeckSelector.Inst.Init(); }), new EventDelegate() };
             for (int i = 0; i < menu.Panels.Length; i++)
             {
                 var button = On(Scenes.Make<UISprite>("Btn" + menu.Panels[i].name, menu.transform), null, null).gameObject.AddComponent<MenuButton>();
@@ -103,7 +104,12 @@ namespace Start
                 var inven = page.gameObject.AddComponent<InvenPanel>();
                 inven.ThisSprite = page;
                 for (int i = 0; i < 8; i++)
-                    inven.InvenCards.Add(Wire(Scenes.Make<InvenCard>("Card", Scenes.Make<UISprite>("Slot" + i, page.transform).transform), "SpCount", "EmptyCardIcon", "DeckLimitIcon", "SpImg"));
+                {
+                    var card = Wire(Scenes.Make<InvenCard>("Card", Scenes.Make<UISprite>("Slot" + i, page.transform).transform), "SpCount", "EmptyCardIcon", "DeckLimitIcon", "SpImg");
+                    // A tapped card is seen (its new mark goes) and its detail asked of the server.
+                    On(card, null, null).gameObject.AddComponent<NGUIBasicButton>().OnClickMethod = new EventDelegate(() => { card.DestroyNewIcon(); SOUWebService.Inst.CheckShardAction(card); });
+                    inven.InvenCards.Add(card);
+                }
                 manager.InvenPanels.Add(inven);
             }
             var detail = Wire(Scenes.Make<DetailPopup>("DetailPopup"), "LabelName", "LabelCount", "LabelMakePowder", "LabelDismantlePowder", "ButtonMake", "ButtonDismantle");
@@ -132,6 +138,19 @@ namespace Start
             pack.MaxBayCollider = pack.MaxBay.gameObject.AddComponent<BoxCollider>();
             pack.ShardScript = buy;
             pack.Price = 100;
+            // The pack's torn-off top above it, the buy buttons below (a swipe from the top down past them tears the
+            // pack; one from MaxBay to OneBay swipes a card away).
+            pack.BayShardCutImg.cachedTransform.localPosition = new Vector3(0, 150, 0);
+            pack.OneBay.cachedTransform.localPosition = new Vector3(-120, -300, 0);
+            pack.MaxBay.cachedTransform.localPosition = new Vector3(120, -300, 0);
+            buy.TicketBay.cachedTransform.localPosition = new Vector3(0, -400, 0);
+            // The ticket button opens the selected pack with a ticket: the same pop-up on the same widgets, of the
+            // Ticket type, whose buy button is TicketBay.
+            var ticket = buy.TicketBay.gameObject.AddComponent<BoosterBayPopUp>();
+            foreach (FieldInfo f in typeof(BoosterBayPopUp).GetFields()) f.SetValue(ticket, f.GetValue(pack));
+            ticket.shardType = BoosterBayPopUp.ShardType.Ticket;
+            ticket.OneBay = buy.TicketBay;
+            ticket.OneBayCollider = On(buy.TicketBay, ticket, "BayBtnClick").GetComponent<BoxCollider>();
             buy.BayShardImg = pack.BayShardImg;
             buy.BayShardCutImg = pack.BayShardCutImg;
             buy.BayBtn = pack.BayBtn;
