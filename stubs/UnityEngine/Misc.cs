@@ -83,7 +83,9 @@ namespace UnityEngine
             var h = logMessageReceived;
             if (h == null || raising) return;
             raising = true;
+            // As in the player, a handler that throws does not reach the code that logged.
             try { h(condition, stackTrace, type); }
+            catch (Exception e) { Console.Error.WriteLine("A log handler threw " + e.GetType().Name + ": " + e.Message); }
             finally { raising = false; }
         }
 

@@ -36,7 +36,7 @@ namespace Game.Tests
             using (var play = new Play())
             using (var server = LogIn("BtnInventory"))
             {
-                server.Store.Gifts.Add(new Store.Gift { ID = 404, UserID = 101, ItemType = 1, ItemID = 174, ItemCount = 1, GiftType = 1 });
+                server.Store.Gifts.Add(new Store.Gift { ID = 499, UserID = 101, ItemType = 1, ItemID = 174, ItemCount = 1, GiftType = 1 });
                 foreach (Store.Shard shard in server.Store.Shards.Where(s => s.UserID == 101))
                 {
                     Assert.Equal(shard.Count > 1, Card(shard.Sn).SpCount.gameObject.activeSelf);
@@ -46,8 +46,8 @@ namespace Game.Tests
 
                 // A card got from the post box is new until it is tapped.
                 UIFriend.Inst.Open();
-                Assert.True(Engine.RunUntil(() => UIFriend.Inst.PostReuseGrid.GetComponentsInChildren<ReusePostItem>().Length == 4));
-                GameConsole.Click(UIFriend.Inst.PostReuseGrid.GetComponentsInChildren<ReusePostItem>().Single(r => r.ThisData.ID == 404).DeleteButton.gameObject);
+                Assert.True(Engine.RunUntil(() => UIFriend.Inst.PostReuseGrid.GetComponentsInChildren<ReusePostItem>().Length == server.Store.Gifts.Count(g => g.UserID == 101)));
+                GameConsole.Click(UIFriend.Inst.PostReuseGrid.GetComponentsInChildren<ReusePostItem>().Single(r => r.ThisData.ID == 499).DeleteButton.gameObject);
                 Assert.NotNull(Card(174).transform.Find("icon_new(Clone)"));
                 Detail(174);
                 Engine.Step();

@@ -92,7 +92,7 @@ namespace Game.Tests
                 Assert.Equal("백전노장", my.AchievementList.Single().NameKr);
                 Assert.Equal(3, my.MyTicketData[1].TicketCount);
                 Assert.Equal(new[] { 1, 6 }, ws.ShopBoosterData.Keys);
-                Assert.Equal(new[] { 7, 8 }, ws.ShopSkinData.Keys);
+                Assert.Equal(new[] { 7, 8, 9 }, ws.ShopSkinData.Keys);
                 Assert.Equal(4, ws.ShopGemStoneData.Count);
                 Assert.Equal(new[] { 5, 18, 62, 68 }, ws.AlbumData.AlbumShardDataBase[1].Keys.OrderBy(k => k));
                 Assert.False(PlayerPrefs.HasKey("PushKey")); // the push stand-in never registers
