@@ -25,7 +25,7 @@ public class Card : MonoBehaviour
 	public GameObject CardCover;
 	public UISprite SpriteImg;
 	public GameObject thisSp;
-	// Lit while the card can be played (SetHighlight(value, true)) or is picked (SetHighlight(value, false)).
+	// Lit while the card can be played (SetHighlight(value, true); lit, it can be touched) or is picked (SetHighlight(value, false)).
 	public GameObject TargetHighlight;
 	public GameObject SelectHighlight;
 
@@ -60,5 +60,7 @@ public class Card : MonoBehaviour
 		GameObject light = isTarget ? TargetHighlight : SelectHighlight;
 		if (light != null)
 			light.SetActive(value);
+		if (value && isTarget && thisCollider != null)
+			thisCollider.enabled = true;
 	}
 }

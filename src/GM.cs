@@ -219,7 +219,7 @@ public class GM : MonoBehaviour
 
 	public Field[] AttackField;
 	public Field[] DefanseField;
-	public IController CardCon;
+	public IController CardCon = new CardController();
 	public IController CurController;
 	public BattleControlState CurControlState;
 	public KindType CurHand = KindType.Unit;
@@ -496,6 +496,116 @@ public class GM : MonoBehaviour
 	{
 		CurControlState = state;
 		CurController = state == BattleControlState.Card ? CardCon : null;
+	}
+
+	/// <summary>Hands the pointer to the current controller while the battle runs: the press, the drag, the release.</summary>
+	protected IEnumerator ControllerProcess()
+	{
+		while (true)
+		{
+			if (CurController != null)
+			{
+				if (Input.GetMouseButtonDown(0))
+				{
+					CurController.Begin(Input.mousePosition);
+					isMouseDragCheck = true;
+				}
+				else if (Input.GetMouseButtonUp(0))
+				{
+					CurController.Ended(Input.mousePosition);
+					isMouseDragCheck = false;
+				}
+				else if (isMouseDragCheck)
+					CurController.Stay(Input.mousePosition);
+			}
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// The bottom player's touches on the board: a grave held shows its last spells; a card of the
+	/// hand follows the finger and, let go, lands on the field it may take (a unit it can pay for),
+	/// is cast on the target it is let go on (a spell it can pay for) or goes back to the hand.
+	/// </summary>
+	class CardController : IController
+	{
+		public void Begin(Vector3 position) { Inst.CardBegin(position); }
+		public void Stay(Vector3 position) { Inst.CardStay(position); }
+		public void Ended(Vector3 position) { Inst.CardEnded(position); }
+	}
+
+	void CardBegin(Vector3 position)
+	{
+		if (!CheckRaycast(position))
+			return;
+		ArcaneGrave grave = hit.collider.GetComponent<ArcaneGrave>();
+		Card card = hit.collider.GetComponent<Card>();
+		if (grave != null)
+			grave.OpenLastCard();
+		else if (card is UnitCard && card.IsHand)
+		{
+			SelectCard.SetUnit((UnitCard)card);
+			OnFieldHighlight(true, KindType.Unit);
+		}
+		else if (card is MagicCard && card.IsHand)
+		{
+			SelectCard.SetMagic((MagicCard)card);
+			if (UIUserInfo.Inst.CostCheck(true, SelectCard.Magic.GetUseCost()) && CheckElement())
+				Targeting.OnTargetHighlight(new Target(SelectCard.Magic.ThisData.targetValues));
+		}
+		if (SelectCard.CurCard == null)
+			return;
+		SelectCard.CurCard.thisCollider.enabled = false;
+		SelectCard.CurCard.SetThisSp(false);
+	}
+
+	void CardStay(Vector3 position)
+	{
+		if (SelectCard.CurCard == null)
+			return;
+		SelectCard.CurMovePosition = position;
+		Vector3 world = Camera.main.ScreenToWorldPoint(position);
+		SelectCard.CurCard.CachedTransform.position = new Vector3(world.x, world.y, 0f);
+	}
+
+	void CardEnded(Vector3 position)
+	{
+		BottomArcaneGrave.CloseLastCard();
+		TopArcaneGrave.CloseLastCard();
+		OnFieldHighlight(false, KindType.None);
+		bool hitBoard = CurTurn && CheckRaycast(position);
+		Field field = hitBoard && CurPhase == Phase.Field ? hit.collider.GetComponent<Field>() : null;
+		TargetPanel target = hitBoard && ArcaneManager.Inst.CurArcaneTurn ? hit.collider.GetComponent<TargetPanel>() : null;
+		if (SelectCard.isUnit() && field != null && field.UnitDropCheck(KindType.Unit)
+			&& UIUserInfo.Inst.CostCheck(true, SelectCard.Unit.CurCost) && BottomArcaneGrave.CostCheck(SelectCard.Unit.ThisData))
+			UnitDropProcess(field);
+		else if (SelectCard.isUnit())
+			DropFail();
+		else if (SelectCard.isMagic() && target != null && UIUserInfo.Inst.CostCheck(true, SelectCard.Magic.GetUseCost()) && CheckElement())
+		{
+			TargetProcess(target);
+			// Offline the computer player does not answer: the chain resolves.
+			if (!StaticManager.IsOnlineBattle)
+				ArcaneManager.Inst.AIAraneTurnEnd();
+		}
+		else if (SelectCard.isMagic())
+			ArcaneDropFail();
+	}
+
+	/// <summary>The picked unit is paid for, leaves the hand and stands on the field (the other player is told).</summary>
+	void UnitDropProcess(Field field)
+	{
+		UnitCard unit = SelectCard.Unit;
+		UIUserInfo.Inst.UseCost(true, unit.CurCost);
+		BottomArcaneGrave.UseElementCost(unit.ThisData);
+		UnitHandController.UnitList.Remove(unit);
+		PositionTo(unit.CachedTransform, new Vector3(field.thisTransform.position.x, field.thisTransform.position.y, FieldArea));
+		unit.Drop(FieldTransform, field);
+		unit.SetBattleActive(false);
+		SendFieldDropData(new FieldDropData(unit.ThisData.sn, unit.CurCost, unit.BasicStats, field.ThisIndex));
+		RefreshFieldSkill();
+		SelectCard.Reset();
+		UnitHandController.Execute();
 	}
 
 	/// <summary>The turn passes (CurTurn is the new one): turn-end triggers run and buffs count down on every unit.</summary>

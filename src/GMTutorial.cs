@@ -1363,7 +1363,7 @@ public class GMTutorial : GM {
         SelectCard.Magic.MagicDrop( FieldTransform , field );
         SelectCard.Magic.isReverse = true;
         MagicHandController.MagicList.Remove( SelectCard.Magic );
-        SelectCard.CurCard.CachedTransform.DORotate( field.thisTransform.position , 0.3f );
+        SelectCard.CurCard.CachedTransform.DORotate( field.thisTransform.rotation.eulerAngles , 0.3f );
         SelectCard.CurCard.SetHighlight( false , false );
         SelectCard.Reset();
         MagicHandController.Execute();

@@ -63,7 +63,6 @@ public class ResultPopup : MonoBehaviour
         }
         ResetButtonCollider.enabled = false;
 
-        BasicPopup.Inst.SetPopupActive(false);
         IsOnResult = true;
 
         if (Application.loadedLevelName.Equals("Tutorial"))
@@ -76,9 +75,10 @@ public class ResultPopup : MonoBehaviour
         }
         ArcaneManager.Inst.StopChainProcess();
         // These calls stop every coroutine on this object and every DOTween tween in the scene,
-        // battle ones included, before the result sequence starts.
+        // battle ones included; then the open popup closes and the result sequence starts.
         StopAllCoroutines();
         DOTween.KillAll();
+        BasicPopup.Inst.SetPopupActive(false);
         StartCoroutine(InnerOnResult(result));
     }
 

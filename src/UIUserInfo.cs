@@ -45,13 +45,16 @@ public class UIUserInfo : MonoBehaviour
 		SetCost(user, GetUserInfo(user).CurCost + cost);
 	}
 
-	/// <summary>The player loses dmg life, with a red flash.</summary>
+	/// <summary>The player loses dmg life, with a red flash; at no life left the battle ends (the bottom player's defeat or victory).</summary>
 	public void DirectHit(bool user, int dmg)
 	{
 		GetUserInfo(user).IncreaseLife(-dmg);
 		tk2dSprite hit = user ? BottomInfoHit : TopInfoHit;
 		hit.color = Color.red;
 		hit.DOColor(Color.white, 0.5f);
+		ResultPopup result = FindObjectOfType<ResultPopup>();
+		if (GetUserInfo(user).CurLife <= 0 && result != null)
+			result.OnResult(user ? 0 : 1);
 	}
 
 	/// <summary>Both players' panels open, the bottom one first.</summary>

@@ -76,6 +76,15 @@ namespace Start
             return card.gameObject;
         }
 
+        /// <summary>A button on the object's collider: a release on it calls the method of the target.</summary>
+        static BasicButton Button(GameObject go, MonoBehaviour target, string method)
+        {
+            var button = go.AddComponent<BasicButton>();
+            button.UpMethod = new EventDelegate(target, method);
+            button.DownMethod = new EventDelegate();
+            return button;
+        }
+
         static GameObject Prefab(string path) { return (GameObject)Resources.Load(path); }
 
         static void Board<T>(string name) where T : GM
@@ -113,6 +122,7 @@ namespace Start
             gm.MagicHandController = Scenes.Make<GM.MagicHand>("MagicHand", gm.transform);
             gm.MagicHandController.CardPrefab = gm.MagicPrefab;
             gm.UnitHandController.transform.position = gm.MagicHandController.transform.position = new Vector3(0, -6, -3);
+            gm.MagicHandController.gameObject.SetActive(false); // the unit hand is shown first (SwapButton)
             gm.Targeting = Scenes.Make<GM.TargetControl>("Targeting", gm.transform);
             foreach (var sector in new[] { SectorType.Bottom, SectorType.Top })
                 Targets(gm.Targeting.transform, sector == SectorType.Bottom ? fm.BottomUnitField : fm.TopUnitField, sector);
@@ -128,11 +138,19 @@ namespace Start
             gm.PlayerHp = 20;
             gm.BotName = "Player";
             gm.TopName = "Opponent";
+            // Each player starts with its life (a battle's start may set it anew).
+            info.BottomInfo.SetUser(gm.BotName, 0, gm.PlayerHp, 0);
+            info.TopInfo.SetUser(gm.TopName, 0, gm.PlayerHp, 0);
             var skip = Scenes.Make<VisionSkip>("VisionSkip");
             for (int i = 0; i < 4; i++) skip.Frames.Add(Scenes.Make<tk2dSprite>("Frame" + i, skip.transform));
             gm.VisionSkipPanel = Wire(skip);
+            skip.SkipButton.transform.position = new Vector3(5, -1.5f, 0);
+            Button(skip.SkipCollider.gameObject, skip, "OnSkipButton").transform.position = skip.SkipButton.transform.position;
             gm.SwapButton = Scenes.Make<tk2dSpriteAnimator>("SwapButton").gameObject.AddComponent<SwapButton>();
             gm.SwapButton.gameObject.AddComponent<BoxCollider>();
+            gm.SwapButton.transform.position = new Vector3(5, -3, 0);
+            gm.SwapButton.UpMethod = new EventDelegate(gm, "BtnHandChange");
+            gm.SwapButton.DownMethod = new EventDelegate();
             gm.TurnButton = Scenes.Make<TurnButton>("TurnButton");
             gm.TurnButton.gameObject.AddComponent<BoxCollider>();
             gm.TurnButton.transform.position = new Vector3(5, 0, 0);
@@ -147,9 +165,35 @@ namespace Start
             if (tuto != null)
                 tuto.TutoTarget_3 = gm.Targeting.transform.Find("TopSingle3").GetComponent<TargetPanel>();
             Wire(gm);
+            // The slide of the last stage (the others bring their own): a tap moves on.
+            if (tuto != null)
+                tuto.Slide.gameObject.AddComponent<BoxCollider>().transform.position = new Vector3(0, 0, 1);
 
             Wire(Scenes.Make<InfoCard>("InfoCard"));
             Wire(Scenes.Make<BattleLogRender>("BattleLogRender"));
+            MenuScenes.Popup();
+            // The result over the board (a tap on it leaves the battle) and its give-up button at the side.
+            var result = Wire(Scenes.Make<ResultPopup>("ResultPopup"));
+            result.transform.position = new Vector3(0, 0, -6);
+            Button(result.gameObject.AddComponent<BoxCollider>().gameObject, result, "OnBattleEnd");
+            Button(result.ResetButtonCollider.gameObject, result, "OpeEndPopup").transform.position = new Vector3(-6, 0, 0);
+            Scenes.Make<CheatButton>("CheatButton").gameObject.AddComponent<BoxCollider>().transform.position = new Vector3(-6, -1.5f, 0);
+            // The mulligan: four cards in a row over the board, each with its white mask, and the button below (hidden until it plays).
+            var selector = Wire(Scenes.Make<CardSelector>("CardSelector"));
+            selector.CardList = new System.Collections.Generic.List<MulliganCard>();
+            selector.WhiteMaskAnimList = new System.Collections.Generic.List<tk2dSpriteAnimator>();
+            for (int i = 0; i < 4; i++)
+            {
+                var card = Wire(Scenes.Make<MulliganCard>("MulliganCard" + i, selector.transform));
+                card.gameObject.AddComponent<BoxCollider>();
+                card.transform.position = new Vector3(i * 2 - 3, 0, -5);
+                card.gameObject.SetActive(false);
+                selector.CardList.Add(card);
+                selector.WhiteMaskAnimList.Add(Scenes.Make<tk2dSpriteAnimator>("WhiteMask" + i, card.transform));
+            }
+            selector.MulliBtn.gameObject.AddComponent<BoxCollider>();
+            selector.MulliBtn.transform.position = new Vector3(0, -3, -5);
+            selector.MulliBtn.gameObject.SetActive(false);
             var effects = Scenes.Make<EffectStorage>("EffectManager");
             var em = effects.gameObject.AddComponent<EffectManager>();
             em.HitEffect = Prefab("Prefabs/DmgEffect");

@@ -218,7 +218,7 @@ namespace Start
         }
 
         /// <summary>The popup (alerts and choices): its texts, card view and the two buttons.</summary>
-        static void Popup()
+        internal static void Popup()
         {
             var popup = Scenes.Make<UISprite>("BasicPopup");
             popup.gameObject.AddComponent<BoxCollider>();

@@ -77,9 +77,18 @@ namespace UnityEngine.Headless
             }
         }
 
+        /// <summary>The object at the path; a last part NAME#N is the Nth (from 0) of the children so named.</summary>
         static GameObject Require(string path)
         {
-            var go = Engine.FindAny(path);
+            int hash = path.LastIndexOf('#'), slash = path.LastIndexOf('/'), n;
+            GameObject go;
+            if (hash > slash && slash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+            {
+                var parent = Require(path.Substring(0, slash));
+                string name = path.Substring(slash + 1, hash - slash - 1);
+                go = parent.transform.children.Where(c => c.name == name).Select(c => c.gameObject).ElementAtOrDefault(n);
+            }
+            else go = Engine.FindAny(path);
             if (go == null) throw new ArgumentException("no object " + path);
             return go;
         }
