@@ -254,6 +254,7 @@ namespace Start
             grave.MagicPrefab = magicPrefab;
             grave.thisField = grave.ThisUser = bottom;
             grave.CellWidth = 1f;
+            grave.gameObject.AddComponent<BoxCollider>(); // held, it shows its last spells
             return Wire(grave);
         }
 

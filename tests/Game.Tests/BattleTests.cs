@@ -190,40 +190,5 @@ namespace Game.Tests
                 Assert.Equal(new[] { 97 }, GM.Inst.BottomUnitDeck);
             }
         }
-
-        /// <summary>Drags with the mouse from a point to where the target is once the drag has begun.</summary>
-        static void Drag(Vector3 from, Transform to)
-        {
-            Input.Inject(Input.Kind.Down, from);
-            Engine.RunFor(0.1f);
-            foreach (var kind in new[] { Input.Kind.Move, Input.Kind.Move, Input.Kind.Up })
-                Input.Inject(kind, to.position);
-            Engine.RunFor(0.2f);
-        }
-
-        [Fact]
-        public void TheTutorialsSpellStageChainsTwoSpellsAndTheOpponentsAndFightsTheBattle()
-        {
-            using (var play = new Play())
-            {
-                DataManager.Inst.SelectStageString = "2";
-                play.Load("Tutorial");
-                GMTutorial tuto = GMTutorial.TutoInst;
-                Transform boar = tuto.Targeting.transform.Find("TopSingle3");
-                foreach (int cast in new[] { 1, 3 })
-                {
-                    Assert.True(Engine.RunUntil(() => tuto.CurTutoState == GMTutorial.TutoControllState.UseMagic, 60f));
-                    Drag(tuto.MagicHandController.MagicList[2].CachedTransform.position, boar);
-                    Assert.Equal(cast, ArcaneManager.Inst.ChainCardList.Count);
-                }
-
-                // Ice (2) and fire (3) outlast the opponent's blessing (+2) on the boar (3 health).
-                Assert.True(Engine.RunUntil(() => tuto.CurPhase == Phase.End, 60f));
-                Assert.Empty(ArcaneManager.Inst.ChainCardList);
-                Assert.Null(Top[3].CurUnitCard);
-                Assert.Equal(2, tuto.MagicHandController.MagicList.Count);
-                Assert.Empty(play.Log);
-            }
-        }
     }
 }

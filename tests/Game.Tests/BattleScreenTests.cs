@@ -1,0 +1,223 @@
+using System;
+using System.Linq;
+using CardTypes;
+using Server;
+using UnityEngine;
+using UnityEngine.Headless;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The battle screen around the board: the mulligan, the spell grave, the cheat button, the result and giving up.</summary>
+    public class BattleScreenTests : IDisposable
+    {
+        readonly string shippedUrl = GameSettings.ServerUrl;
+        readonly int shippedMailPort = GameSettings.MailPort;
+
+        public void Dispose()
+        {
+            GameSettings.ServerUrl = shippedUrl;
+            GameSettings.MailPort = shippedMailPort;
+            StaticManager.IsOnlineBattle = false;
+        }
+
+        static GM Gm { get { return GM.Inst; } }
+        static Field[] Bottom { get { return FieldManager.Inst.BottomUnitField; } }
+
+        static void Click(Component c) { GameConsole.Click(c.gameObject); }
+
+        /// <summary>The tutorial menu's last node opens the first single battle with the mulligan of the player's deck.</summary>
+        static CardSelector EnterSingle(Play play)
+        {
+            UnityEngine.Random.seed = 7;
+            play.Load("EnterTutorial");
+            Engine.RunFor(1f);
+            GameConsole.Click(GameObject.Find("EnterTutorial/Node3"));
+            Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "Single" && CardSelector.Inst.MulliBtn.gameObject.activeSelf, 10f));
+            return CardSelector.Inst;
+        }
+
+        /// <summary>Presses the mulligan button (the chosen cards are swapped) and waits for the next pass or the dealt hands.</summary>
+        static void Next(CardSelector selector, Func<bool> done)
+        {
+            Click(selector.MulliBtn);
+            Assert.True(Engine.RunUntil(done, 10f));
+        }
+
+        static void PassMulligan(CardSelector selector)
+        {
+            Next(selector, () => selector.IsMulliganMagic && selector.MulliBtn.gameObject.activeSelf);
+            Next(selector, () => Gm.CurController != null);
+        }
+
+        [Fact]
+        public void TheMulliganKeepsTheCardsLeftAndSwapsTheChosenOnesToTheBackOfTheDeck()
+        {
+            using (var play = new Play())
+            using (TutorialTests.LogIn())
+            {
+                CardSelector selector = EnterSingle(play);
+                int[] units = selector.CardList.Select(c => c.ThisData.sn).ToArray();
+                Click(selector.CardList[1]);
+                Click(selector.CardList[2]);
+                Next(selector, () => selector.IsMulliganMagic && selector.MulliBtn.gameObject.activeSelf);
+                int[] spells = selector.CardList.Select(c => c.ThisData.sn).ToArray();
+                Click(selector.CardList[3]);
+                Next(selector, () => Gm.CurController != null);
+
+                var unitDeck = selector.ResultUnitDeck;
+                Assert.Equal(12, unitDeck.Count);
+                Assert.Equal(new[] { units[0], units[3] }, new[] { unitDeck[0], unitDeck[3] });
+                Assert.Equal(new[] { units[1], units[2] }, unitDeck.Skip(10));
+                Assert.Equal(spells.Take(3), selector.ResultMagicDeck.Take(3));
+                Assert.Equal(spells[3], selector.ResultMagicDeck.Last());
+                Assert.Equal(unitDeck.Take(4), Gm.UnitHandController.UnitList.Select(c => c.ThisData.sn));
+                Assert.Equal(selector.ResultMagicDeck.Take(4), Gm.MagicHandController.MagicList.Select(c => c.ThisData.sn));
+                Assert.Equal(new[] { 8, 14 }, new[] { Gm.BottomUnitDeck.Count, Gm.BottomMagicDeck.Count });
+                Assert.False(selector.CardList[0].gameObject.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void TheGraveTakesSpentSpellsEarnsTheirElementsAndShowsTheLastFiveWhileHeld()
+        {
+            using (var play = new Play())
+            using (TutorialTests.LogIn())
+            {
+                PassMulligan(EnterSingle(play));
+                UIUserInfo.Inst.SetCost(true, 100);
+                UnitCard unit = Gm.UnitHandController.UnitList[0];
+                TutorialTests.Drag(unit, Bottom[2]);
+                Assert.Same(unit, Bottom[2].CurUnitCard);
+
+                GM.MagicHand hand = Gm.MagicHandController;
+                Click(Gm.SwapButton);
+                Assert.True(hand.gameObject.activeSelf);
+                // A spell let go off any target goes back to the hand.
+                MagicCard held = hand.MagicList[0];
+                TutorialTests.Drag(held, Bottom[4]);
+                Assert.Same(held, hand.MagicList[0]);
+
+                int[] cast = { 42, 105, 42, 105, 42, 102 };
+                foreach (int sn in cast)
+                {
+                    hand.AddSnCard(sn);
+                    hand.Execute();
+                    Engine.RunFor(0.3f);
+                    var type = sn == 102 ? TargetType.FieldArea : TargetType.Single;
+                    TargetPanel panel = Gm.Targeting.GetTargetPanel(new TargetPanelData { TargetType = type, Sector = SectorType.Bottom, Index = sn == 102 ? 0 : 2 });
+                    TutorialTests.Drag(hand.MagicList.Last(), panel);
+                    Assert.True(Engine.RunUntil(() => !ArcaneManager.Inst.IsArcanePhase, 10f));
+                }
+                ArcaneGrave grave = Gm.BottomArcaneGrave;
+                Assert.Equal(new[] { 4, 2 }, new[] { grave.StackGood, grave.StackNone });
+                Assert.Equal(102, grave.ViewCard.ThisData.sn);
+
+                var shown = grave.GetComponentsInChildren<MagicCard>(true).Where(c => c != grave.ViewCard).ToList();
+                Input.Inject(Input.Kind.Down, grave.transform.position);
+                Engine.RunFor(0.3f);
+                Assert.Equal(new[] { 102, 42, 105, 42, 105 }, shown.Where(c => c.gameObject.activeSelf).Select(c => c.ThisData.sn));
+                Input.Inject(Input.Kind.Up, grave.transform.position);
+                Engine.Step();
+                Assert.DoesNotContain(shown, c => c.gameObject.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void TheCheatButtonsEleventhTapRefillsCostAndElements()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Battle");
+                var cheat = GameObject.Find("CheatButton");
+                for (int i = 0; i < 10; i++)
+                    GameConsole.Click(cheat);
+                Assert.Equal(0, UIUserInfo.Inst.BottomInfo.CurCost);
+                GameConsole.Click(cheat);
+                ArcaneGrave grave = Gm.BottomArcaneGrave;
+                Assert.Equal(new[] { 100, 100, 100, 100 }, new[] { UIUserInfo.Inst.BottomInfo.CurCost, grave.CurStackNone, grave.CurStackGood, grave.CurStackEvil });
+            }
+        }
+
+        [Fact]
+        public void GivingUpAsksFirstThenShowsTheDefeatAndATapLeavesForTheMainMenu()
+        {
+            using (var play = new Play())
+            using (TutorialTests.LogIn())
+            {
+                PassMulligan(EnterSingle(play));
+                ResultPopup result = UnityEngine.Object.FindObjectOfType<ResultPopup>();
+                Click(result.ResetButtonCollider);
+                BasicPopup popup = BasicPopup.Inst;
+                Assert.Equal(new[] { "승리 조건", "상대의 생명력을 0으로 만드세요." }, new[] { popup.Title.text, popup.InnerText.text });
+                Click(popup.ButtonNegative);
+                Engine.RunFor(3f);
+                Assert.False(result.Defeat.activeSelf);
+
+                Click(result.ResetButtonCollider);
+                Click(popup.ButtonPositive);
+                Assert.True(Engine.RunUntil(() => result.Defeat.activeSelf && result.ThisCollider.enabled, 5f));
+                Assert.False(result.Victory.activeSelf);
+                Click(result);
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "NewMain", 5f));
+                Assert.False(PlayerPrefs.HasKey("TutoBattleNext"));
+            }
+        }
+
+        [Fact]
+        public void TheOpponentAtNoLifeLeftEndsTheBattleInVictoryAndATapLeavesForTheWorldMap()
+        {
+            using (var play = new Play())
+            using (TutorialTests.LogIn())
+            {
+                PassMulligan(EnterSingle(play));
+                PlayerPrefs.DeleteKey("TutoBattleNext");
+                UnitCard unit = Gm.UnitHandController.UnitList[0];
+                TutorialTests.Drag(unit, Bottom[2]);
+                unit.SetBattleActive(true);
+                UIUserInfo.Inst.TopInfo.IncreaseLife(1 - UIUserInfo.Inst.TopInfo.CurLife);
+                Gm.StartCoroutine(Gm.BattleProcess());
+
+                ResultPopup result = UnityEngine.Object.FindObjectOfType<ResultPopup>();
+                Assert.True(Engine.RunUntil(() => result.Victory.activeSelf && result.ThisCollider.enabled, 5f));
+                Assert.Equal("상대의 생명력이 다했습니다.", BattleLogRender.Inst.LabelLog.text);
+                Click(result);
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "WorldMap", 5f));
+            }
+        }
+
+        [Fact]
+        public void AnOnlineOpponentGivingUpClosesTheOpenPopupAndCountsUpTheRankOfTheVictory()
+        {
+            using (var play = new Play())
+            using (GameServer server = TutorialTests.LogIn())
+            {
+                UserData me = SOUWebService.Inst.MyData;
+                var field = new Store.Field { ID = 901, OwnerID = me.UserID, VisitID = 103, BattleType = Store.Rank, Joined = true };
+                server.Store.Fields.Add(field);
+                me.BattleFieldID = field.ID;
+                me.BattleFieldOwner = true;
+                me.CurBattleType = Store.Rank;
+                StaticManager.IsOnlineBattle = true;
+                play.Load("Battle");
+                ResultPopup result = UnityEngine.Object.FindObjectOfType<ResultPopup>();
+                Click(result.ResetButtonCollider);
+                Assert.True(BasicPopup.Inst.gameObject.activeSelf);
+
+                Gm.RefReceiveQueue.Enqueue(new GM.CommandValueData(GM.SendCommType.GiveUp, ""));
+                Assert.True(Engine.RunUntil(() => result.Victory.activeSelf && result.ThisCollider.enabled, 5f));
+                Assert.False(BasicPopup.Inst.gameObject.activeSelf);
+                Assert.True(field.OwnerLeft);
+                Engine.RunFor(0.4f);
+                Assert.StartsWith("Rank 2", result.LabelRank.text);
+                Assert.EndsWith("(+10)", result.LabelRank.text);
+                Assert.NotEqual("Rank 30 (+10)", result.LabelRank.text);
+
+                Click(result);
+                Assert.Equal("Rank 30 (+10)", result.LabelRank.text);
+                Click(result);
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "NewMain", 5f));
+            }
+        }
+    }
+}
