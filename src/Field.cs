@@ -63,15 +63,15 @@ public class Field : MonoBehaviour
 			Highlight.SetActive(value);
 	}
 
-	/// <summary>A unit card may be dropped here: a free, open unit slot.</summary>
+	/// <summary>The bottom player's unit card may be dropped here: a free, open unit slot of its side.</summary>
 	public bool UnitDropCheck(KindType kind)
 	{
-		return kind == KindType.Unit && CurUnitCard == null && !IsBlock && IsIn(FieldManager.Inst.GetUseField(ThisUser));
+		return kind == KindType.Unit && ThisUser && CurUnitCard == null && !IsBlock && IsIn(FieldManager.Inst.GetUseField(ThisUser));
 	}
 
-	/// <summary>A spell card may be set here: a free, open spell slot.</summary>
+	/// <summary>The bottom player's spell card may be set here: a free, open spell slot of its side.</summary>
 	public bool MagicDropCheck(KindType kind)
 	{
-		return kind == KindType.Magic && CurMagicCard == null && !IsBlock && IsIn(FieldManager.Inst.GetUseMagicField(ThisUser));
+		return kind == KindType.Magic && ThisUser && CurMagicCard == null && !IsBlock && IsIn(FieldManager.Inst.GetUseMagicField(ThisUser));
 	}
 }

@@ -79,14 +79,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheGraveTakesSpentSpellsEarnsTheirElementsAndShowsTheLastFiveWhileHeld()
+        public void CardsLetGoGoBackOrLandAndTheGraveTakesSpentSpellsEarnsTheirElementsAndShowsTheLastFiveWhileHeld()
         {
             using (var play = new Play())
             using (TutorialTests.LogIn())
             {
                 PassMulligan(EnterSingle(play));
                 UIUserInfo.Inst.SetCost(true, 100);
+                // A unit let go on the opponent's side goes back to the hand; on its own side it stays.
                 UnitCard unit = Gm.UnitHandController.UnitList[0];
+                TutorialTests.Drag(unit, FieldManager.Inst.TopUnitField[2]);
+                Assert.Same(unit, Gm.UnitHandController.UnitList[0]);
+                Assert.Null(FieldManager.Inst.TopUnitField[2].CurUnitCard);
                 TutorialTests.Drag(unit, Bottom[2]);
                 Assert.Same(unit, Bottom[2].CurUnitCard);
 
