@@ -148,10 +148,12 @@ public class ArcaneManager : MonoBehaviour
 		target.DOShakePosition(0.3f, 0.2f, 30, 90f, false);
 	}
 
-	/// <summary>The unit facing this one (front row first), or null.</summary>
+	/// <summary>The unit facing this one: a guard of the facing column, else its front unit, else its back one; or null.</summary>
 	public UnitCard GetOppositeUnit(UnitCard unit)
 	{
-		return FieldManager.Inst.SearchUnitFields(unit, FieldManager.FieldPosition.OppositeUnit) ? FieldManager.Inst.ResultUnits[0] : null;
+		if (!FieldManager.Inst.SearchUnitFields(unit, FieldManager.FieldPosition.OppositeLineUnit))
+			return null;
+		return FieldManager.Inst.ResultUnits.Find(u => u.ThisAbility.ContainsKey(AbilityType.Guard)) ?? FieldManager.Inst.ResultUnits[0];
 	}
 
 	/// <summary>Waits for the card the other player returns to the board (sent as a field drop).</summary>

@@ -117,14 +117,14 @@ public class EffectStorage : BaseBehavior<FullSerializerSerializer>
         new Dictionary<string, Queue<GameObject>>();
 
     /// <summary>
-    /// A key with no queue yet means nothing has been returned under it, so a fresh instance is
-    /// loaded from Effect/{key}.
+    /// A key with no instance waiting in its queue (none returned yet, or all in use) loads a fresh
+    /// instance from Effect/{key}.
     /// </summary>
     public T GetEffect<T>(string key)
     {
         T temp = default(T);
 
-        if (Pool.ContainsKey(key))
+        if (Pool.ContainsKey(key) && Pool[key].Count > 0)
         {
             // key 유뮤로 판단
             if (Pool[key].Count > 0)
@@ -148,7 +148,7 @@ public class EffectStorage : BaseBehavior<FullSerializerSerializer>
     {
         T temp = default(T);
 
-        if (Pool.ContainsKey(key))
+        if (Pool.ContainsKey(key) && Pool[key].Count > 0)
         {
             // key 유뮤로 판단
             if (Pool[key].Count > 0)
@@ -167,7 +167,7 @@ public class EffectStorage : BaseBehavior<FullSerializerSerializer>
     }
     public GameObject GetEffect(string key)
     {
-        if (Pool.ContainsKey(key))
+        if (Pool.ContainsKey(key) && Pool[key].Count > 0)
         {
             // key 유뮤로 판단
             if (Pool[key].Count > 0)
@@ -294,13 +294,15 @@ public class EffectStorage : BaseBehavior<FullSerializerSerializer>
         {
             if(TempBuffEffect.OnComplete == null)
             {
+                // The instance goes back under the key it was made for.
+                string key = TempBuffKey;
                 TempBuffEffect.OnComplete = (go) =>
                 {
                     try
                     {
                         if (go != null)
                         {
-                            SetEffectPool(TempBuffKey, go);
+                            SetEffectPool(key, go);
                         }
                     }
                     catch(Exception e)

@@ -498,7 +498,7 @@ public class GM : MonoBehaviour
 		CurController = state == BattleControlState.Card ? CardCon : null;
 	}
 
-	/// <summary>The turn passes (CurTurn is the new one): turn-end triggers run and buffs count down on every unit.</summary>
+	/// <summary>The turn passes (CurTurn is the new one): turn-end triggers run, poison hurts and buffs count down on every unit.</summary>
 	public void PlayTurnEffect()
 	{
 		StartCoroutine(TurnEnd());
@@ -512,6 +512,9 @@ public class GM : MonoBehaviour
 			if (unit == null)
 				continue;
 			yield return StartCoroutine(unit.Trigger.Play(unit, UnitTrigger.UnitTriggerData.TriggerType.TurnEnd));
+			Ability poison;
+			if (unit.ThisAbility.TryGetValue(AbilityType.Poison, out poison))
+				yield return StartCoroutine(DmgAndText(poison.Value, unit, null, null));
 			unit.UpdateBuff(true);
 		}
 		yield return StartCoroutine(DeathCheckByAllField());

@@ -3511,7 +3511,7 @@ public class Logics {
 					//마지막 원소를 얻음
 					CardData cardData = DataManager.Inst.GetCardData(targetDeck[targetDeck.Count-1]).ToCopy();
 					//피코스트가 회수 피코스트 이하인가?
-					if(cardData.cost <= aaData.attacker.ThisData.values[0])
+					if(cardData.cost <= aaData.attacker.ThisData.values[0] && FieldManager.Inst.GetRangeByRandomFieldIndex(FieldManager.Inst.BottomUnitField, cardData.range) != -1)
 					{
 						//마지막 원소 제거
 						targetDeck.RemoveAt(targetDeck.Count-1);
@@ -3796,7 +3796,7 @@ public class Logics {
 	public class AccompaniedByProposals : Magic.BaseMagic {
 		public override IEnumerator Use(ArcaneActionSet aaData) {
 			//체인된 형태로 넘아오지만 본의와는 관계가 없으므로 무시
-			if (aaData.targets.Count < 2 && FieldManager.Inst.MagicTargetCheck (aaData.targets [0], aaData.user, true)) {
+			if (aaData.targets.Count == 1 && FieldManager.Inst.MagicTargetCheck (aaData.targets [0], aaData.user, true)) {
 				Field[] userField = FieldManager.Inst.GetUseField(aaData.user);
 				
 				//기본적으로 적의 맞은 편 위치를 찾고 -> 내가 지정한 나의 유닛 카드 뒷방이랑 자리를 바꿈.
@@ -3864,7 +3864,7 @@ public class Logics {
 					userField[i].CurUnitCard.AddTriggerEffect("Berserk", berserk.cachedGameObject);
 					
 					//버프 선언. 매번 수식 떄문에 재 할당해서는 안됨.
-					BuffData bfs = new BuffData(userField[i].CurUnitCard);
+					BuffData bfs = new BuffData(userField[i].CurUnitCard, aaData.attacker.ThisData.values);
 					bfs.isRemovePlay = true;
 					
 					userField[i].CurUnitCard.thisBuffList.Add(

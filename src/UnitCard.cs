@@ -7,9 +7,12 @@ using UnityEngine;
 
 /// <summary>
 /// A unit card: stats, buffs, abilities, triggers. BasicStats holds the card's own attack and
-/// health as Max (raised by the Base* forms) and the current values as Cur. Increase/Decrease
-/// {Atk,Hp}(v, true) apply a tracked change and (v, false) undo it, so a buff's end handler gives
-/// back exactly what its cast took.
+/// health as Max and the current values as Cur. The Base* forms change both for good; every other
+/// change (Increase/Decrease{Atk,Hp}, Variable*, Set*; at a cast or in a buff's handler alike) is
+/// kept apart and lasts until the stats are worked out again (UpdateBuff): then those changes are
+/// dropped, the range goes back to the card's, and every buff still running plays its handler
+/// again, which keeps its change (the handlers' "버프가 유지되는 버프 로직"). A buff that runs
+/// out plays its handler once with isSwitch false and is not played again.
 /// </summary>
 public class UnitCard : Card
 {
@@ -29,6 +32,8 @@ public class UnitCard : Card
 	// May attack in this turn's battle; a stunned unit may not.
 	public bool IsBattleActive;
 	public bool IsStun;
+	// Shown while the unit is stunned.
+	public StunEffect Stun;
 	public TextMeshPro TmAtk;
 	public TextMeshPro TmHp;
 	public UnitTrigger Trigger = new UnitTrigger();
@@ -46,22 +51,24 @@ public class UnitCard : Card
 	public RangeType CurRange { get { return Range; } }
 	public FieldPos SimplePosition { get { return new FieldPos { Row = ThisIndex % 2, Col = ThisIndex / 2 }; } }
 
+	/// <summary>Makes the unit a card afresh (from a pool or a hand): no buffs.</summary>
 	public void SetData(CardData data, bool thisField)
 	{
+		thisBuffList.Clear();
 		ThisField = thisField;
 		ThisData = data;
 	}
 
-	/// <summary>Stats, range and abilities from the card; buffs, triggers and states cleared.</summary>
+	/// <summary>Stats, range and abilities from the card; triggers and states cleared. Buffs stay (spell 83 ends some of them).</summary>
 	protected override void OnSetData()
 	{
 		CardData data = ThisData;
 		BasicStats = new StatsSet(data.hp, data.hp, data.atk, data.atk);
 		AdjAtk = AdjHp = 0;
 		Range = data.range;
-		isDead = IsStun = IsBattleActive = false;
+		isDead = IsBattleActive = false;
+		SetStun(false);
 		OnCancelBind();
-		thisBuffList.Clear();
 		Trigger.Clear();
 		ThisAbility.Clear();
 		if (data.ability != null)
@@ -193,8 +200,13 @@ public class UnitCard : Card
 		TmHp.color = BasicStats.CurHp > BasicStats.MaxHp ? Color.green : BasicStats.CurHp < BasicStats.MaxHp ? Color.red : Color.white;
 	}
 
+	/// <summary>A stunned unit does not attack in its battle; its stun effect shows meanwhile.</summary>
 	public void SetStun(bool value)
 	{
+		if (Stun != null && value)
+			Stun.On();
+		else if (Stun != null && IsStun)
+			Stun.Off();
 		IsStun = value;
 	}
 
@@ -203,30 +215,29 @@ public class UnitCard : Card
 		SetHighlight(value, false);
 	}
 
-	public void IncreaseAtk(int value, bool isApply = true)
+	// isCast: true at a spell's cast, false in a buff's handler; the change is the same.
+	public void IncreaseAtk(int value, bool isCast = true)
 	{
-		int d = isApply ? value : -value;
-		AdjAtk += d;
-		BasicStats.CurAtk += d;
+		AdjAtk += value;
+		BasicStats.CurAtk += value;
 		SetStatsColor();
 	}
 
-	public void DecreaseAtk(int value, bool isApply = true)
+	public void DecreaseAtk(int value, bool isCast = true)
 	{
-		IncreaseAtk(value, !isApply);
+		IncreaseAtk(-value, isCast);
 	}
 
-	public void IncreaseHp(int value, bool isApply = true)
+	public void IncreaseHp(int value, bool isCast = true)
 	{
-		int d = isApply ? value : -value;
-		AdjHp += d;
-		BasicStats.CurHp += d;
+		AdjHp += value;
+		BasicStats.CurHp += value;
 		SetStatsColor();
 	}
 
-	public void DecreaseHp(int value, bool isApply = true)
+	public void DecreaseHp(int value, bool isCast = true)
 	{
-		IncreaseHp(value, !isApply);
+		IncreaseHp(-value, isCast);
 	}
 
 	public void IncreaseBaseAtk(int value)
@@ -255,24 +266,22 @@ public class UnitCard : Card
 
 	public void VariableAtk(bool isIncrease, int value)
 	{
-		IncreaseAtk(value, isIncrease);
+		IncreaseAtk(isIncrease ? value : -value);
 	}
 
 	public void VariableHp(bool isIncrease, int value)
 	{
-		IncreaseHp(value, isIncrease);
+		IncreaseHp(isIncrease ? value : -value);
 	}
 
 	public void SetAtk(int value)
 	{
-		BasicStats.CurAtk = value;
-		SetStatsColor();
+		IncreaseAtk(value - BasicStats.CurAtk);
 	}
 
 	public void SetHp(int value)
 	{
-		BasicStats.CurHp = value;
-		SetStatsColor();
+		IncreaseHp(value - BasicStats.CurHp);
 	}
 
 	public void IncreaseCost(int value)
@@ -323,9 +332,8 @@ public class UnitCard : Card
 	}
 
 	/// <summary>
-	/// At a turn end every buff and ability counts a turn down and those run out end (their
-	/// handlers undo them). Otherwise the attack is worked out again from the card's own value and
-	/// the tracked changes, dropping any attack set outright (SetAtk).
+	/// Works the stats out again (see the class). At a turn end every buff and ability first counts
+	/// a turn down, and those run out end (a buff's handler plays with isSwitch false).
 	/// </summary>
 	public void UpdateBuff(bool isTurnEnd)
 	{
@@ -343,12 +351,16 @@ public class UnitCard : Card
 				if (a.Value.Turn > 0 && --a.Value.Turn == 0)
 					ThisAbility.Remove(a.Key);
 		}
-		else
-			BasicStats.CurAtk = BasicStats.MaxAtk + AdjAtk;
+		BasicStats.CurAtk -= AdjAtk;
+		BasicStats.CurHp -= AdjHp;
+		AdjAtk = AdjHp = 0;
+		Range = ThisData.range;
+		foreach (UnitBuffData buff in thisBuffList.ToArray())
+			buff.Execute(this);
 		SetStatsColor();
 	}
 
-	/// <summary>Ends every buff of the spell kind now, undoing it.</summary>
+	/// <summary>Ends every buff of the spell kind now, then works the stats out again.</summary>
 	public void RemoveBuffType(MagicType type)
 	{
 		foreach (UnitBuffData buff in thisBuffList.FindAll(b => b.Type == type))
@@ -357,6 +369,7 @@ public class UnitCard : Card
 			buff.BuffData.isSwitch = false;
 			buff.Execute(this);
 		}
+		UpdateBuff(false);
 	}
 
 	/// <summary>Keeps an effect shown on the unit under a key, replacing one under the same key.</summary>

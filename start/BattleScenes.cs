@@ -17,7 +17,7 @@ namespace Start
     {
         public static void Register()
         {
-            Engine.RegisterAsset("Prefabs/UnitCard", () => Card<UnitCard>("UnitCard"));
+            Engine.RegisterAsset("Prefabs/UnitCard", () => Card<UnitCard>("UnitCard", c => c.Stun.Anim.gameObject.SetActive(false)));
             Engine.RegisterAsset("Prefabs/MagicCard", () => Card<MagicCard>("MagicCard"));
             Engine.RegisterAsset("Prefabs/DmgEffect", () => Wire(Scenes.Make<DmgEffect>("DmgEffect")).gameObject);
             Engine.RegisterAsset("Prefabs/DropEffect", () => Wire(Scenes.Make<DropEffect>("DropEffect")).gameObject);
@@ -67,10 +67,11 @@ namespace Start
                 : Wire(Scenes.Make<Transform>(path).gameObject.AddComponent(component)).gameObject);
         }
 
-        /// <summary>A card prefab: tagged for the raycasts that pick it, with a collider.</summary>
-        static GameObject Card<T>(string name) where T : Card
+        /// <summary>A card prefab: tagged for the raycasts that pick it, with a collider (a unit's stun effect hidden).</summary>
+        static GameObject Card<T>(string name, Action<T> setUp = null) where T : Card
         {
             var card = Wire(Scenes.Make<T>(name));
+            if (setUp != null) setUp(card);
             card.tag = name;
             card.gameObject.AddComponent<BoxCollider>();
             return card.gameObject;

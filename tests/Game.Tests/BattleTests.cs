@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The battle board: fields, units, buffs, element pools, the spell chain.</summary>
-    public class BattleTests
+    public partial class BattleTests
     {
         static Field[] Bottom { get { return FieldManager.Inst.BottomUnitField; } }
         static Field[] Top { get { return FieldManager.Inst.TopUnitField; } }
