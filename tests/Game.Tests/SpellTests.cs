@@ -46,7 +46,8 @@ namespace Game.Tests
             {
                 play.Load("Battle");
                 UnitCard guard = Unit(94, Bottom[0]), fox = Unit(5, Bottom[2]), pup = Unit(62, Bottom[5]);
-                UnitCard bear = Unit(95, Top[4]), bia = Unit(92, Top[2]), wisp = Unit(93, Top[3]);
+                UnitCard bear = Unit(95, Top[4]), bia = Unit(92, Top[2]);
+                Unit(93, Top[3]);
                 Cast(46, true, TargetType.FieldArea, SectorType.Top, 0);
                 Cast(37, true, TargetType.Single, SectorType.Top, 3);
                 Resolve();
@@ -88,7 +89,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PermanentChangesOutlastTheTurn()
+        public void PermanentChangesOutlastTheTurnUntilTheCardIsMadeAnew()
         {
             using (var play = new Play())
             {
@@ -100,6 +101,14 @@ namespace Game.Tests
                 TurnEnd();
                 Assert.Equal(new StatsSet(4, 4, 2, 2), fox.BasicStats);
                 Assert.Equal(RangeType.Long, fox.CurRange);
+
+                // The encampment makes the card anew (1/2, short): its buff (+1/+1) ends, its debuff (-1 attack) holds.
+                Cast(83, true, TargetType.FieldArea, SectorType.Bottom, 0);
+                Cast(76, false, TargetType.Single, SectorType.Bottom, 0);
+                Cast(75, true, TargetType.FieldArea, SectorType.Bottom, 0);
+                Resolve();
+                Assert.Equal(new[] { 0, 2 }, Stats(fox));
+                Assert.Equal(RangeType.Short, fox.CurRange);
             }
         }
 
