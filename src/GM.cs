@@ -17,7 +17,8 @@ public class GM : MonoBehaviour
 		GraveDrop,
 		SimpleChat,
 		GiveUp,
-		FriendBattleCancel
+		FriendBattleCancel,
+		UnitDrop
 	}
 
 	public enum BattleControlState
@@ -511,8 +512,7 @@ public class GM : MonoBehaviour
 
 	public void SendFieldDropData(FieldDropData data)
 	{
-		if (StaticManager.IsOnlineBattle)
-			SOUWebService.Inst.SendBattleCommend((int)(data.isReverse ? SecondCondition.HideUse : SecondCondition.UnitPlace), data.fieldIndex, data.sn, JsonMapper.ToJson(data));
+		SendSOUComm(SendCommType.UnitDrop, JsonMapper.ToJson(data), (int)(data.isReverse ? SecondCondition.HideUse : SecondCondition.UnitPlace), data.fieldIndex, data.sn);
 	}
 
 	/// <summary>Sends the command to the other player of an online battle; offline there is no one to tell.</summary>

@@ -115,10 +115,13 @@ namespace Game.Tests
                 Engine.RunFor(0.5f);
                 Assert.Equal(new object[] { "hello", "two", 103 }, new object[] { SimpleChat.Inst.LabelBottomChat.text, SimpleChat.Inst.LabelTopChat.text, GM.Inst.TopArcaneGrave.ViewCard.ThisData.sn });
 
+                GM.Inst.SendFieldDropData(new GM.FieldDropData(94, 2, new StatsSet(3, 3, 2, 2), 3));
                 GameConsole.Call(GameObject.Find("ResultPopup"), "OpeEndPopup", new string[0]);
                 GameConsole.Click(GameObject.Find("BasicPopup/ButtonPositive"));
                 Assert.True(Engine.RunUntil(() => Engine.FindAny("ResultPopup/Defeat").activeSelf));
-                Assert.Equal(new[] { "SimpleChat:hello", "GiveUp:" }, Commands(rival));
+                string[] sent = Commands(rival);
+                Assert.Equal(new[] { "SimpleChat:hello", "GiveUp:" }, new[] { sent[0], sent[2] });
+                Assert.StartsWith("UnitDrop:{\"sn\":94,", sent[1]);  // a unit's drop goes as a command too
                 Assert.Equal("20,0", rival.SOUBattleEnd(true));  // what the rival's result popup tells the server
 
                 Store.Field field = server.Store.Fields.Single();
