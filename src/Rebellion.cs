@@ -201,8 +201,15 @@ public class Rebellion : MonoBehaviour
         SetActiveGroupSelectPopup(false);
     }
 
+    /// <summary>
+    /// The confirm: the side held in CachedType becomes the player's and is shown.
+    /// </summary>
     public void OnSelectGroup()
     {
-        
+        ThisData.Type = CachedType;
+
+        SetActiveGroupSelectPopup(false);
+
+        SetData(ThisData);
     }
 }

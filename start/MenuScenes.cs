@@ -121,7 +121,12 @@ namespace Start
             lobby.NormalBattleToggle.value = true;
             Wire(lobby.RebellionPanel, "GroupScoreBlock", "LabelUserScore", "LeftScoreGuage", "LabelLeftTitle", "LabelLeftScore", "LeftWhiteBack", "RightScoreGuage",
                 "LabelRightTitle", "LabelRightScore", "RightWhiteBack", "GroupSelectPopup", "GroupPopupIcon", "GroupSelectTitle");
-            lobby.RebellionPanel.GroupSelectPopup.gameObject.SetActive(false); // the confirm of a side picked
+            Rebellion rebellion = lobby.RebellionPanel;
+            On(Scenes.Make<UISprite>("SelectLeft", rebellion.transform), rebellion, "OnSelectLeft");
+            On(Scenes.Make<UISprite>("SelectRight", rebellion.transform), rebellion, "OnSelectRight");
+            On(Scenes.Make<UISprite>("Confirm", rebellion.GroupSelectPopup.transform), rebellion, "OnSelectGroup");
+            On(Scenes.Make<UISprite>("Close", rebellion.GroupSelectPopup.transform), rebellion, "CloseGroupSelectPopup");
+            rebellion.GroupSelectPopup.gameObject.SetActive(false); // the confirm of a side picked
             return lobby;
         }
 

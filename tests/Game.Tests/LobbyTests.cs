@@ -293,6 +293,13 @@ namespace Game.Tests
                 Assert.Equal(new[] { "반란군", "event_1204_rebel" }, new[] { panel.GroupSelectTitle.text, panel.GroupPopupIcon.spriteName });
                 panel.CloseGroupSelectPopup();
                 Assert.True(Engine.RunUntil(() => !panel.GroupSelectPopup.gameObject.activeSelf));
+                Assert.Equal(Rebellion.RebellionType.None, panel.ThisData.Type);
+
+                GameConsole.Click(GameObject.Find("RebellionPanel/SelectLeft"));
+                GameConsole.Click(GameObject.Find("GroupSelectPopup/Confirm"));  // the confirm takes the side
+                Assert.True(Engine.RunUntil(() => !panel.GroupSelectPopup.gameObject.activeSelf));
+                Assert.Equal(Rebellion.RebellionType.Left, panel.ThisData.Type);
+                Assert.True(BattlePanel.Inst.DeckSelectScrollPanel.gameObject.activeSelf);
             }
         }
 
