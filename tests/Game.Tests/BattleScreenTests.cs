@@ -11,13 +11,8 @@ namespace Game.Tests
     /// <summary>The battle screen around the board: the mulligan, the spell grave, the cheat button, the result and giving up.</summary>
     public class BattleScreenTests : IDisposable
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-        readonly int shippedMailPort = GameSettings.MailPort;
-
         public void Dispose()
         {
-            GameSettings.ServerUrl = shippedUrl;
-            GameSettings.MailPort = shippedMailPort;
             StaticManager.IsOnlineBattle = false;
         }
 

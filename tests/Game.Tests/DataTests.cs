@@ -56,36 +56,25 @@ namespace Game.Tests
         [Fact]
         public void AnInquiryMailSentThroughSendEMailArrivesAtTheMailHost()
         {
-            string url = GameSettings.ServerUrl, host = GameSettings.MailHost;
-            int port = GameSettings.MailPort;
             using (var server = GameServer.Start(0))
             using (var play = new Play())
             {
                 GameSettings.ServerUrl = server.Url;
                 GameSettings.MailHost = "127.0.0.1";
                 GameSettings.MailPort = server.SmtpPort;
-                try
-                {
-                    // As SOUWebService.InitMailAddress: the sender and recipient come from the server.
-                    DataRow row = new SOUResource.DornelinSOUResource().SouUserInquiry("GM_System_1").Tables[0].Rows[0];
-                    SendEMail.Init(row["Sender"].ToString(), row["SnederPassword"].ToString());
-                    SendEMail.Add(row["Recipient"].ToString());
-                    SOUWebService.Inst.MyData.UserID = 101;
-                    SOUWebService.Inst.MyData.NickName = "Tester";
-                    SOUWebService.Inst.SendSOUMail("Bug", "It broke.");
+                // As SOUWebService.InitMailAddress: the sender and recipient come from the server.
+                DataRow row = new SOUResource.DornelinSOUResource().SouUserInquiry("GM_System_1").Tables[0].Rows[0];
+                SendEMail.Init(row["Sender"].ToString(), row["SnederPassword"].ToString());
+                SendEMail.Add(row["Recipient"].ToString());
+                SOUWebService.Inst.MyData.UserID = 101;
+                SOUWebService.Inst.MyData.NickName = "Tester";
+                SOUWebService.Inst.SendSOUMail("Bug", "It broke.");
 
-                    Mail mail = Assert.Single(server.Mails);
-                    Assert.Equal("system@mail.example", mail.From);
-                    Assert.Equal(new[] { "support@mail.example" }, mail.To);
-                    Assert.Equal("SOU [101/Tester] Bug", mail.Subject);
-                    Assert.Contains("It broke.", mail.Body);
-                }
-                finally
-                {
-                    GameSettings.ServerUrl = url;
-                    GameSettings.MailHost = host;
-                    GameSettings.MailPort = port;
-                }
+                Mail mail = Assert.Single(server.Mails);
+                Assert.Equal("system@mail.example", mail.From);
+                Assert.Equal(new[] { "support@mail.example" }, mail.To);
+                Assert.Equal("SOU [101/Tester] Bug", mail.Subject);
+                Assert.Contains("It broke.", mail.Body);
             }
         }
     }

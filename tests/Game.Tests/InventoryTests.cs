@@ -10,12 +10,8 @@ namespace Game.Tests
 {
     /// <summary>The inventory's jobs (issue 14): cards, their detail and skins, decks and the album, from the main
     /// menu against a server of the test's own.</summary>
-    public class InventoryTests : IDisposable
+    public class InventoryTests
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-
-        public void Dispose() { GameSettings.ServerUrl = shippedUrl; }
-
         static InvenCard Card(int sn) { return InvenPanelManager.Inst.MyInventory.InventoryRefCard[sn]; }
 
         static string[] Decks() { return DeckSelector.Inst.DeckGrid.GetComponentsInChildren<VSDeckItem>().Select(d => d.LabelDeckName.text).ToArray(); }

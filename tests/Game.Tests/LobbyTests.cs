@@ -10,12 +10,8 @@ namespace Game.Tests
 {
     /// <summary>The main menu's lobby, ranking, records, quests, coupons, popups, language and event panel, each
     /// against a server stand-in of the test's own (disposed before the play, see MenuTests.Menu).</summary>
-    public class LobbyTests : IDisposable
+    public class LobbyTests
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-
-        public void Dispose() { GameSettings.ServerUrl = shippedUrl; }
-
         static Store.User Tester(GameServer server) { return server.Store.Users.Single(u => u.ID == 101); }
 
         static void Click(string path) { GameConsole.Click(Engine.FindAny(path)); }

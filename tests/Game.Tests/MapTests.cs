@@ -11,13 +11,8 @@ namespace Game.Tests
     /// <summary>The world map, episodes and the tutorial menu (issue 17), entered from the main menu as the start has it.</summary>
     public class MapTests : IDisposable
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-        readonly int shippedMailPort = GameSettings.MailPort;
-
         public void Dispose()
         {
-            GameSettings.ServerUrl = shippedUrl;
-            GameSettings.MailPort = shippedMailPort;
             DataManager.Inst.SelectEpisodeID = 0;
             DataManager.Inst.SelectEpisodeType = CardTypes.EpisodeType.None;
             DataManager.Inst.SelectStageString = null;
@@ -41,7 +36,7 @@ namespace Game.Tests
         public void TheWorldMapShowsThePlayerAndTheEpisodesNodesAndItsButtonsWork()
         {
             using (var play = new Play())
-            using (var server = TitleTests.Serve())
+            using (var server = Play.Serve())
             {
                 Episode(1);
                 Assert.True(Loaded("WorldMap"));
@@ -81,7 +76,7 @@ namespace Game.Tests
         public void ABoughtEpisodeOpensItsMapAndAClearedNodeOpensTheNextWithItsRewardsInThePopup()
         {
             using (var play = new Play())
-            using (var server = TitleTests.Serve())
+            using (var server = Play.Serve())
             {
                 Episode(2);
                 Store.User user = server.Store.Users.Single(u => u.ID == 101);
@@ -115,7 +110,7 @@ namespace Game.Tests
         public void TheFirstTutorialMenuShowsTheFirstPageAndOpensOnlyTheFirstTutorial()
         {
             using (var play = new Play())
-            using (var server = TitleTests.Serve())
+            using (var server = Play.Serve())
             {
                 TitleTests.Session();
                 play.Load("EnterTutorial");
@@ -135,7 +130,7 @@ namespace Game.Tests
         public void ALaterTutorialMenuFadesInMovesTheHighlightToTheProgressAndLoadsItsStagesOrSkips()
         {
             using (var play = new Play())
-            using (var server = TitleTests.Serve())
+            using (var server = Play.Serve())
             {
                 TitleTests.Session();
                 PlayerPrefs.SetInt("FirstTuto", 1);

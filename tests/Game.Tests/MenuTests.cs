@@ -8,12 +8,8 @@ using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
-    public class MenuTests : IDisposable
+    public class MenuTests
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-
-        public void Dispose() { GameSettings.ServerUrl = shippedUrl; }
-
         static string Label(string path) { return Engine.FindAny(path).GetComponent<UILabel>().text; }
 
         static ReusePostItem[] PostRows() { return UIFriend.Inst.PostReuseGrid.GetComponentsInChildren<ReusePostItem>(); }

@@ -12,29 +12,17 @@ namespace Game.Tests
     /// disposes its server before its play (see SceneTests).</summary>
     public class OnlineTests : IDisposable
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-        readonly int shippedMailPort = GameSettings.MailPort;
 
         public void Dispose()
         {
             StaticManager.IsOnlineBattle = false;
-            GameSettings.ServerUrl = shippedUrl;
-            GameSettings.MailPort = shippedMailPort;
-        }
-
-        static GameServer Serve()
-        {
-            var server = GameServer.Start(0);
-            GameSettings.ServerUrl = server.Url;
-            GameSettings.MailPort = server.SmtpPort;
-            return server;
         }
 
         [Fact]
         public void AnExceptionInABattleMailsItsReportWithTheChainAndMailTestMailsToo()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());  // the title's data gives the mail's recipient
                 play.Load("Battle");
@@ -90,7 +78,7 @@ namespace Game.Tests
         public void TwoClientsMeetOnAFieldSeeEachOthersCommandsInOrderAndGivingUpEndsItForBothWithTheResultsRecorded()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 SOUWebService me = SOUWebService.Inst, rival = Opponent("headless-device-3");
@@ -135,7 +123,7 @@ namespace Game.Tests
         public void ThePartnerCheckNoticesTheOpponentLeftWithoutAWordAndTheBattleEndsAsAWin()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 SOUWebService rival = Opponent("headless-device-3");
@@ -153,7 +141,7 @@ namespace Game.Tests
         public void AFriendBattleAskedFromTheFriendListIsSeenJoinedAndCancelledByTheFriendWhichOnlyClosesTheField()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 SOUWebService friend = Opponent("headless-device-2");
@@ -178,7 +166,7 @@ namespace Game.Tests
         public void TheAIQuestChecksCountTowardsTheDailyQuestsAndAchievementsButNotOnline()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 SOUWebService me = SignIn(SOUWebService.Inst, "headless-device-1");
                 Func<int, int> count = task => server.Store.Quests.Where(p => p.UserID == 101 && p.TaskID == task).Sum(p => p.Count);

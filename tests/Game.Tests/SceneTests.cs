@@ -11,30 +11,14 @@ namespace Game.Tests
     /// <summary>The start's log-in and every scene it registers, against a server stand-in of the test's own.
     /// Each test disposes its server before its play, so the web service's quit-time offline call fails as at
     /// a real quit without a server and the next test's web service is made anew.</summary>
-    public class SceneTests : IDisposable
+    public class SceneTests
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-        readonly int shippedMailPort = GameSettings.MailPort;
-
-        public void Dispose()
-        {
-            GameSettings.ServerUrl = shippedUrl;
-            GameSettings.MailPort = shippedMailPort;
-        }
-
-        static GameServer Serve()
-        {
-            var server = GameServer.Start(0);
-            GameSettings.ServerUrl = server.Url;
-            GameSettings.MailPort = server.SmtpPort;
-            return server;
-        }
 
         [Fact]
         public void TheStartLogsInAndNewMainShowsTheServersNicknameGemsAndPowder()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 Store.User player = server.Store.Users.Single(u => u.DeviceID == SystemInfo.deviceUniqueIdentifier);
@@ -50,7 +34,7 @@ namespace Game.Tests
             var exceptions = new List<string>();
             Application.LogCallback onLog = (condition, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(condition); };
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 Application.logMessageReceived += onLog;

@@ -9,12 +9,8 @@ namespace Game.Tests
 {
     /// <summary>The shop's jobs (issue 13), played from the main menu against a server of the test's own. Each
     /// test disposes its server before its play (see SceneTests).</summary>
-    public class ShopTests : IDisposable
+    public class ShopTests
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-
-        public void Dispose() { GameSettings.ServerUrl = shippedUrl; }
-
         /// <summary>Starts a server (changed first as the test needs), logs the seeded player in as the start does
         /// and taps the menu button.</summary>
         internal static GameServer LogIn(string button, Action<Store.User> change = null)

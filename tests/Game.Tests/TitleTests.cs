@@ -13,22 +13,9 @@ namespace Game.Tests
     /// test disposes its server before its play.</summary>
     public class TitleTests : IDisposable
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-        readonly int shippedMailPort = GameSettings.MailPort;
-
         public void Dispose()
         {
-            GameSettings.ServerUrl = shippedUrl;
-            GameSettings.MailPort = shippedMailPort;
             Environment.SetEnvironmentVariable("GAME_DEVICE_ID", null);
-        }
-
-        internal static GameServer Serve()
-        {
-            var server = GameServer.Start(0);
-            GameSettings.ServerUrl = server.Url;
-            GameSettings.MailPort = server.SmtpPort;
-            return server;
         }
 
         /// <summary>The seeded player's session, as the start's log-in has it before the title's data.</summary>
@@ -47,7 +34,7 @@ namespace Game.Tests
         public void AClosedServerStopsTheLogInWithItsMessage(int state, string message, string url)
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 if (state == 4002) server.Store.Rule.MinVersion = "1.1"; // older than the server asks
                 else server.Store.Rule.ServerState = state;
@@ -62,7 +49,7 @@ namespace Game.Tests
         {
             Environment.SetEnvironmentVariable("GAME_DEVICE_ID", "device-" + Guid.NewGuid().ToString("N"));
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 Store.User user = Me(server);
@@ -78,7 +65,7 @@ namespace Game.Tests
         public void TheTitleFillsThePlayersDataAndTheCachesThenLoadsTheMenu()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 SOUWebService ws = SOUWebService.Inst;
@@ -107,7 +94,7 @@ namespace Game.Tests
         public void UpdateUserInfoShowsTheServersFiguresInTheMenu()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Assert.True(Start.Program.Login());
                 Me(server).Gems = 777;
@@ -121,7 +108,7 @@ namespace Game.Tests
         {
             FieldInfo quitting = typeof(SOUWebService).GetField("IsApplicationQuitting", BindingFlags.NonPublic | BindingFlags.Static);
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Store.User user = Me(server);
                 user.PlayState = (int)UserData.State.OFFLINE; // as the last quit left it
@@ -148,7 +135,7 @@ namespace Game.Tests
         public void AnOwnedIconAndTheBasicOneAreAppliedButNotAnother()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 SOUWebService ws = Session();
                 ws.SetProfileList();
@@ -168,7 +155,7 @@ namespace Game.Tests
         public void TheChosenLanguageReachesTheServer()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 Session().SetUserLanguage(LanguageType.JP);
                 Assert.True(Engine.RunUntil(() => Me(server).Language == (int)LanguageType.JP));
@@ -179,7 +166,7 @@ namespace Game.Tests
         public void LinkedAccountsAreFoundListedAndAddedButNotUnderAnotherPlayersName()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 SOUWebService ws = Session();
                 ws.MyData.SocialData.SetDummyData("tester-auth");
@@ -200,7 +187,7 @@ namespace Game.Tests
         public void ATakenNicknameIsRefusedAndAFreeOneAccepted()
         {
             using (var play = new Play())
-            using (var server = Serve())
+            using (var server = Play.Serve())
             {
                 SOUWebService ws = SOUWebService.Inst;
                 Assert.False(ws.CheckNickName("Tester"));

@@ -9,23 +9,13 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The tutorial's four stages, played on the Tutorial scene as EnterTutorial selects them, by taps and drags.</summary>
-    public class TutorialTests : IDisposable
+    public class TutorialTests
     {
-        readonly string shippedUrl = GameSettings.ServerUrl;
-        readonly int shippedMailPort = GameSettings.MailPort;
-
-        public void Dispose()
-        {
-            GameSettings.ServerUrl = shippedUrl;
-            GameSettings.MailPort = shippedMailPort;
-        }
 
         /// <summary>The seeded player logged in on a server of the test's own (disposed before the play, as at a real quit).</summary>
         internal static GameServer LogIn()
         {
-            var server = GameServer.Start(0);
-            GameSettings.ServerUrl = server.Url;
-            GameSettings.MailPort = server.SmtpPort;
+            var server = Play.Serve();
             Assert.True(Start.Program.Login());
             return server;
         }
