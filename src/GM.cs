@@ -207,6 +207,8 @@ public class GM : MonoBehaviour
 	// The cost a turn starts with, before its side's growth (Bottom/TopAddCostValue).
 	public int TurnCost = 10;
 	public float HandSpacing = 1.5f;
+	// Cards a hand is dealt at the start and filled up to at each of the bottom player's turns.
+	public int HandCount = 4;
 	public string BotName;
 	public string TopName;
 
@@ -578,7 +580,7 @@ public class GM : MonoBehaviour
 
 	void CardBegin(Vector3 position)
 	{
-		if (!CheckRaycast(position))
+		if (CurPhase == Phase.VisionSkip || !CheckRaycast(position))
 			return;
 		ArcaneGrave grave = hit.collider.GetComponent<ArcaneGrave>();
 		Card card = hit.collider.GetComponent<Card>();
@@ -612,6 +614,11 @@ public class GM : MonoBehaviour
 
 	void CardEnded(Vector3 position)
 	{
+		if (CurPhase == Phase.VisionSkip)
+		{
+			VisionSkipSelect(position);
+			return;
+		}
 		BottomArcaneGrave.CloseLastCard();
 		TopArcaneGrave.CloseLastCard();
 		OnFieldHighlight(false, KindType.None);
@@ -738,27 +745,113 @@ public class GM : MonoBehaviour
 			ArcaneManager.Inst.SetTarget(true, magic, target.TPData, target.thisPositions, target.ThisTransform.position);
 		magic.Use();
 		magic.SetHighlight(false, false);
-		CurPhase = Phase.Magic;
+		SetPhase(Phase.Magic);
 		SelectCard.Reset();
 	}
 
-	/// <summary>The bottom player throws the chosen spell of the hand into the grave (vision skip).</summary>
+	/// <summary>
+	/// The bottom player's vision skip at the start of a turn: a spell of the hand may be thrown
+	/// into the grave (a tap picks it, another tap on it puts it back) before the units' phase.
+	/// </summary>
+	void OpenVisionSkip()
+	{
+		CurPhase = Phase.VisionSkip;
+		if (CurHand == KindType.Unit)
+			BtnHandChange();
+		VisionSkipPanel.Show(true);
+		TurnButton.ThisCollider.enabled = false;
+	}
+
+	void VisionSkipSelect(Vector3 position)
+	{
+		MagicCard magic = CheckRaycast(position) ? hit.collider.GetComponent<MagicCard>() : null;
+		if (magic == null || !magic.IsHand)
+			return;
+		VisionSkipPanel.Select(magic.ThisIndex);
+		if (VisionSkipPanel.SelectedIndex == -1)
+			SelectCard.ResetByNotExcute();
+		else
+			SelectCard.SetMagic(magic);
+	}
+
+	/// <summary>The bottom player throws the chosen spell of the hand into the grave (vision skip); with none chosen it passes.</summary>
 	public void VisionSkipButton()
 	{
-		if (VisionSkipPanel.SelectedIndex == -1 || !SendSOUComm(SendCommType.GraveDrop, SelectCard.Magic.ThisData.sn.ToString(), 9, 0, 0))
-			return;
-		MagicCard magic = SelectCard.Magic;
-		MagicHandController.MagicList.Remove(magic);
-		EffectStorage.Inst.ShowDeathEffect(magic.CachedTransform.position, false);
+		if (VisionSkipPanel.SelectedIndex != -1)
+		{
+			if (!SendSOUComm(SendCommType.GraveDrop, SelectCard.Magic.ThisData.sn.ToString(), 9, 0, 0))
+				return;
+			MagicCard magic = SelectCard.Magic;
+			MagicHandController.MagicList.Remove(magic);
+			EffectStorage.Inst.ShowDeathEffect(magic.CachedTransform.position, false);
+			InfoCard.Inst.DisableInfo();
+			BottomArcaneGrave.ThrowMagicCard(magic.ThisData);
+			magic.CachedTransform.SetParent(null, true);
+			magic.CachedTransform.position = BottomDeadCardTransform.position;
+			MagicCardPool.Add(magic);
+			MagicHandController.Execute();
+		}
 		VisionSkipPanel.Disable();
-		InfoCard.Inst.DisableInfo();
-		BottomArcaneGrave.ThrowMagicCard(magic.ThisData);
-		magic.CachedTransform.SetParent(null, true);
-		magic.CachedTransform.position = BottomDeadCardTransform.position;
-		MagicCardPool.Add(magic);
 		SelectCard.ResetByNotExcute();
-		MagicHandController.Execute();
-		CurPhase = Phase.Field;
+		TurnButton.ThisCollider.enabled = true;
+		SetPhase(Phase.Field);
+	}
+
+	/// <summary>The phase of the side whose turn it is, shown on the turn button (lit on the bottom player's turn).</summary>
+	protected void SetPhase(Phase phase)
+	{
+		CurPhase = phase;
+		TurnButton.SetState(phase == Phase.Field ? global::TurnButton.State.Unit
+			: phase == Phase.Magic ? global::TurnButton.State.Magic : global::TurnButton.State.Battle, CurTurn);
+	}
+
+	/// <summary>A tap on the turn button moves the bottom player's phase on: units, spells, then the battle, after which the turn passes.</summary>
+	public void OnTurnButton()
+	{
+		if (!CurTurn || CurController == null || ArcaneManager.Inst.IsArcanePhase)
+			return;
+		if (CurPhase == Phase.Field)
+			SetPhase(Phase.Magic);
+		else if (CurPhase == Phase.Magic)
+			StartCoroutine(TurnProcess());
+	}
+
+	/// <summary>
+	/// The side whose turn it is battles, then the turn passes: turn-end effects run, the other
+	/// side's units may battle, its cost is filled, and the bottom player draws and has its vision
+	/// skip. A side whose spell deck is empty at its turn loses.
+	/// </summary>
+	protected IEnumerator TurnProcess()
+	{
+		SetPhase(Phase.Attack);
+		yield return StartCoroutine(BattleProcess());
+		CurTurn = !CurTurn;
+		yield return StartCoroutine(TurnEnd());
+		if (CurTurn ? BottomMagicDeck.Count == 0 : UIUserInfo.Inst.TopInfo.MagicCount == 0)
+		{
+			FindObjectOfType<ResultPopup>().OnResult(CurTurn ? 0 : 1);
+			yield break;
+		}
+		foreach (Field field in FieldManager.Inst.GetUseField(CurTurn))
+			if (field.CurUnitCard != null)
+				field.CurUnitCard.SetBattleActive(true);
+		UIUserInfo.Inst.SetCost(CurTurn, GetCostValue());
+		(CurTurn ? BottomArcaneGrave : TopArcaneGrave).SetArcaneStack();
+		SetPhase(Phase.Field);
+		if (!CurTurn)
+		{
+			StartCoroutine(TopTurn());
+			yield break;
+		}
+		yield return StartCoroutine(UnitHandController.Draw(BottomUnitDeck, HandCount));
+		yield return StartCoroutine(MagicHandController.Draw(BottomMagicDeck, HandCount));
+		OpenVisionSkip();
+	}
+
+	/// <summary>The top side's turn: the other player's commands play it (online); here nothing does.</summary>
+	protected virtual IEnumerator TopTurn()
+	{
+		yield break;
 	}
 
 	public void StopBattleProcess()

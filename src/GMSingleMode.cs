@@ -35,8 +35,6 @@ public class GMSingleMode : GM
 
 	public static GMSingleMode GMSInst;
 	public StageData CurStageData = new StageData();
-	// Cards a hand is dealt at the start.
-	public int HandCount = 4;
 
 	new void Awake()
 	{
@@ -60,13 +58,20 @@ public class GMSingleMode : GM
 		UIUserInfo.Inst.BottomInfo.SetUser(BotName, 0, PlayerHp, BottomMagicDeck.Count);
 		UIUserInfo.Inst.TopInfo.SetUser(TopName, 0, PlayerHp, deck.Magics.Count);
 		CurTurn = true;
-		CurPhase = Phase.Field;
+		SetPhase(Phase.Field);
 		UIUserInfo.Inst.SetCost(CurTurn, GetCostValue());
 		BottomArcaneGrave.SetArcaneStack();
 		yield return StartCoroutine(UnitHandController.Draw(BottomUnitDeck, HandCount));
 		yield return StartCoroutine(MagicHandController.Draw(BottomMagicDeck, HandCount));
 		SwitchingController(BattleControlState.Card);
 		StartCoroutine(ControllerProcess());
+	}
+
+	/// <summary>The computer player's turn: its units on the board battle, its turn-end effects run and the turn comes back.</summary>
+	protected override IEnumerator TopTurn()
+	{
+		yield return new WaitForSeconds(0.5f);
+		yield return StartCoroutine(TurnProcess());
 	}
 
 	static int[] Shuffle(List<ShardData> cards)

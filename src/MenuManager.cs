@@ -55,7 +55,7 @@ public class MenuManager : MonoBehaviour
 			Panels[i].SetActive(i == CurPanelIndex);
 		IsMenuWait = true;
 		RequestBlock.Inst.Set();
-		SOUWebService.Inst.InitUserShardAndDeck();
+		SOUWebService.Inst.EnterMainMenuEvent();
 		RefreshItem();
 	}
 

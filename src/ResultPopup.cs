@@ -85,8 +85,8 @@ public class ResultPopup : MonoBehaviour
     public tk2dSprite Black;
     /// <summary>
     /// result 0 is a defeat, 1 is a victory, and 2 shows no animation and only closes the
-    /// battlefield. The server is told only for online or event battles. Otherwise resultScoreData
-    /// stays empty and just the daily win count is shown.
+    /// battlefield. The server is told only for online or event battles (a won single stage clears
+    /// its node). Otherwise resultScoreData stays empty and just the daily win count is shown.
     /// </summary>
     public IEnumerator InnerOnResult(int result)
     {
@@ -124,6 +124,10 @@ public class ResultPopup : MonoBehaviour
                 if (StaticManager.IsOnlineBattle || (DataManager.Inst.SelectEpisodeType == CardTypes.EpisodeType.EVENT))
                 {
                     resultScoreData = SOUWebService.Inst.SOUBattleEnd(true);
+                }
+                else if (Application.loadedLevelName == "Single")
+                {
+                    SOUWebService.Inst.ClearNode(DataManager.Inst.CurrentNodeValue);
                 }
 
                 if (UIUserInfo.Inst.TopInfo.CurLife <= 0)

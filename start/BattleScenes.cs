@@ -155,6 +155,7 @@ namespace Start
             gm.TurnButton = Scenes.Make<TurnButton>("TurnButton");
             gm.TurnButton.gameObject.AddComponent<BoxCollider>();
             gm.TurnButton.transform.position = new Vector3(5, 0, 0);
+            Button(gm.TurnButton.gameObject, gm, "OnTurnButton");
             Wire(gm.SwapButton);
             Wire(gm.TurnButton);
             gm.BattleHighlight = Wire(Scenes.Make<UIInput>("SimpleChat").gameObject.AddComponent<SimpleChat>());

@@ -167,24 +167,69 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheOpponentAtNoLifeLeftEndsTheBattleInVictoryAndATapLeavesForTheWorldMap()
+        public void ASingleBattleFromAMapNodeGoesTurnByTurnThroughTheTurnButtonToAVictoryThatClearsTheNode()
+        {
+            using (var play = new Play())
+            using (GameServer server = TutorialTests.LogIn())
+            {
+                UnityEngine.Random.seed = 7;
+                GameConsole.Click(Engine.FindAny("MenuManager/BtnEpisode1"));
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "WorldMap"));
+                Engine.Step();
+                GameConsole.Click(Engine.FindAny("Map(Clone)/Node1"));
+                Engine.RunFor(0.5f);
+                GameConsole.Click(Engine.FindAny("SOUMapFactory/NodePopup/Start"));
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "Single" && CardSelector.Inst.MulliBtn.gameObject.activeSelf, 10f));
+                PassMulligan(CardSelector.Inst);
+
+                // The first turn: a unit lands (it battles from its side's next turn); past the units' phase none lands.
+                UnitCard unit = Gm.UnitHandController.UnitList[0];
+                TutorialTests.Drag(unit, Bottom[2]);
+                Click(Gm.TurnButton);
+                Assert.Equal(TurnButton.State.Magic, Gm.TurnButton.CurState);
+                TutorialTests.Drag(Gm.UnitHandController.UnitList[0], Bottom[4]);
+                Assert.Null(Bottom[4].CurUnitCard);
+                Assert.False(unit.IsBattleActive);
+                Click(Gm.TurnButton);
+                // The computer's turn passes; the player's next begins with the draw and the vision skip.
+                Assert.True(Engine.RunUntil(() => Gm.CurTurn && Gm.CurPhase == Phase.VisionSkip, 10f));
+                Assert.True(unit.IsBattleActive);
+                Assert.Equal(20, UIUserInfo.Inst.TopInfo.CurLife);
+                Assert.Equal(new[] { 4, 4 }, new[] { Gm.UnitHandController.UnitList.Count, Gm.MagicHandController.MagicList.Count });
+                MagicCard spell = Gm.MagicHandController.MagicList[1];
+                Click(spell);
+                Engine.RunFor(0.4f);
+                Click(Gm.VisionSkipPanel.SkipCollider);
+                Assert.Contains(spell, Gm.MagicCardPool);
+                Assert.Equal(TurnButton.State.Unit, Gm.TurnButton.CurState);
+
+                UIUserInfo.Inst.TopInfo.IncreaseLife(unit.BasicStats.CurAtk - UIUserInfo.Inst.TopInfo.CurLife);
+                Click(Gm.TurnButton);
+                Click(Gm.TurnButton);
+                ResultPopup result = UnityEngine.Object.FindObjectOfType<ResultPopup>();
+                Assert.True(Engine.RunUntil(() => result.Victory.activeSelf && result.ThisCollider.enabled, 5f));
+                Assert.Equal("상대의 생명력이 다했습니다.", BattleLogRender.Inst.LabelLog.text);
+                Assert.Contains(server.Store.Clears, c => c.UserID == 101 && c.TaskID == 1);
+                Click(result);
+                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "WorldMap", 5f));
+                Engine.Step();
+                Assert.Equal(new[] { true, true, false }, SOUMapFactory.Inst.CurNodeManager.Nodes.Select(n => n.GetComponent<Collider>().enabled));
+            }
+        }
+
+        [Fact]
+        public void APlayerWhoseSpellDeckIsEmptyAtTheTurnLoses()
         {
             using (var play = new Play())
             using (TutorialTests.LogIn())
             {
                 PassMulligan(EnterSingle(play));
-                PlayerPrefs.DeleteKey("TutoBattleNext");
-                UnitCard unit = Gm.UnitHandController.UnitList[0];
-                TutorialTests.Drag(unit, Bottom[2]);
-                unit.SetBattleActive(true);
-                UIUserInfo.Inst.TopInfo.IncreaseLife(1 - UIUserInfo.Inst.TopInfo.CurLife);
-                Gm.StartCoroutine(Gm.BattleProcess());
-
+                Gm.BottomMagicDeck.Clear();
+                Click(Gm.TurnButton);
+                Click(Gm.TurnButton);
                 ResultPopup result = UnityEngine.Object.FindObjectOfType<ResultPopup>();
-                Assert.True(Engine.RunUntil(() => result.Victory.activeSelf && result.ThisCollider.enabled, 5f));
-                Assert.Equal("상대의 생명력이 다했습니다.", BattleLogRender.Inst.LabelLog.text);
-                Click(result);
-                Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "WorldMap", 5f));
+                Assert.True(Engine.RunUntil(() => result.Defeat.activeSelf, 10f));
+                Assert.Equal("내 마법 카드가 다했습니다.", BattleLogRender.Inst.LabelLog.text);
             }
         }
 

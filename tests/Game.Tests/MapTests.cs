@@ -90,7 +90,7 @@ namespace Game.Tests
                 SOUWebService ws = SOUWebService.Inst;
                 DataManager.Inst.SelectEpisodeID = 1;
                 play.Load("WorldMap");
-                ws.ClearNode(1); // as the stage's win does (its caller is not among the scripts)
+                ws.ClearNode(1); // as a won stage does
                 Assert.Equal(new[] { "62" }, DataManager.Inst.QueueNodeClearData.Select(d => d.StringValue));
                 play.Load("WorldMap");
                 Engine.Step();
