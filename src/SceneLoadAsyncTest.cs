@@ -10,7 +10,7 @@ public class SceneLoadAsyncTest : TestObject
 
 	void Update () 
     {
-        // Calls TestObject.Update, which presumably triggers InputKey.
+        // Calls TestObject.Update, which calls InputKey when a key is pressed.
         base.Update();
 	}
 

@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the test scripts: reads keys every frame.
+/// Base of the test scripts: calls InputKey when a key is pressed.
 /// </summary>
 public class TestObject : MonoBehaviour
 {
 	public void Update()
 	{
-		InputKey();
+		if (Input.anyKeyDown)
+			InputKey();
 	}
 
 	public virtual void InputKey() { }

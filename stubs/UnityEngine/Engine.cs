@@ -628,6 +628,12 @@ namespace UnityEngine.Headless
 
         // ---------- main thread ----------
 
+        static int background;
+        /// <summary>Work for the game off the main thread that the stand-ins know of (a web request, work queued on
+        /// UniRx's thread pool), counted from its start to its end; while any is, frames keep to real time.</summary>
+        public static void BeginBackground() { Interlocked.Increment(ref background); }
+        public static void EndBackground() { Interlocked.Decrement(ref background); }
+
         /// <summary>Queues work for the main thread; it runs at the start of the next frame.</summary>
         public static void Post(Action work) { mainThread.Enqueue(work); }
         public static bool IsMainThread { get { return Thread.CurrentThread.ManagedThreadId == MainThreadId; } }
@@ -680,7 +686,7 @@ namespace UnityEngine.Headless
                 double due = paceStart + (Time.unscaledTime - paceGameStart) * Pace - clock.Elapsed.TotalSeconds;
                 if (due > 0) Thread.Sleep(TimeSpan.FromSeconds(due));
             }
-            else if (WatchedRequest.InFlight > 0) Thread.Sleep(TimeSpan.FromSeconds(FrameStep)); // a web request takes real time
+            else if (Volatile.Read(ref background) > 0) Thread.Sleep(TimeSpan.FromSeconds(FrameStep)); // background work takes real time
         }
 
         static void Pass(string message)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the player runs in real time, so a web request takes as much game time as it
-// takes real time. Every http request the game makes goes through this wrapper, which counts the requests in
-// flight; while any is, the frame loop does not run faster than real time.
+// takes real time. Every http request the game makes goes through this wrapper, which counts it as background
+// work from its body (or its response, when it has none) to its response; while any is, the frame loop does not
+// run faster than real time.
 using System;
 using System.IO;
 using System.Net;
@@ -10,10 +11,9 @@ namespace UnityEngine.Headless
 {
     sealed class WatchedRequest : WebRequest
     {
-        static int inFlight;
         readonly HttpWebRequest r;
+        int counted;  // 0 not yet, 1 counted, 2 done
 
-        public static int InFlight { get { return Volatile.Read(ref inFlight); } }
         public static void Register() { WebRequest.RegisterPrefix("http://", new Creator()); }
 
         class Creator : IWebRequestCreate
@@ -34,27 +34,53 @@ namespace UnityEngine.Headless
         public override bool PreAuthenticate { get { return r.PreAuthenticate; } set { r.PreAuthenticate = value; } }
         public override IWebProxy Proxy { get { return r.Proxy; } set { r.Proxy = value; } }
         public override string ConnectionGroupName { get { return r.ConnectionGroupName; } set { r.ConnectionGroupName = value; } }
-        public override void Abort() { r.Abort(); }
-        public override Stream GetRequestStream() { return r.GetRequestStream(); }
-        public override IAsyncResult BeginGetRequestStream(AsyncCallback callback, object state) { return r.BeginGetRequestStream(callback, state); }
-        public override Stream EndGetRequestStream(IAsyncResult result) { return r.EndGetRequestStream(result); }
         public override WebResponse EndGetResponse(IAsyncResult result) { return r.EndGetResponse(result); }
+
+        void Begin() { if (Interlocked.CompareExchange(ref counted, 1, 0) == 0) Engine.BeginBackground(); }
+        void End() { if (Interlocked.CompareExchange(ref counted, 2, 1) == 1) Engine.EndBackground(); }
+
+        public override void Abort() { r.Abort(); End(); }
+
+        public override Stream GetRequestStream()
+        {
+            Begin();
+            try { return r.GetRequestStream(); }
+            catch { End(); throw; }
+        }
+
+        public override IAsyncResult BeginGetRequestStream(AsyncCallback callback, object state)
+        {
+            Begin();
+            try { return r.BeginGetRequestStream(callback, state); }
+            catch { End(); throw; }
+        }
+
+        public override Stream EndGetRequestStream(IAsyncResult result)
+        {
+            try { return r.EndGetRequestStream(result); }
+            catch { End(); throw; }
+        }
 
         public override WebResponse GetResponse()
         {
-            Interlocked.Increment(ref inFlight);
+            Begin();
             try { return r.GetResponse(); }
-            finally { Interlocked.Decrement(ref inFlight); }
+            finally { End(); }
         }
 
+        // Counted until the callback, which reads the response, has returned.
         public override IAsyncResult BeginGetResponse(AsyncCallback callback, object state)
         {
-            Interlocked.Increment(ref inFlight);
-            return r.BeginGetResponse(result =>
+            Begin();
+            try
             {
-                Interlocked.Decrement(ref inFlight);
-                if (callback != null) callback(result);
-            }, state);
+                return r.BeginGetResponse(result =>
+                {
+                    try { if (callback != null) callback(result); }
+                    finally { End(); }
+                }, state);
+            }
+            catch { End(); throw; }
         }
     }
 }

@@ -135,11 +135,15 @@ namespace Game.Tests
     
 
         [Fact]
-        public void SceneLoadAsyncTestLoadsAbstractTestLoggingItsProgressAndGoesWithItsScene()
+        public void SceneLoadAsyncTestLoadsAbstractTestAtAKeyPressLoggingItsProgressAndGoesWithItsScene()
         {
             using (var play = new Play())
             {
                 play.Load("SceneLoadAsyncTest");
+                Engine.RunFor(1f);
+                Assert.Equal("SceneLoadAsyncTest", Application.loadedLevelName);  // nothing loads without a key
+                Assert.Empty(play.Log);
+                GameConsole.Execute("key X");
                 Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "AbstractTest", 5));
                 Engine.RunFor(2.5f);  // its coroutine went with its scene: no "LoadComplete!!"
                 Assert.Equal(new[] { "Loadding...0", "Loadding...30", "Loadding...60", "Loadding...90", "cc", "ffff" }, play.Log);

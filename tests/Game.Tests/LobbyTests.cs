@@ -100,6 +100,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AtPaceZeroAWaitAfterATapShowsItsWebResultAsInRealTime()
+        {
+            using (var play = new Play())
+            using (var server = MenuTests.Menu(play))
+            {
+                Func<string[]> names = () => RankingView.Inst.GetComponentsInChildren<RankingItem>().Select(r => r.LabelNickName.text).ToArray();
+                Click("MenuManager/BtnRanking");
+                GameConsole.Execute("wait 1");  // frames keep to real time while the tap's thread-pool work and request are pending
+                Assert.Equal(new[] { "Friendly", "Tester", "Rival" }, names());
+                GameConsole.TypeText(RankingView.Inst.SearchInput.gameObject, "Riv");
+                Click("RankingView/Search");
+                GameConsole.Execute("wait 1");
+                Assert.Equal(new[] { "Rival" }, names());
+            }
+        }
+
+        [Fact]
         public void TheRankEndRewardIsAnnouncedOnceAndWaitsInThePostBox()
         {
             using (var play = new Play())

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.Headless;
 using UniRx.Triggers;
 using Rx = System.Reactive.Linq.Observable;
 using RxScheduler = System.Reactive.Concurrency.IScheduler;
@@ -55,9 +56,42 @@ namespace UniRx
         public IDisposable Schedule(TimeSpan dueTime, Action action) { return System.Reactive.Concurrency.Scheduler.Schedule(rx, dueTime, action); }
     }
 
+    /// <summary>The thread pool, each piece of work counted as the engine's background work from queued to done,
+    /// so that the frames keep to real time while it is pending; a wait (dueTime) is not counted.</summary>
+    sealed class CountedThreadPool : RxScheduler
+    {
+        internal static readonly CountedThreadPool Instance = new CountedThreadPool();
+        static readonly RxScheduler pool = System.Reactive.Concurrency.ThreadPoolScheduler.Instance;
+
+        public DateTimeOffset Now { get { return pool.Now; } }
+
+        public IDisposable Schedule<TState>(TState state, Func<RxScheduler, TState, IDisposable> action)
+        {
+            var work = new System.Reactive.Disposables.SingleAssignmentDisposable();
+            Engine.BeginBackground();
+            System.Threading.ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try { if (!work.IsDisposed) work.Disposable = action(this, state); }
+                finally { Engine.EndBackground(); }
+            });
+            return work;
+        }
+
+        public IDisposable Schedule<TState>(TState state, TimeSpan dueTime, Func<RxScheduler, TState, IDisposable> action)
+        {
+            if (dueTime <= TimeSpan.Zero) return Schedule(state, action);
+            return pool.Schedule(state, dueTime, (_, s) => Schedule(s, action));
+        }
+
+        public IDisposable Schedule<TState>(TState state, DateTimeOffset dueTime, Func<RxScheduler, TState, IDisposable> action)
+        {
+            return Schedule(state, dueTime - Now, action);
+        }
+    }
+
     public static class Scheduler
     {
-        public static IScheduler ThreadPool { get; } = new RxSchedulerAdapter(System.Reactive.Concurrency.ThreadPoolScheduler.Instance);
+        public static IScheduler ThreadPool { get; } = new RxSchedulerAdapter(CountedThreadPool.Instance);
         /// <summary>Runs work on the engine's main thread; waits are in game time.</summary>
         public static IScheduler MainThread { get; } = new RxSchedulerAdapter(MainThreadScheduler.Instance);
     }
