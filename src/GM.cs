@@ -18,7 +18,11 @@ public class GM : MonoBehaviour
 		SimpleChat,
 		GiveUp,
 		FriendBattleCancel,
-		UnitDrop
+		UnitDrop,
+		UseMagic,
+		ChainPass,
+		PhaseChange,
+		TurnEnd
 	}
 
 	public enum BattleControlState
@@ -53,6 +57,7 @@ public class GM : MonoBehaviour
 		public int reverseNum;
 		public bool isToken;
 
+		public FieldDropData() { }
 		public FieldDropData(int sn, int useCost, StatsSet stats, int fieldIndex)
 			: this(sn, useCost, stats, fieldIndex, false, 0, false) { }
 
@@ -160,7 +165,9 @@ public class GM : MonoBehaviour
 		{
 			foreach (TargetPanel panel in Panels)
 			{
+				// The chain is a target only while it holds a spell to answer.
 				bool show = panel.TPData.TargetType == target.type
+					&& (target.type != TargetType.Chain || ArcaneManager.Inst.ChainCardList.Count > 0)
 					&& (target.sector == SectorType.All || panel.TPData.Sector == SectorType.All || panel.TPData.Sector == target.sector);
 				if (show && target.type == TargetType.Single)
 				{
@@ -195,6 +202,8 @@ public class GM : MonoBehaviour
 	public Transform BottomDeadCardTransform;
 	public Transform TopDeadCardTransform;
 	public Transform FieldTransform;
+	// Where the top player's cards come from.
+	public Transform TopPos;
 	public GameObject TopField;
 	public GameObject UnitPrefab;
 	public GameObject MagicPrefab;
@@ -238,6 +247,7 @@ public class GM : MonoBehaviour
 	public bool IsCurDmgTargetDead;
 	public bool IsCurHitPlay;
 	bool isEndThread;
+	bool isPlayingMove;
 	// Online: seconds between two checks that the other player is still in the field.
 	public float PartnerCheckTime = 5f;
 	float nextPartnerCheck;
@@ -249,8 +259,41 @@ public class GM : MonoBehaviour
 		Inst = this;
 	}
 
-	/// <summary>Takes the other player's commands as they come; online it asks the server for them and now
-	/// and then whether the other player is still there, one request at a time.</summary>
+	/// <summary>
+	/// The battle opens with the mulligan of the player's selected deck (a legal one): the cards
+	/// kept and swapped are dealt, and the first turn begins with its cost (online the field tells
+	/// who moves first).
+	/// </summary>
+	IEnumerator Start()
+	{
+		DeckData deck = SOUWebService.Inst.MyData.SelectDeckData;
+		if (deck == null || !deck.IsVaildata())
+			yield break;
+		CardSelector selector = CardSelector.Inst;
+		yield return StartCoroutine(selector.SelectorPlay(CardSelector.Mode.Mulligan, Shuffle(deck.Units), Shuffle(deck.Magics)));
+		BottomUnitDeck = new Queue<int>(selector.ResultUnitDeck);
+		BottomMagicDeck = new Queue<int>(selector.ResultMagicDeck);
+		UIUserInfo.Inst.BottomInfo.SetUser(BotName, 0, PlayerHp, BottomMagicDeck.Count);
+		UIUserInfo.Inst.TopInfo.SetUser(TopName, 0, PlayerHp, deck.Magics.Count);
+		CurTurn = !StaticManager.IsOnlineBattle || SOUWebService.Inst.MyData.MyTurn;
+		ArcaneManager.Inst.CurArcaneTurn = CurTurn;
+		SetPhase(Phase.Field);
+		UIUserInfo.Inst.SetCost(CurTurn, GetCostValue());
+		BottomArcaneGrave.SetArcaneStack();
+		yield return StartCoroutine(UnitHandController.Draw(BottomUnitDeck, HandCount));
+		yield return StartCoroutine(MagicHandController.Draw(BottomMagicDeck, HandCount));
+		SwitchingController(BattleControlState.Card);
+		StartCoroutine(ControllerProcess());
+	}
+
+	static int[] Shuffle(List<ShardData> cards)
+	{
+		return cards.Select(c => c.Sn).OrderBy(sn => Random.value).ToArray();
+	}
+
+	/// <summary>Takes the other player's commands as they come, its moves one after another once the battle
+	/// has begun; online it asks the server for them and now and then whether the other player is still there,
+	/// one request at a time.</summary>
 	void Update()
 	{
 		if (StaticManager.IsOnlineBattle && !isEndThread && !isPartnerChecking && !SOUWebService.Inst.IsCommReceiving)
@@ -260,7 +303,8 @@ public class GM : MonoBehaviour
 			else
 				CheckPartner();
 		}
-		while (!isEndThread && RefReceiveQueue.Count > 0)
+		while (!isEndThread && !isPlayingMove && RefReceiveQueue.Count > 0
+			&& (CurController != null || RefReceiveQueue.Peek().Type < SendCommType.UnitDrop))
 		{
 			CommandValueData data = RefReceiveQueue.Dequeue();
 			switch (data.Type)
@@ -275,8 +319,65 @@ public class GM : MonoBehaviour
 				case SendCommType.GraveDrop:
 					TopArcaneGrave.ThrowMagicCard(DataManager.Inst.GetCardData(data.Value));
 					break;
+				default:
+					StartCoroutine(PlayMove(data));
+					break;
 			}
 		}
+	}
+
+	/// <summary>
+	/// Plays a move of the other player as the top player's: a unit dropped, a spell cast into the
+	/// chain (which this player may answer until the time bar runs out), the chain let pass, the
+	/// phase moved on, the turn ended.
+	/// </summary>
+	IEnumerator PlayMove(CommandValueData data)
+	{
+		isPlayingMove = true;
+		switch (data.Type)
+		{
+			case SendCommType.UnitDrop:
+				yield return StartCoroutine(TutoTopFieldDrop(JsonMapper.ToObject<FieldDropData>(data.Value)));
+				break;
+			case SendCommType.UseMagic:
+				UseMagicData use = JsonMapper.ToObject<UseMagicData>(data.Value);
+				// The caster's side is the other one here.
+				if (use.TPData.Sector != SectorType.All)
+					use.TPData.Sector = use.TPData.Sector == SectorType.Bottom ? SectorType.Top : SectorType.Bottom;
+				TargetPanel panel = Targeting.GetTargetPanel(use.TPData);
+				yield return StartCoroutine(TutoTopUseMagic(use, panel == null ? Vector3.zero : panel.ThisTransform.position));
+				ArcaneManager.Inst.MoveTimeBar();
+				StartCoroutine(ChainTimeOut());
+				break;
+			case SendCommType.ChainPass:
+				ArcaneManager.Inst.StartChain();
+				break;
+			case SendCommType.PhaseChange:
+				SetPhase(Phase.Magic);
+				break;
+			case SendCommType.TurnEnd:
+				yield return StartCoroutine(TurnProcess());
+				break;
+		}
+		isPlayingMove = false;
+	}
+
+	/// <summary>The other player's spell waits for an answer while the time bar runs; then it passes.</summary>
+	IEnumerator ChainTimeOut()
+	{
+		int count = ArcaneManager.Inst.ChainCardList.Count;
+		yield return new WaitForSeconds(ArcaneManager.Inst.BarTime);
+		if (ArcaneManager.Inst.CurArcaneTurn && ArcaneManager.Inst.ChainCardList.Count == count)
+			ChainPass();
+	}
+
+	/// <summary>The bottom player lets the other's spell pass: the chain resolves on both games.</summary>
+	void ChainPass()
+	{
+		ArcaneManager.Inst.CurArcaneTurn = false;
+		ArcaneManager.Inst.BarBase.SetActive(false);
+		SendSOUComm(SendCommType.ChainPass);
+		ArcaneManager.Inst.StartChain();
 	}
 
 	/// <summary>
@@ -622,8 +723,8 @@ public class GM : MonoBehaviour
 		BottomArcaneGrave.CloseLastCard();
 		TopArcaneGrave.CloseLastCard();
 		OnFieldHighlight(false, KindType.None);
-		bool hitBoard = CurTurn && CheckRaycast(position);
-		Field field = hitBoard && CurPhase == Phase.Field ? hit.collider.GetComponent<Field>() : null;
+		bool hitBoard = CheckRaycast(position);
+		Field field = hitBoard && CurTurn && CurPhase == Phase.Field ? hit.collider.GetComponent<Field>() : null;
 		TargetPanel target = hitBoard && ArcaneManager.Inst.CurArcaneTurn ? hit.collider.GetComponent<TargetPanel>() : null;
 		if (SelectCard.isUnit() && field != null && field.UnitDropCheck(KindType.Unit)
 			&& UIUserInfo.Inst.CostCheck(true, SelectCard.Unit.CurCost) && BottomArcaneGrave.CostCheck(SelectCard.Unit.ThisData))
@@ -739,13 +840,19 @@ public class GM : MonoBehaviour
 			BottomArcaneGrave.UseElementCost(magic.ThisData);
 			MagicHandController.MagicList.Remove(magic);
 		}
-		if (target.TPData.TargetType == TargetType.Chain)
+		UseMagicData use = new UseMagicData(magic.ThisData.sn, magic.GetUseCost(), target.TPData, target.thisPositions);
+		use.isReverse = magic.isReverse;
+		use.reverseNum = magic.ThisIndex;
+		use.isDisturb = target.TPData.TargetType == TargetType.Chain;
+		if (use.isDisturb)
 			ArcaneManager.Inst.SetTarget(true, magic);
 		else
 			ArcaneManager.Inst.SetTarget(true, magic, target.TPData, target.thisPositions, target.ThisTransform.position);
+		SendSOUComm(SendCommType.UseMagic, JsonMapper.ToJson(use));
 		magic.Use();
 		magic.SetHighlight(false, false);
-		SetPhase(Phase.Magic);
+		if (CurTurn)
+			SetPhase(Phase.Magic);
 		SelectCard.Reset();
 	}
 
@@ -805,14 +912,22 @@ public class GM : MonoBehaviour
 			: phase == Phase.Magic ? global::TurnButton.State.Magic : global::TurnButton.State.Battle, CurTurn);
 	}
 
-	/// <summary>A tap on the turn button moves the bottom player's phase on: units, spells, then the battle, after which the turn passes.</summary>
+	/// <summary>
+	/// A tap on the turn button moves the bottom player's phase on: units, spells, then the battle,
+	/// after which the turn passes (the other player is told). Online, while the other's spell
+	/// waits for an answer, it lets the spell pass.
+	/// </summary>
 	public void OnTurnButton()
 	{
-		if (!CurTurn || CurController == null || ArcaneManager.Inst.IsArcanePhase)
+		if (CurController == null)
 			return;
-		if (CurPhase == Phase.Field)
+		if (StaticManager.IsOnlineBattle && ArcaneManager.Inst.IsArcanePhase && ArcaneManager.Inst.CurArcaneTurn)
+			ChainPass();
+		else if (!CurTurn || ArcaneManager.Inst.IsArcanePhase)
+			return;
+		else if (CurPhase == Phase.Field && SendSOUComm(SendCommType.PhaseChange))
 			SetPhase(Phase.Magic);
-		else if (CurPhase == Phase.Magic)
+		else if (CurPhase == Phase.Magic && SendSOUComm(SendCommType.TurnEnd))
 			StartCoroutine(TurnProcess());
 	}
 
@@ -846,6 +961,128 @@ public class GM : MonoBehaviour
 		yield return StartCoroutine(UnitHandController.Draw(BottomUnitDeck, HandCount));
 		yield return StartCoroutine(MagicHandController.Draw(BottomMagicDeck, HandCount));
 		OpenVisionSkip();
+	}
+
+	/// <summary>
+	/// This places a card for the opponent. If the target slot is already taken, it returns without
+	/// doing anything. Cost is taken from the top side before the move animation starts.
+	/// </summary>
+	public IEnumerator TutoTopFieldDrop( FieldDropData fdd )
+	{
+		if( !fdd.isReverse ) {
+			if( FieldManager.Inst.TopUnitField[fdd.fieldIndex].CurUnitCard != null ) {
+				yield break;
+			}
+
+			var card = Instantiate( UnitPrefab , TopPos.position , Quaternion.identity ) as GameObject;
+			UnitCard unit = card.GetComponent<UnitCard>();
+
+			unit.SetData( DataManager.Inst.GetCardData( fdd.sn ).ToCopy() , false );
+			unit.ThisData.cost = fdd.useCost;
+			unit.CardCover.SetActive( true );
+
+			unit.BasicStats = fdd.stats;
+			unit.SetStatsColor();
+
+			UIUserInfo.Inst.UseCost( false , unit.ThisData.cost );
+			TopArcaneGrave.UseElementCost( unit.ThisData );
+
+			Vector3 pos = FieldManager.Inst.TopUnitField[fdd.fieldIndex].thisTransform.position;
+			pos.z = FieldArea;
+
+			unit.CachedTransform.DOMove( pos , 0.3f );
+			yield return new WaitForSeconds( 0.3f );
+			unit.Drop( FieldTransform , FieldManager.Inst.TopUnitField[fdd.fieldIndex] );
+			FieldManager.Inst.TopUnitField[fdd.fieldIndex].CurUnitCard = unit;
+			unit.ThisIndex = fdd.fieldIndex;
+			unit.SetBattleActive( false );
+
+			RefreshFieldSkill();
+		}
+		else {
+			if( FieldManager.Inst.TopMagicField[fdd.fieldIndex].CurMagicCard != null ) {
+				yield break;
+			}
+
+			var card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity ) as GameObject;
+			MagicCard magic = card.GetComponent<MagicCard>();
+
+			magic.ThisData = DataManager.Inst.GetCardData( fdd.sn ).ToCopy();
+			magic.ThisData.cost = fdd.useCost;
+
+			UIUserInfo.Inst.UseCost( false , GetReversCost( magic.ThisData.cost ) );
+			TopArcaneGrave.UseReverseElementCost( magic.ThisData );
+
+			Vector3 pos = FieldManager.Inst.TopMagicField[fdd.fieldIndex].thisTransform.position;
+			pos.z = FieldArea;
+
+			magic.CachedTransform.DOMove( pos , 0.3f );
+			magic.CachedTransform.DORotate( FieldManager.Inst.TopMagicField[fdd.fieldIndex].thisTransform.rotation.eulerAngles , 0.3f );
+			yield return new WaitForSeconds( 0.3f );
+			magic.MagicDrop( FieldTransform , FieldManager.Inst.TopMagicField[fdd.fieldIndex] );
+			FieldManager.Inst.TopMagicField[fdd.fieldIndex].CurMagicCard = magic;
+			magic.ThisIndex = fdd.fieldIndex;
+			magic.isReverse = true;
+		}
+	}
+
+	List<UnitCard> TutoTopMagicTargets = new List<UnitCard>();
+
+	/// <summary>
+	/// This casts a spell for the opponent, either from a new card or from a face-down card in
+	/// TopMagicField[reverseNum]. The card flies to a random target, or to the origin when there
+	/// are no targets.
+	/// </summary>
+	public IEnumerator TutoTopUseMagic( UseMagicData uvd , Vector3 effectPosition )
+	{
+		SelectCard.Reset();
+		InfoCard.Inst.DisableInfo();
+
+		MagicCard magic = null;
+
+		if( !uvd.isReverse ) {
+			GameObject card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity ) as GameObject;
+
+			magic = card.GetComponent<MagicCard>();
+			magic.ThisData = DataManager.Inst.GetCardData( uvd.sn ).ToCopy();
+
+			magic.CardCover.SetActive( true );
+			yield return null;
+			magic.SetCurCost( uvd.useCost );
+			UIUserInfo.Inst.UseCost( false , uvd.useCost );
+			TopArcaneGrave.UseElementCost( magic.ThisData );
+		}
+		else {
+			magic = FieldManager.Inst.TopMagicField[uvd.reverseNum].CurMagicCard;
+			FieldManager.Inst.TopMagicField[uvd.reverseNum].CurMagicCard = null;
+			magic.CurCost = uvd.useCost;
+
+			UIUserInfo.Inst.UseCost( false , GetReversCost( uvd.useCost ) );
+			TopArcaneGrave.UseReverseElementCost( magic.ThisData );
+		}
+
+		magic.ThisField = false;
+
+		TutoTopMagicTargets.Clear();
+		if( !uvd.isDisturb ) {
+			TutoTopMagicTargets.AddRange( ArcaneManager.Inst.SetTarget( false , magic , uvd.TPData , uvd.tPos , effectPosition ) );
+		}
+		else {
+			ArcaneManager.Inst.SetTarget( false , magic );
+		}
+
+		Vector3 pos = Vector3.zero;
+		// With no targets, pos stays at zero and only z is changed.
+		if( TutoTopMagicTargets.Count > 0 ) {
+			pos = TutoTopMagicTargets[Random.Range( 0 , TutoTopMagicTargets.Count )].CachedTransform.position;
+		}
+		pos.z = -1f;
+		magic.CachedTransform.DOMove( pos , 0.4f );
+
+		magic.SpriteTargeting.cachedGameObject.SetActive( true );
+
+		yield return new WaitForSeconds( 0.5f );
+		magic.Use();
 	}
 
 	/// <summary>The top side's turn: the other player's commands play it (online); here nothing does.</summary>

@@ -42,40 +42,10 @@ public class GMSingleMode : GM
 		GMSInst = this;
 	}
 
-	/// <summary>
-	/// The battle opens with the mulligan of the player's selected deck (a legal one): the cards
-	/// kept and swapped are dealt, and the player's turn begins with its cost.
-	/// </summary>
-	IEnumerator Start()
-	{
-		DeckData deck = SOUWebService.Inst.MyData.SelectDeckData;
-		if (deck == null || !deck.IsVaildata())
-			yield break;
-		CardSelector selector = CardSelector.Inst;
-		yield return StartCoroutine(selector.SelectorPlay(CardSelector.Mode.Mulligan, Shuffle(deck.Units), Shuffle(deck.Magics)));
-		BottomUnitDeck = new Queue<int>(selector.ResultUnitDeck);
-		BottomMagicDeck = new Queue<int>(selector.ResultMagicDeck);
-		UIUserInfo.Inst.BottomInfo.SetUser(BotName, 0, PlayerHp, BottomMagicDeck.Count);
-		UIUserInfo.Inst.TopInfo.SetUser(TopName, 0, PlayerHp, deck.Magics.Count);
-		CurTurn = true;
-		SetPhase(Phase.Field);
-		UIUserInfo.Inst.SetCost(CurTurn, GetCostValue());
-		BottomArcaneGrave.SetArcaneStack();
-		yield return StartCoroutine(UnitHandController.Draw(BottomUnitDeck, HandCount));
-		yield return StartCoroutine(MagicHandController.Draw(BottomMagicDeck, HandCount));
-		SwitchingController(BattleControlState.Card);
-		StartCoroutine(ControllerProcess());
-	}
-
 	/// <summary>The computer player's turn: its units on the board battle, its turn-end effects run and the turn comes back.</summary>
 	protected override IEnumerator TopTurn()
 	{
 		yield return new WaitForSeconds(0.5f);
 		yield return StartCoroutine(TurnProcess());
-	}
-
-	static int[] Shuffle(List<ShardData> cards)
-	{
-		return cards.Select(c => c.Sn).OrderBy(sn => Random.value).ToArray();
 	}
 }

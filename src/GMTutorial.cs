@@ -31,7 +31,6 @@ public class GMTutorial : GM {
 
     public TutorialPage TutoPage;
     public TutorialSlide Slide;
-    public Transform TopPos;
     public TutoControllState CurTutoState = TutoControllState.None;
 
     private IController UnitDropCont = new UnitDropController();
@@ -1374,69 +1373,6 @@ public class GMTutorial : GM {
 
     #region [해당 기능을 이용한 지속적인 보조 튜토리얼]
     /// <summary>
-    /// This places a card for the opponent. If the target slot is already taken, it returns without
-    /// doing anything. Cost is taken from the top side before the move animation starts.
-    /// </summary>
-    public IEnumerator TutoTopFieldDrop( FieldDropData fdd )
-    {
-        if( !fdd.isReverse ) {
-            if( FieldManager.Inst.TopUnitField[fdd.fieldIndex].CurUnitCard != null ) {
-                yield break;
-            }
-
-            var card = Instantiate( UnitPrefab , TopPos.position , Quaternion.identity ) as GameObject;
-            UnitCard unit = card.GetComponent<UnitCard>();
-
-            unit.SetData( DataManager.Inst.GetCardData( fdd.sn ).ToCopy() , false );
-            unit.ThisData.cost = fdd.useCost;
-            unit.CardCover.SetActive( true );
-
-            unit.BasicStats = fdd.stats;
-            unit.SetStatsColor();
-
-            UIUserInfo.Inst.UseCost( false , unit.ThisData.cost );
-            TopArcaneGrave.UseElementCost( unit.ThisData );
-
-            Vector3 pos = FieldManager.Inst.TopUnitField[fdd.fieldIndex].thisTransform.position;
-            pos.z = FieldArea;
-
-            unit.CachedTransform.DOMove( pos , 0.3f );
-            yield return new WaitForSeconds( 0.3f );
-            unit.Drop( TutoInst.FieldTransform , FieldManager.Inst.TopUnitField[fdd.fieldIndex] );
-            FieldManager.Inst.TopUnitField[fdd.fieldIndex].CurUnitCard = unit;
-            unit.ThisIndex = fdd.fieldIndex;
-            unit.SetBattleActive( false );
-
-            RefreshFieldSkill();
-        }
-        else {
-            if( FieldManager.Inst.TopMagicField[fdd.fieldIndex].CurMagicCard != null ) {
-                yield break;
-            }
-
-            var card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity ) as GameObject;
-            MagicCard magic = card.GetComponent<MagicCard>();
-
-            magic.ThisData = DataManager.Inst.GetCardData( fdd.sn ).ToCopy();
-            magic.ThisData.cost = fdd.useCost;
-
-            UIUserInfo.Inst.UseCost( false , GetReversCost( magic.ThisData.cost ) );
-            TopArcaneGrave.UseReverseElementCost( magic.ThisData );
-
-            Vector3 pos = FieldManager.Inst.TopMagicField[fdd.fieldIndex].thisTransform.position;
-            pos.z = FieldArea;
-
-            magic.CachedTransform.DOMove( pos , 0.3f );
-            magic.CachedTransform.DORotate( FieldManager.Inst.TopMagicField[fdd.fieldIndex].thisTransform.rotation.eulerAngles , 0.3f );
-            yield return new WaitForSeconds( 0.3f );
-            magic.MagicDrop( TutoInst.FieldTransform , FieldManager.Inst.TopMagicField[fdd.fieldIndex] );
-            FieldManager.Inst.TopMagicField[fdd.fieldIndex].CurMagicCard = magic;
-            magic.ThisIndex = fdd.fieldIndex;
-            magic.isReverse = true;
-        }
-    }
-
-    /// <summary>
     /// The unit is created from the bottom dead-card position and moved into the slot. CurUnitCard
     /// is set before the move, so the slot counts as taken during the animation.
     /// </summary>
@@ -1454,65 +1390,6 @@ public class GMTutorial : GM {
         unit.Drop( TutoInst.FieldTransform , field );
         field.CurUnitCard = unit;
         unit.SetBattleActive( false );
-    }
-
-    List<UnitCard> TutoTopMagicTargets = new List<UnitCard>();
-
-    /// <summary>
-    /// This casts a spell for the opponent, either from a new card or from a face-down card in
-    /// TopMagicField[reverseNum]. The card flies to a random target, or to the origin when there
-    /// are no targets.
-    /// </summary>
-    public IEnumerator TutoTopUseMagic( UseMagicData uvd , Vector3 effectPosition )
-    {
-        SelectCard.Reset();
-        InfoCard.Inst.DisableInfo();
-
-        MagicCard magic = null;
-
-        if( !uvd.isReverse ) {
-            GameObject card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity ) as GameObject;
-
-            magic = card.GetComponent<MagicCard>();
-            magic.ThisData = DataManager.Inst.GetCardData( uvd.sn ).ToCopy();
-
-            magic.CardCover.SetActive( true );
-            yield return null;
-            magic.SetCurCost( uvd.useCost );
-            UIUserInfo.Inst.UseCost( false , uvd.useCost );
-            TopArcaneGrave.UseElementCost( magic.ThisData );
-        }
-        else {
-            magic = FieldManager.Inst.TopMagicField[uvd.reverseNum].CurMagicCard;
-            FieldManager.Inst.TopMagicField[uvd.reverseNum].CurMagicCard = null;
-            magic.CurCost = uvd.useCost;
-
-            UIUserInfo.Inst.UseCost( false , GetReversCost( uvd.useCost ) );
-            TopArcaneGrave.UseReverseElementCost( magic.ThisData );
-        }
-
-        magic.ThisField = false;
-
-        TutoTopMagicTargets.Clear();
-        if( !uvd.isDisturb ) {
-            TutoTopMagicTargets.AddRange( ArcaneManager.Inst.SetTarget( false , magic , uvd.TPData , uvd.tPos , effectPosition ) );
-        }
-        else {
-            ArcaneManager.Inst.SetTarget( false , magic );
-        }
-
-        Vector3 pos = Vector3.zero;
-        // With no targets, pos stays at zero and only z is changed.
-        if( TutoTopMagicTargets.Count > 0 ) {
-            pos = TutoTopMagicTargets[Random.Range( 0 , TutoTopMagicTargets.Count )].CachedTransform.position;
-        }
-        pos.z = -1f;
-        magic.CachedTransform.DOMove( pos , 0.4f );
-
-        magic.SpriteTargeting.cachedGameObject.SetActive( true );
-
-        yield return new WaitForSeconds( 0.5f );
-        magic.Use();
     }
 
     #endregion

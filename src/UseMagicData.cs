@@ -11,6 +11,8 @@ public class UseMagicData
 	public int reverseNum;
 	public bool isDisturb;
 
+	public UseMagicData() { }
+
 	public UseMagicData(int sn, int useCost, TargetPanelData tpData, int[] tPos)
 	{
 		this.sn = sn;

@@ -24,7 +24,8 @@ namespace Server
         public const int Card = 1, Gem = 2, Powder = 3, Ticket = 4, SkinItem = 5, Icon = 6, Champion = 7;
         // Shop item types (UserService.ShopItemType NewBooster, Skin; then StoreItemType.Gem) and battle types.
         public const int Booster = 0, SkinShop = 1, GemShop = 2;
-        public const int Normal = 1, Rank = 2, Event = 3, Friend = 4;
+        // Battle types, numbered as the client's SOUCode.BATTLE_* (a normal battle is BATTLE_FIELD).
+        public const int Normal = 2, Rank = 3, Friend = 4, Event = 5;
 
         public class Er { public int Code; public string Ref = ""; }
         public class User
@@ -65,7 +66,7 @@ namespace Server
         public class Inquiry { public string Key = "", Sender = "", SnederPassword = "", Recipient = ""; }
         public class CardRules { public List<int> Units = new List<int>(), Magics = new List<int>(), Legends = new List<int>(); public int MakePowder, DismantlePowder, MinUnits, MinMagics; }
         public class Basics { public int Gems, Powder; public List<int> Icons = new List<int>(), Episodes = new List<int>(), Cards = new List<int>(); public Dictionary<int, int> Tickets = new Dictionary<int, int>(); }
-        public class Rules { public int ServerState, BattleWin, BattleLose, BattlePlus, RankWin, RankLose, Placement, RankRewardGems; public string MinVersion = "0.0", MeanTime = ""; }
+        public class Rules { public int ServerState, BattleWin, BattleLose, RankWin, RankLose, Placement, RankRewardGems; public string MinVersion = "0.0", MeanTime = ""; }
 
         public long NextID;
         public List<User> Users = new List<User>();
@@ -1003,7 +1004,8 @@ namespace Server
         }
 
         /// <summary>Leaves the field. battleResult: the owner won; battleState: the battle was played out, which
-        /// pays powder to each side once: Ref "base,plus".</summary>
+        /// pays powder to each side once. Ref "base,plus": the rank score before the battle and the change its
+        /// record makes (0 outside rank battles).</summary>
         public Er EndBattleField(string userKey, long userID, long targetID, bool battleResult, bool battleState)
         {
             User u = U(userKey, userID);
@@ -1013,9 +1015,9 @@ namespace Server
             if (owner ? f.OwnerLeft : f.VisitLeft) return R(Ok, "0,0");
             if (owner) f.OwnerLeft = true; else f.VisitLeft = true;
             bool won = owner == battleResult;
-            int pay = battleState ? (won ? Rule.BattleWin : Rule.BattleLose) : 0, plus = battleState && won && f.BattleType == Rank ? Rule.BattlePlus : 0;
-            u.Powder += pay + plus;
-            return R(Ok, pay + "," + plus);
+            if (battleState) u.Powder += won ? Rule.BattleWin : Rule.BattleLose;
+            int plus = !battleState || f.BattleType != Rank ? 0 : won ? Rule.RankWin : -Math.Min(u.RankScore, Rule.RankLose);
+            return R(Ok, u.RankScore + "," + plus);
         }
 
         /// <summary>Records the user's last battle against its partner; a rank battle moves the rank score.</summary>

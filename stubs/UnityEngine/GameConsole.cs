@@ -199,12 +199,13 @@ namespace UnityEngine.Headless
             var scripts = go.components.Where(c => !(c is Transform)).Select(c => c.GetType().Name).ToList();
             if (scripts.Count > 0) sb.Append(" [").Append(string.Join(", ", scripts)).Append(']');
             foreach (var c in go.components)
-                foreach (var name in new[] { "text", "spriteName", "value" })
+                foreach (var name in new[] { "text", "spriteName", "value", "color" })
                 {
                     var prop = c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
                     object v = null;
                     try { if (prop != null && prop.GetIndexParameters().Length == 0) v = prop.GetValue(c, null); } catch (Exception) { }
-                    if (v is string || v is bool || v is float || v is int)
+                    if (v is Color && (Color)v != Color.white) sb.Append(" color=").Append(v);  // a tint (white draws as it is)
+                    else if (v is string || v is bool || v is float || v is int)
                         sb.Append(' ').Append(name == "spriteName" ? "sprite" : name).Append('=').Append(v is string ? "\"" + v + "\"" : v.ToString());
                 }
             sb.Append('\n');

@@ -14,6 +14,7 @@ namespace Game.Tests
         public void Dispose()
         {
             StaticManager.IsOnlineBattle = false;
+            DataManager.Inst.QueueNodeClearData.Clear();  // a won stage's rewards
         }
 
         static GM Gm { get { return GM.Inst; } }
@@ -42,7 +43,7 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(done, 10f));
         }
 
-        static void PassMulligan(CardSelector selector)
+        internal static void PassMulligan(CardSelector selector)
         {
             Next(selector, () => selector.IsMulliganMagic && selector.MulliBtn.gameObject.activeSelf);
             Next(selector, () => Gm.CurController != null);
@@ -256,12 +257,12 @@ namespace Game.Tests
                 Assert.False(BasicPopup.Inst.gameObject.activeSelf);
                 Assert.True(field.OwnerLeft);
                 Engine.RunFor(0.4f);
-                Assert.StartsWith("Rank 2", result.LabelRank.text);
-                Assert.EndsWith("(+10)", result.LabelRank.text);
-                Assert.NotEqual("Rank 30 (+10)", result.LabelRank.text);
+                Assert.StartsWith("Rank 1", result.LabelRank.text);
+                Assert.EndsWith("(+25)", result.LabelRank.text);
+                Assert.NotEqual("Rank 145 (+25)", result.LabelRank.text);
 
                 Click(result);
-                Assert.Equal("Rank 30 (+10)", result.LabelRank.text);
+                Assert.Equal("Rank 145 (+25)", result.LabelRank.text);
                 Click(result);
                 Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "NewMain", 5f));
             }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using LitJson;
 using Server;
@@ -83,8 +86,8 @@ namespace Game.Tests
                 Assert.True(Start.Program.Login());
                 SOUWebService me = SOUWebService.Inst, rival = Opponent("headless-device-3");
                 BattlePanel.Inst.ConnectBattle();
-                Assert.True(me.OpenBattleField(1));
-                var waiting = rival.GetNormalBattleFieldList(1);
+                Assert.True(me.OpenBattleField(Store.Normal));
+                var waiting = rival.GetNormalBattleFieldList(Store.Normal);
                 Assert.Equal(new[] { me.MyData.BattleFieldID, 101 }, new[] { waiting.Single().ID, waiting[0].OwnerID });
                 Assert.True(rival.JoinBattleField(waiting[0].ID));
                 Assert.True(me.GetBattleField(true, 5));
@@ -110,7 +113,7 @@ namespace Game.Tests
                 string[] sent = Commands(rival);
                 Assert.Equal(new[] { "SimpleChat:hello", "GiveUp:" }, new[] { sent[0], sent[2] });
                 Assert.StartsWith("UnitDrop:{\"sn\":94,", sent[1]);  // a unit's drop goes as a command too
-                Assert.Equal("20,0", rival.SOUBattleEnd(true));  // what the rival's result popup tells the server
+                Assert.Equal("90,0", rival.SOUBattleEnd(true));  // what the rival's result popup tells the server
 
                 Store.Field field = server.Store.Fields.Single();
                 Assert.True(field.OwnerLeft && field.VisitLeft);
@@ -118,6 +121,90 @@ namespace Game.Tests
             }
         }
     
+
+        /// <summary>The other player's game: the start, run from the console with its own device and data folder.</summary>
+        sealed class OtherGame : IDisposable
+        {
+            readonly Process process;
+            readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-other-" + Guid.NewGuid().ToString("N"));
+
+            public OtherGame(string device, string serverUrl)
+            {
+                var info = new ProcessStartInfo("mono", "Start.exe") { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                    UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+                info.EnvironmentVariables["GAME_DEVICE_ID"] = device;
+                info.EnvironmentVariables["GAME_DATA_DIR"] = dataDir;
+                info.EnvironmentVariables["GAME_SERVER_URL"] = serverUrl;
+                info.EnvironmentVariables["GAME_PACE"] = "0";
+                process = Process.Start(info);
+            }
+
+            /// <summary>Runs the commands and answers what they printed.</summary>
+            public string Run(params string[] commands)
+            {
+                foreach (string c in commands) process.StandardInput.WriteLine(c);
+                process.StandardInput.WriteLine("show Done.");
+                var lines = new List<string>();
+                for (string line = process.StandardOutput.ReadLine(); line != null && line != "! no object Done."; line = process.StandardOutput.ReadLine())
+                    lines.Add(line);
+                return string.Join("\n", lines);
+            }
+
+            public void Dispose()
+            {
+                process.StandardInput.WriteLine("quit");
+                if (!process.WaitForExit(10000)) process.Kill();
+                try { Directory.Delete(dataDir, true); } catch (IOException) { }
+            }
+        }
+
+        [Fact]
+        public void TwoGamesPlayABattleTheOthersDropAndSpellShowOnTheTopSideTheChainResolvesAlikeAndTheTurnPasses()
+        {
+            using (var play = new Play())
+            using (var server = Play.Serve())
+            using (var other = new OtherGame("headless-device-2", server.Url))
+            {
+                UnityEngine.Random.seed = 7;
+                Assert.True(Start.Program.Login());
+                server.Store.Fields.Add(new Store.Field { ID = 901, OwnerID = 101, VisitID = 102, BattleType = Store.Friend, FirstTurn = true });
+                UserData me = SOUWebService.Inst.MyData;
+                me.BattleFieldID = 901;
+                me.BattleFieldOwner = true;
+                me.LastBattleFieldInfo = SOUWebService.Inst.GetBattleFieldInfo(901);
+                StaticManager.IsOnlineBattle = true;
+                play.Load("Battle");
+                Assert.Contains("Friendly", other.Run("wait 1", "show MenuManager"));
+                other.Run("call SOUWebService JoinFriendBattleField 901", "call Lobby ConnectBattle", "load Battle",
+                    "wait 3", "click CardSelector/MulliBtn", "wait 3", "click CardSelector/MulliBtn", "wait 8");
+                Assert.True(Engine.RunUntil(() => CardSelector.Inst.MulliBtn.gameObject.activeSelf, 10f));
+                BattleScreenTests.PassMulligan(CardSelector.Inst);
+                Assert.True(GM.Inst.CurTurn);  // the field's owner begins
+
+                GM gm = GM.Inst;
+                UnitCard unit = gm.UnitHandController.UnitList[0];
+                TutorialTests.Drag(unit, FieldManager.Inst.BottomUnitField[2]);
+                gm.MagicHandController.AddSnCard(42);  // gives a unit of its own side 2 health
+                GameConsole.Click(gm.SwapButton.gameObject);
+                TutorialTests.Drag(gm.MagicHandController.MagicList.Last(), Engine.FindAny("GM/Targeting/BottomSingle2").transform);
+                string top = "UnitCard(Clone) @(0, 1, -1) [UnitCard, BoxCollider]\n  Stun @(0, 1, -1) [StunEffect]\n    Anim (inactive) @(0, 1, -1) [tk2dSpriteAnimator]\n"
+                    + "  TmAtk @(0, 1, -1) [TextMeshPro] text=\"" + unit.BasicStats.CurAtk + "\"\n  TmHp @(0, 1, -1) [TextMeshPro] text=\"";
+                string seen = other.Run("wait 2", "show Board/UnitCard(Clone)", "show ArcaneManager/ArcaneList");
+                Assert.Contains(top + unit.BasicStats.CurHp + "\"", seen);
+                Assert.Contains("sprite=\"42\"", seen);
+
+                other.Run("click TurnButton", "wait 3");  // the other lets the spell pass
+                Assert.True(Engine.RunUntil(() => ArcaneManager.Inst.ChainCardList.Count == 0 && !ArcaneManager.Inst.isMotion, 5f));
+                Assert.Equal(unit.ThisData.hp + 2, unit.BasicStats.CurHp);
+                Assert.Contains(top + unit.BasicStats.CurHp + "\"", other.Run("show Board/UnitCard(Clone)"));
+
+                GameConsole.Click(gm.TurnButton.gameObject);
+                Engine.RunFor(2f);
+                Assert.False(gm.CurTurn);
+                other.Run("wait 8", "click VisionSkip/SkipCollider", "click SwapButton", "drag GM/UnitHand/UnitCard(Clone)#0 Board/BottomUnit4", "wait 1");
+                Assert.True(Engine.RunUntil(() => FieldManager.Inst.TopUnitField[4].CurUnitCard != null, 5f));
+            }
+        }
 
         [Fact]
         public void ThePartnerCheckNoticesTheOpponentLeftWithoutAWordAndTheBattleEndsAsAWin()
@@ -128,7 +215,7 @@ namespace Game.Tests
                 Assert.True(Start.Program.Login());
                 SOUWebService rival = Opponent("headless-device-3");
                 BattlePanel.Inst.ConnectBattle();
-                Assert.True(SOUWebService.Inst.OpenBattleField(1) && rival.JoinBattleField(SOUWebService.Inst.MyData.BattleFieldID));
+                Assert.True(SOUWebService.Inst.OpenBattleField(Store.Normal) && rival.JoinBattleField(SOUWebService.Inst.MyData.BattleFieldID));
                 play.Load("Battle");
                 Engine.RunFor(1f);
                 rival.CloseBattleField();

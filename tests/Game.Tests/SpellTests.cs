@@ -174,7 +174,14 @@ namespace Game.Tests
                 play.Load("Battle");
                 UnitCard guard = Unit(94, Bottom[0]), bear = Unit(95, Bottom[2]);
                 UIUserInfo.Inst.SetCost(false, 0);
+                // The chain's marker is offered only while the chain holds a spell to answer.
+                var counter = new Target(DataManager.Inst.GetCardData(106).targetValues);
+                GameObject marker = Engine.FindAny("GM/Targeting/AllChain0");
+                GM.Inst.Targeting.OnTargetHighlight(counter);
+                Assert.False(marker.activeSelf);
                 Cast(103, false, TargetType.Single, SectorType.Bottom, 0);
+                GM.Inst.Targeting.OnTargetHighlight(counter);
+                Assert.True(marker.activeSelf);
                 MagicCard fail = Chain(106, true);
                 Chain(32, false);
                 MagicCard shot = Cast(37, false, TargetType.Single, SectorType.Bottom, 2);
