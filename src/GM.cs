@@ -941,6 +941,7 @@ public class GM : MonoBehaviour
 		SetPhase(Phase.Attack);
 		yield return StartCoroutine(BattleProcess());
 		CurTurn = !CurTurn;
+		ArcaneManager.Inst.CurArcaneTurn = CurTurn;
 		yield return StartCoroutine(TurnEnd());
 		if (CurTurn ? BottomMagicDeck.Count == 0 : UIUserInfo.Inst.TopInfo.MagicCount == 0)
 		{

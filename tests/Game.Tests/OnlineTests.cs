@@ -200,7 +200,7 @@ namespace Game.Tests
 
                 GameConsole.Click(gm.TurnButton.gameObject);
                 Engine.RunFor(2f);
-                Assert.False(gm.CurTurn);
+                Assert.False(gm.CurTurn || ArcaneManager.Inst.CurArcaneTurn);  // nor a spell of its own in the other's turn
                 other.Run("wait 8", "click VisionSkip/SkipCollider", "click SwapButton", "drag GM/UnitHand/UnitCard(Clone)#0 Board/BottomUnit4", "wait 1");
                 Assert.True(Engine.RunUntil(() => FieldManager.Inst.TopUnitField[4].CurUnitCard != null, 5f));
             }
