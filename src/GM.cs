@@ -18,6 +18,7 @@ public class GM : MonoBehaviour
 		SimpleChat,
 		GiveUp,
 		FriendBattleCancel,
+		// From here on the other player's moves, played once the battle has begun (Update).
 		UnitDrop,
 		UseMagic,
 		ChainPass,
