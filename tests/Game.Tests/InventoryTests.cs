@@ -118,6 +118,9 @@ namespace Game.Tests
             using (var server = LogIn("BtnInventory"))
             {
                 Assert.Equal(new[] { "Starter" }, Decks());
+                // The main menu's entry filled the deck already: emptied, so the wait below is for the loads' answers.
+                Service.MyData.DeckList.Values.Single().Units.Clear();
+                Service.MyData.DeckList.Values.Single().Magics.Clear();
                 GameConsole.Click(DeckSelector.Inst.DeckGrid.GetComponentInChildren<VSDeckItem>().gameObject);
                 Service.LoadSelectDeck();
                 DeckData starter = Service.MyData.SelectDeckData;
