@@ -45,7 +45,7 @@ namespace Server
         public class Gift { public long ID, UserID, Source; public int ItemType, ItemID, ItemCount, GiftType; public string Subject = "", Detail = ""; }
         /// <summary>A friendship (one row each way) or an invite from UserID to OtherID.</summary>
         public class Link { public long ID, UserID, OtherID; }
-        public class Field { public long ID, OwnerID, VisitID; public int BattleType, CommCount; public bool FirstTurn, Joined, OwnerLeft, VisitLeft; public DateTime Opened, JoinedAt; }
+        public class Field { public long ID, OwnerID, VisitID, LeftWinner; public int BattleType, CommCount; public bool FirstTurn, Joined, OwnerLeft, VisitLeft; public DateTime Opened, JoinedAt; }
         public class Comm { public long ID, BattleID, Sender; public int CommCount; public string ValueList = ""; public bool Received; }
         public class Record { public long UserID, PartnerID; public bool Win; }
         /// <summary>A user's count on a daily quest, an achievement or a scenario (TaskID), and whether it was rewarded.</summary>
@@ -993,14 +993,16 @@ namespace Server
             return Ds(t);
         }
 
-        /// <summary>0 while the partner is in the field; 2007 once the partner has left it.</summary>
+        /// <summary>0 while the partner is in the field or left it as the winner (this side plays the battle to its
+        /// defeat); 2007 once the partner has left it otherwise.</summary>
         [OpResult]
         public Er CheckBattleFieldOfPartner(string userKey, long targetID, long userID)
         {
             User u = U(userKey, userID);
             Field f = FieldOf(u, targetID);
             if (f == null || f.VisitID == 0) return R(Fail);
-            return R((f.OwnerID == u.ID ? f.VisitLeft : f.OwnerLeft) ? Gone : Ok);
+            long partner = f.OwnerID == u.ID ? f.VisitID : f.OwnerID;
+            return R((f.OwnerID == u.ID ? f.VisitLeft : f.OwnerLeft) && f.LeftWinner != partner ? Gone : Ok);
         }
 
         /// <summary>Leaves the field. battleResult: the owner won; battleState: the battle was played out, which
@@ -1015,6 +1017,7 @@ namespace Server
             if (owner ? f.OwnerLeft : f.VisitLeft) return R(Ok, "0,0");
             if (owner) f.OwnerLeft = true; else f.VisitLeft = true;
             bool won = owner == battleResult;
+            if (won) f.LeftWinner = u.ID;
             if (battleState) u.Powder += won ? Rule.BattleWin : Rule.BattleLose;
             int plus = !battleState || f.BattleType != Rank ? 0 : won ? Rule.RankWin : -Math.Min(u.RankScore, Rule.RankLose);
             return R(Ok, u.RankScore + "," + plus);

@@ -159,7 +159,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TwoGamesPlayABattleTheOthersDropAndSpellShowOnTheTopSideTheChainResolvesAlikeAndTheTurnPasses()
+        public void TwoGamesPlayABattleTheOthersMovesShowOnTheTopSideTheChainResolvesAlikeAndTheLoserSeesItsDefeatAfterTheWinnerLeft()
         {
             using (var play = new Play())
             using (var server = Play.Serve())
@@ -203,6 +203,30 @@ namespace Game.Tests
                 Assert.False(gm.CurTurn || ArcaneManager.Inst.CurArcaneTurn);  // nor a spell of its own in the other's turn
                 other.Run("wait 8", "click VisionSkip/SkipCollider", "click SwapButton", "drag GM/UnitHand/UnitCard(Clone)#0 Board/BottomUnit4", "wait 1");
                 Assert.True(Engine.RunUntil(() => FieldManager.Inst.TopUnitField[4].CurUnitCard != null, 5f));
+
+                // The other's unit brings this player down in its next battle; the other's game ends it first.
+                other.Run("click TurnButton", "wait 1", "click TurnButton", "wait 1");
+                Assert.True(Engine.RunUntil(() => gm.CurTurn && gm.CurPhase == Phase.VisionSkip, 10f));
+                float checkTime = gm.PartnerCheckTime;
+                gm.PartnerCheckTime = 0f;  // once the pending check is made, this game asks for its partner at each frame, not for moves
+                Engine.RunFor(checkTime);
+                GameConsole.Click(gm.VisionSkipPanel.SkipCollider.gameObject);
+                GameConsole.Click(gm.TurnButton.gameObject);
+                GameConsole.Click(gm.TurnButton.gameObject);
+                Assert.True(Engine.RunUntil(() => !gm.CurTurn, 10f));
+                UIUserInfo.Inst.BottomInfo.IncreaseLife(1 - UIUserInfo.Inst.BottomInfo.CurLife);
+                int[] powder = server.Store.Users.Take(2).Select(u => u.Powder).ToArray();
+                Assert.Contains("Victory @", other.Run("call UIUserInfo/TopInfo IncreaseLife -19", "wait 8", "click VisionSkip/SkipCollider",
+                    "click TurnButton", "wait 1", "click TurnButton", "wait 5", "show ResultPopup/Victory"));
+                Store.Field field = server.Store.Fields.Single(f => f.ID == 901);
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => field.VisitLeft, 10000));
+                Engine.Step();  // the partner's check goes before the other's last moves are asked for
+                gm.PartnerCheckTime = checkTime;
+                ResultPopup result = UnityEngine.Object.FindObjectOfType<ResultPopup>();
+                Assert.True(Engine.RunUntil(() => result.Victory.activeSelf || result.Defeat.activeSelf, 10f));
+                Assert.True(result.Defeat.activeSelf);
+                Assert.Equal(new[] { powder[0] + server.Store.Rule.BattleLose, powder[1] + server.Store.Rule.BattleWin }, server.Store.Users.Take(2).Select(u => u.Powder));
+                Assert.Equal(new[] { "102:101:True", "101:102:False" }, server.Store.Records.Skip(2).Select(r => r.UserID + ":" + r.PartnerID + ":" + r.Win));
             }
         }
 
