@@ -72,8 +72,8 @@ public class BoosterBayPopUp : MonoBehaviour
         Ticket
 
     }
-    Ease InOutBack;
-    Ease OutBack;
+    Ease InOutBack = Ease.InOutBack;
+    Ease OutBack = Ease.OutBack;
 
     public enum TriAngleCheck
     {

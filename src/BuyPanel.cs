@@ -62,6 +62,7 @@ public class BuyPanel : MonoBehaviour
 
         switch (shardType)
         {
+            default:
             case ShopItemType.Booster:
                 MaxBayPos = MaxBay.cachedTransform.localPosition;
                 MaxBayTopPos = MaxBayPos;
@@ -72,12 +73,12 @@ public class BuyPanel : MonoBehaviour
 
     private void KillTween()
     {
-        DOTween.Kill(BayShardImg);
-        DOTween.Kill(OneBay);
+        DOTween.Kill(BayShardImg.cachedTransform);
+        DOTween.Kill(OneBay.cachedTransform);
         switch (shardType)
         {
             case ShopItemType.Booster:
-                DOTween.Kill(MaxBay);
+                DOTween.Kill(MaxBay.cachedTransform);
                 break;
 
             case ShopItemType.Skin:
@@ -145,7 +146,8 @@ public class BuyPanel : MonoBehaviour
     public IEnumerator StartMotion()
     {
         BayPopUp.cachedGameObject.SetActive(true);
-        SkinBuyButton.cachedGameObject.SetActive(false);
+        if(SkinBuyButton != null)
+            SkinBuyButton.cachedGameObject.SetActive(false);
         OneBay.cachedGameObject.SetActive(false);
         TicketBay.cachedGameObject.SetActive(false);
         MaxBay.cachedGameObject.SetActive(false);
@@ -219,6 +221,7 @@ public class BuyPanel : MonoBehaviour
 
     public IEnumerator ReturnMotion()
     {
+        StopCoroutine("StartMotion");
         if (ShopManager.Inst.CurSelectItem != null)
         {
             ShopManager.Inst.CurSelectItem.WhiteMotion(false);

@@ -13,6 +13,9 @@ public static class GameSettings
 	// SMTP host and port that mail is sent through.
 	public static string MailHost = Get("MailHost", "GAME_MAIL_HOST");
 	public static int MailPort = Convert.ToInt32(Get("MailPort", "GAME_MAIL_PORT"));
+	// Password the game's mail accounts log in to the mail host with: set on the machine, neither built into the
+	// game nor sent by its server.
+	public static string MailPassword = Get("MailPassword", "GAME_MAIL_PASSWORD");
 
 	private static string Get(string key, string variable)
 	{

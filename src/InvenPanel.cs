@@ -21,7 +21,7 @@ public class InvenPanel : MonoBehaviour {
 
     /// <summary>
     /// Reuses the pooled cards in order: the first data.Length slots are filled and the rest are
-    /// hidden. Extra data beyond the pool is dropped, yet InCardCount still takes data.Length.
+    /// hidden. Extra data beyond the pool is dropped, and InCardCount counts the filled cards.
     /// </summary>
     public List<InvenCard> ChangeInvenCards(ShardData[] data) {
         // The returned list is this shared buffer, cleared on the next call, so callers must not
@@ -36,7 +36,7 @@ public class InvenPanel : MonoBehaviour {
                 InvenCards[i].gameObject.SetActive(false);
             }
         }
-        InCardCount = data.Length;
+        InCardCount = TempInvenCards.Count;
         return TempInvenCards;
     }
 

@@ -280,7 +280,7 @@ public class ResultPopup : MonoBehaviour
 
     /// <summary>
     /// On the first tap while the rank count-up is running, this jumps to the final value and shows
-    /// the daily reward. Any other tap leaves the battle.
+    /// the daily reward. Any other tap leaves the battle, and the popup takes no tap after it.
     /// </summary>
     public void OnBattleEnd()
     {
@@ -297,6 +297,7 @@ public class ResultPopup : MonoBehaviour
         }
         else
         {
+            ThisCollider.enabled = false;
             StartCoroutine(BattleEnd());
         }
     } 

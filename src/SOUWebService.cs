@@ -225,7 +225,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	[InspectorButton]
 	public void MailTest()
 	{
-		SendSOUMail("tester@mail.example", "<password>", "SOUException", "TEst");
+		SendSOUMail("tester@mail.example", GameSettings.MailPassword, "SOUException", "TEst");
 	}
 
 	public void GoogleInit()
@@ -376,7 +376,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
 		{
 			row = ds.Tables[0].Rows[i];
-			SendEMail.Init(row["Sender"].ToString(), row["SnederPassword"].ToString());
+			SendEMail.Init(row["Sender"].ToString(), GameSettings.MailPassword);
 			SendEMail.Add(row["Recipient"].ToString());
 		}
 	}
@@ -708,7 +708,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public void SendSOUTestMail(string title, string text)
 	{
-		SendEMail.Send("tester@mail.example", "<password>", string.Format("SOU [{0}/{1}] {2}", MyData.UserID, MyData.NickName, title), text, null);
+		SendEMail.Send("tester@mail.example", GameSettings.MailPassword, string.Format("SOU [{0}/{1}] {2}", MyData.UserID, MyData.NickName, title), text, null);
 	}
 
 	public bool CheckUserAccount()
@@ -1736,7 +1736,8 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
         IsFriendBattle = true;
 
 		BattleFieldInfo info = GetBattleFieldInfo(targetID, 0);
-		Inst.JoinBattleField(info, false);
+		if (!Inst.JoinBattleField(info))
+			return;
 
 			MyData.LastBattleFieldInfo = info;
 			MyData.BattleFieldID = targetID;
@@ -2248,6 +2249,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		}
 		catch (Exception ex)
 		{
+			DataManager.EnqueueMainThreadWork("NewMain", () => {
+				RequestBlock.Inst.Reset();
+			});
 		}
 	}
 
@@ -2561,6 +2565,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 			RequestBlock.Inst.Reset();
             BasicPopup.Inst.ShowAlert(LocalizeManager.GetData("DECK_REMOVE_TITLE"), LocalizeManager.GetData("DECK_REMOVE_CONTENT"));
 		}, ex => {
+			RequestBlock.Inst.Reset();
+		}, () => {
+			RequestBlock.Inst.Reset();
 		});
 	}
 
@@ -2667,9 +2674,18 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 					RequestBlock.Inst.Reset();
 				});
 			}
+			else
+			{
+				DataManager.EnqueueMainThreadWork("NewMain", () => {
+					RequestBlock.Inst.Reset();
+				});
+			}
 		}
 		catch (Exception ex)
 		{
+			DataManager.EnqueueMainThreadWork("NewMain", () => {
+				RequestBlock.Inst.Reset();
+			});
 		}
 	}
 
@@ -2706,10 +2722,18 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 						RequestBlock.Inst.Reset();
 					});
 					break;
+				default:
+					DataManager.EnqueueMainThreadWork("NewMain", () => {
+						RequestBlock.Inst.Reset();
+					});
+					break;
 			}
 		}
 		catch (Exception ex)
 		{
+			DataManager.EnqueueMainThreadWork("NewMain", () => {
+				RequestBlock.Inst.Reset();
+			});
 		}
 	}
 
@@ -3055,6 +3079,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		}, ex => {
 			Debug.Log(ex.ToString());
+			RequestBlock.Inst.Reset();
 		}, () => {
 			RequestBlock.Inst.Reset();
 		});
@@ -3102,6 +3127,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		}, ex => {
 			Debug.Log(ex.ToString());
+			RequestBlock.Inst.Reset();
 		}, () => {
 			RequestBlock.Inst.Reset();
 		});
@@ -3150,6 +3176,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		}, ex => {
 			Debug.Log(ex.ToString());
+			RequestBlock.Inst.Reset();
 		}, ()=>{
 			RequestBlock.Inst.Reset();
 		});

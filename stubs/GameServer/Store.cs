@@ -63,7 +63,7 @@ namespace Server
         /// <summary>Rewards: "type,id,count;..." as the game reads them.</summary>
         public class Coupon { public string Code = "", Rewards = ""; }
         public class Pack { public int ID, Count; public List<int> Cards = new List<int>(); }
-        public class Inquiry { public string Key = "", Sender = "", SnederPassword = "", Recipient = ""; }
+        public class Inquiry { public string Key = "", Sender = "", Recipient = ""; }
         public class CardRules { public List<int> Units = new List<int>(), Magics = new List<int>(), Legends = new List<int>(); public int MakePowder, DismantlePowder, MinUnits, MinMagics; }
         public class Basics { public int Gems, Powder; public List<int> Icons = new List<int>(), Episodes = new List<int>(), Cards = new List<int>(); public Dictionary<int, int> Tickets = new Dictionary<int, int>(); }
         public class Rules { public int ServerState, BattleWin, BattleLose, RankWin, RankLose, Placement, RankRewardGems; public string MinVersion = "0.0", MeanTime = ""; }
@@ -683,7 +683,7 @@ namespace Server
 
         public DataSet SouUserInquiry(string key)
         {
-            return Ds(T(Inquiries.Where(i => i.Key == key).Select(i => new { i.Sender, i.SnederPassword, i.Recipient })));
+            return Ds(T(Inquiries.Where(i => i.Key == key).Select(i => new { i.Sender, i.Recipient })));
         }
 
         #endregion

@@ -64,7 +64,7 @@ namespace Game.Tests
                 GameSettings.MailPort = server.SmtpPort;
                 // As SOUWebService.InitMailAddress: the sender and recipient come from the server.
                 DataRow row = new SOUResource.DornelinSOUResource().SouUserInquiry("GM_System_1").Tables[0].Rows[0];
-                SendEMail.Init(row["Sender"].ToString(), row["SnederPassword"].ToString());
+                SendEMail.Init(row["Sender"].ToString(), GameSettings.MailPassword);
                 SendEMail.Add(row["Recipient"].ToString());
                 SOUWebService.Inst.MyData.UserID = 101;
                 SOUWebService.Inst.MyData.NickName = "Tester";

@@ -74,6 +74,13 @@ namespace Game.Tests
                 Click("MenuManager/BtnShop");
                 Click("MenuManager/BtnInventory");
                 Assert.Equal(2, Card(8).ThisShardData.Count);
+
+                // A make the server refuses (the powder spent meanwhile) lets the screen go.
+                Detail(8);
+                Player(server).Powder = 0;
+                Click("DetailPopup/ButtonMake");
+                Assert.True(Engine.RunUntil(() => !Blocked()));
+                Assert.Equal(2, Count(server, 8));
             }
         }
 
@@ -143,6 +150,9 @@ namespace Game.Tests
                 Service.DeleteDeck(mine.ID);
                 Assert.True(Engine.RunUntil(() => Decks().Length == 1));
                 Assert.DoesNotContain(mine, server.Store.Decks);
+                // Deleting it again, the server refuses, and the screen is let go.
+                Service.DeleteDeck(mine.ID);
+                Assert.True(Engine.RunUntil(() => !Blocked()));
             }
         }
 

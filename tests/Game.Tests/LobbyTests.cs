@@ -96,6 +96,11 @@ namespace Game.Tests
                 Click("RankingView/Search");
                 Assert.True(Engine.RunUntil(() => rows().Length == 1));
                 Assert.Equal("3 Rival 90", rows()[0]);
+
+                // With the server gone, the failed fetch lets the screen go.
+                server.Dispose();
+                Click("MenuManager/BtnRanking");
+                Assert.True(Engine.RunUntil(() => !ShopTests.Blocked()));
             }
         }
 
@@ -201,6 +206,11 @@ namespace Game.Tests
                 Assert.True(Engine.RunUntil(() => popup.IsActive));
                 Assert.Equal(new[] { "쿠폰 사용 실패", "이미 사용한 쿠폰입니다." }, new[] { popup.Title.text, popup.InnerText.text });
                 Assert.Equal(550, Tester(server).Gems);
+
+                // With the server gone, the failed use lets the screen go.
+                server.Dispose();
+                SOUWebService.Inst.UseCoupon("WELCOME");
+                Assert.True(Engine.RunUntil(() => !ShopTests.Blocked()));
             }
         }
 

@@ -31,6 +31,9 @@ namespace Game.Tests
 
         internal static string Alert() { return BasicPopup.Inst.InnerText.text; }
 
+        /// <summary>Whether the request block holds the screen.</summary>
+        internal static bool Blocked() { return RequestBlock.Inst.GetComponent<BoxCollider>().enabled; }
+
         static ShopItem[] Items(UIGrid grid) { return grid.GetComponentsInChildren<ShopItem>(); }
 
         static string[] Texts(UIGrid grid, Func<ShopItem, UILabel> label) { return Items(grid).Select(i => label(i).text).ToArray(); }

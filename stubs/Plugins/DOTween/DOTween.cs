@@ -13,7 +13,7 @@ namespace DG.Tweening
     public delegate void DOSetter<in T>(T pNewValue);
 
     /// <summary>Unset is the ease of a tween given none: OutQuad, as in DOTween.</summary>
-    public enum Ease { Unset, Linear, OutQuad, InCubic, OutCubic, InQuart, InExpo, OutExpo }
+    public enum Ease { Unset, Linear, OutQuad, InCubic, OutCubic, InQuart, InExpo, OutExpo, OutBack, InOutBack }
     public enum LoopType { Restart, Yoyo }
     public enum PathType { CatmullRom }
     /// <summary>Only orients a mover along its path, which no caller asks for.</summary>
@@ -79,6 +79,11 @@ namespace DG.Tweening
                 case Ease.InQuart: return t * t * t * t;
                 case Ease.InExpo: return t <= 0 ? 0 : (float)Math.Pow(2, 10 * (t - 1));
                 case Ease.OutExpo: return t >= 1 ? 1 : 1 - (float)Math.Pow(2, -10 * t);
+                // Back: overshoots by the usual 1.70158 (1.525 times that both ways) and settles.
+                case Ease.OutBack: t -= 1; return t * t * (2.70158f * t + 1.70158f) + 1;
+                case Ease.InOutBack: t *= 2; const float s = 1.70158f * 1.525f;
+                    if (t < 1) return 0.5f * t * t * ((s + 1) * t - s);
+                    t -= 2; return 0.5f * (t * t * ((s + 1) * t + s) + 2);
                 default: return t * (2 - t);
             }
         }
