@@ -84,14 +84,15 @@ public class ArcaneGrave : Field
     {
         // Field.Awake must run first because InitArcaneGrave uses thisTransform.
         base.Awake();
-        InitArcaneGrave();
-        ViewCard.SetCardColor(new UnityEngine.Color(1f, 1f, 1f, 0.3f));
 
-        // These transforms must be cached before any PlayStackEffect coroutine resumes, which
-        // happens on later frames.
+        // These transforms must be cached before InitArcaneGrave starts PlayStackEffect, which
+        // runs up to its first yield at once.
         TransStackGood = EffStackGood.transform;
         TransStackNone = EffStackNone.transform;
         TransStackEvil = EffStackEvil.transform;
+
+        InitArcaneGrave();
+        ViewCard.SetCardColor(new UnityEngine.Color(1f, 1f, 1f, 0.3f));
     }
 
     void InitArcaneGrave()

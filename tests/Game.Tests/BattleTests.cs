@@ -102,6 +102,12 @@ namespace Game.Tests
 
                 grave.SetArcaneStack();
                 Assert.Equal(1, grave.CurStackNone);
+
+                // A grave that awakes with a filled pool plays its stack effect through.
+                grave.StackGood = 1;
+                ArcaneGrave filled = Object.Instantiate(grave);
+                Engine.RunFor(1f);
+                Assert.False(filled.EffStackGood.activeSelf || filled.EffStackNone.activeSelf);
             }
         }
 
