@@ -81,8 +81,7 @@ public abstract class EffectBase : MonoBehaviour {
 
     public IEnumerator PlayByCoroutine()
     {
-        // This overwrites the wrapper's handle. Init therefore stops the EffectPlay coroutine
-        // itself.
+        // Play overwrites this handle with the wrapper's; Init stops both.
         CurrentCoroutine = StartCoroutine(EffectPlay());
         yield return CurrentCoroutine;
 
@@ -100,7 +99,7 @@ public abstract class EffectBase : MonoBehaviour {
     {
         if (CurrentCoroutine != null)
         {
-            StopCoroutine(CurrentCoroutine);
+            StopAllCoroutines();
         }
     }
 }

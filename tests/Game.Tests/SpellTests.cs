@@ -250,7 +250,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnEffectPlaysOutAndGoesBackToItsPoolAndASecondRequestGetsASecondOne()
+        public void AnEffectPlaysOutAndGoesBackToItsPoolASecondRequestGetsASecondOneAndAReplayStartsOver()
         {
             using (var play = new Play())
             {
@@ -273,6 +273,14 @@ namespace Game.Tests
                 Assert.Equal(3, Shown().Length);
                 Assert.All(Shown(), e => Assert.Equal("Effect/Buff(Clone)", e.name));
                 Assert.Equal(4, Object.FindObjectsOfType<BuffEffect>().Length);
+
+                // A missile played again mid-flight starts over: the first run no longer shows its hit.
+                LongAttack missile = EffectStorage.Inst.GetEffect<LongAttack>("Long");
+                missile.Play(true, Vector3.zero, Vector3.up, 1);
+                Engine.RunFor(0.3f);
+                missile.Play(true, Vector3.zero, Vector3.up, 1);
+                Engine.RunFor(0.2f);
+                Assert.False(missile.Hit.activeSelf);
             }
         }
 
