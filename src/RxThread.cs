@@ -48,7 +48,8 @@ public class RxThread : MonoBehaviour
             .Subscribe(_ => 
         {
             Debug.Log("sub");
-        });
+        })
+            .AddTo(gameObject);
     }
 
     //Where, First 등으로 조건 체크시 완료 시 발행

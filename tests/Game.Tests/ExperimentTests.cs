@@ -151,7 +151,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RxThreadMovesItsSphereAndLogsSelectSubEverySecondRetryingAfterEveryThirdValue()
+        public void RxThreadMovesItsSphereAndLogsSelectSubEverySecondRetryingAfterEveryThirdValueUntilItsSceneGoes()
         {
             using (var play = new Play())
             {
@@ -162,6 +162,12 @@ namespace Game.Tests
                 Assert.Equal(new[] { "select", "sub", "select" }, play.Log.Take(3));
                 Assert.StartsWith("System.Exception: ex", play.Log[3]);
                 Assert.Equal(new[] { "select", "sub", "select", "sub" }, play.Log.Skip(4).Take(4));
+
+                // Its pipeline goes with its scene.
+                play.Log.Clear();
+                play.Load("AbstractTest");
+                Engine.RunFor(3f);
+                Assert.Equal(new[] { "cc", "ffff" }, play.Log);
             }
         }
 
