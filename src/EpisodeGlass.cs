@@ -9,7 +9,7 @@ public class EpisodeGlass : EffectBase {
     protected override IEnumerator EffectPlay() {
         // The sound is scheduled one second ahead on the audio clock while the glass shows at
         // once, so the sound trails the visual.
-        OpenSound.PlayScheduled(1f);
+        OpenSound.PlayScheduled(AudioSettings.dspTime + 1f);
         Glass.SetActive(true);
 
         yield return new WaitForSeconds(DisableTime);

@@ -516,6 +516,12 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
     }
 
+    /// <summary>The audio clock PlayScheduled counts in: the game clock here.</summary>
+    public static class AudioSettings
+    {
+        public static double dspTime { get { return Time.time; } }
+    }
+
     public class Animator : Behaviour
     {
         public float speed = 1f;
