@@ -149,5 +149,8 @@ public class LongAttack : EffectBase
 		ThisField = field;
 		Damage = dmg;
 		Play(ThisField, StartPos, EndPos, Damage);
+		// Play keeps the positions one lower on z; the next run starts from the stored ones again.
+		StartPos.z += 1f;
+		EndPos.z += 1f;
 	}
 }
