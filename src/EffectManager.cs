@@ -258,6 +258,8 @@ public class EffectManager : MonoBehaviour
         else
         {
             objDamage = PlayerDamageQueue.Dequeue();
+            // The last death's move may still be running on the pooled object.
+            objDamage.thisTransform.DOKill();
             objDamage.gameObject.SetActive(true);
             objDamage.thisTransform.position = GetEffectPosition(deathCard.CachedTransform.position);
         }
