@@ -1978,7 +1978,8 @@ public class Logics {
 			UnitCard SearchCard = null;
 			
 			//귀걀이를 현혹 시키고 귀걀이 시전자가 사용자일 때
-			if(isMGChecked && aaData.user){
+			// (and a field is free for the card, which otherwise stays where it is)
+			if(isMGChecked && aaData.user && userField.Any(f => f.CurUnitCard == null)){
 				for(int i = 0; i < GM.Inst.UnitHandController.UnitList.Count; ++i){
 					if(GM.Inst.UnitHandController.UnitList [i].ThisData.sn == 3){
 						isSearch = true;
@@ -1993,15 +1994,15 @@ public class Logics {
 				}
 				
 				if(!isSearch){
-					// The deck is emptied and refilled without any sn 3 entries; every copy is
-					// dropped, but only the last one found is kept as SearchCard.
+					// The deck is emptied and refilled without its first sn 3 entry, which becomes
+					// SearchCard; later copies stay in the deck.
 					SearchDeck = useUnitDeck.ToArray();
 					useUnitDeck.Clear();
 					
 					for(int i = 0; i < SearchDeck.Length; ++i){
 						int sn = SearchDeck[i];
 						
-						if(sn != 3){
+						if(sn != 3 || isSearch){
 							useUnitDeck.Enqueue(SearchDeck[i]);
 						}
 						else{

@@ -244,6 +244,29 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void TheTerrorCharmsWitchCallsOneEarringKeeperFromTheDeckOrHandToAFreeField()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Battle");
+                Unit(1, Bottom[0]);
+                GM.Inst.BottomUnitDeck = new Queue<int>(new[] { 3, 92, 3 });
+                Cast(28, true, TargetType.FieldArea, SectorType.Bottom, 0);
+                Resolve();
+                Assert.Equal(3, Bottom[2].CurUnitCard.ThisData.sn);
+                Assert.Equal(new[] { 92, 3 }, GM.Inst.BottomUnitDeck);
+
+                // With no field free the keeper stays in the hand.
+                foreach (int i in new[] { 1, 3, 4, 5 })
+                    Unit(92, Bottom[i]);
+                GM.Inst.UnitHandController.AddSnCard(3);
+                Cast(28, true, TargetType.FieldArea, SectorType.Bottom, 0);
+                Resolve();
+                Assert.Equal(3, GM.Inst.UnitHandController.UnitList.Single().ThisData.sn);
+            }
+        }
+
         static BuffEffect[] Shown()
         {
             return Object.FindObjectsOfType<BuffEffect>().Where(e => e.Effect.activeSelf).ToArray();
