@@ -1767,15 +1767,18 @@ public class Logics {
 			
 			yield return new WaitForSeconds (eff.WaveTime);
 			
-			// Opposing units are sent up off screen and pooled; in offline play their sn is also
-			// given back to the AI's unit deck.
+			// Opposing units are sent up off screen and pooled; their sn is given back to their
+			// owner's deck: the bottom player's, or in offline play the AI's unit deck.
 			for (int i = 0; i < otherUnitField.Length; ++i) {
 				if (FieldManager.Inst.MagicTargetCheck (otherUnitField [i].CurUnitCard, aaData.user, true)) {
 					otherUnitField [i].CurUnitCard.CachedTransform.DOMoveY (10f, 0.5f).SetRelative ();
 					
 					GM.Inst.UnitCardPool.Add (otherUnitField [i].CurUnitCard);
 					
-					if (!StaticManager.IsOnlineBattle) {
+					if (!aaData.user) {
+						if (!otherUnitField [i].CurUnitCard.IsToken)
+							GM.Inst.BottomUnitDeck.Enqueue (otherUnitField [i].CurUnitCard.ThisData.sn);
+					} else if (!StaticManager.IsOnlineBattle) {
 						AIManager.Inst.AIUnitDeck.Add (otherUnitField [i].CurUnitCard.ThisData.sn);
 					}
 					
@@ -1783,8 +1786,8 @@ public class Logics {
 				}
 			}
 			
-			// The opposing spell cards are always added back to the AI's magic deck, whatever kind
-			// of battle this is.
+			// The opposing spell cards are added back to the bottom player's magic deck, or to the
+			// AI's, whatever kind of battle this is.
 			for (int i = 0; i < otherMagicField.Length; ++i) {
 				if (otherMagicField [i].CurMagicCard != null) {
 					
@@ -1794,7 +1797,12 @@ public class Logics {
 					
 					GM.Inst.MagicCardPool.Add (otherMagicField [i].CurMagicCard);
 					
-					AIManager.Inst.AIMagicDeck.Add (otherMagicField [i].CurMagicCard.ThisData.sn);
+					if (!aaData.user) {
+						if (!otherMagicField [i].CurMagicCard.IsToken)
+							GM.Inst.BottomMagicDeck.Enqueue (otherMagicField [i].CurMagicCard.ThisData.sn);
+					} else {
+						AIManager.Inst.AIMagicDeck.Add (otherMagicField [i].CurMagicCard.ThisData.sn);
+					}
 					
 					otherMagicField [i].CurMagicCard.CachedTransform.rotation = Quaternion.Euler (Vector3.zero);
 					
@@ -1812,9 +1820,12 @@ public class Logics {
 				
 					//토큰일 경우 실제 횟수에 포함시키지 않음.
 					if (!userField [i].CurUnitCard.IsToken) {
-						// Returned units are always put into BottomUnitDeck, even when the caster
-						// is the top player.
-						GM.Inst.BottomUnitDeck.Enqueue (userField [i].CurUnitCard.ThisData.sn);
+						// Returned units go into the caster's deck: BottomUnitDeck, or in offline
+						// play the AI's unit deck for the top player.
+						if (aaData.user)
+							GM.Inst.BottomUnitDeck.Enqueue (userField [i].CurUnitCard.ThisData.sn);
+						else if (!StaticManager.IsOnlineBattle)
+							AIManager.Inst.AIUnitDeck.Add (userField [i].CurUnitCard.ThisData.sn);
 					}
 					
 					userField [i].CurUnitCard = null;
@@ -1834,8 +1845,11 @@ public class Logics {
 					GM.Inst.MagicCardPool.Add (userMagicField [i].CurMagicCard);
 					
 					if(!userMagicField [i].CurMagicCard.IsToken){
-						// Returned spell cards likewise always go into BottomMagicDeck.
-						GM.Inst.BottomMagicDeck.Enqueue(userMagicField [i].CurMagicCard.ThisData.sn);
+						// Returned spell cards likewise go into the caster's magic deck.
+						if (aaData.user)
+							GM.Inst.BottomMagicDeck.Enqueue(userMagicField [i].CurMagicCard.ThisData.sn);
+						else
+							AIManager.Inst.AIMagicDeck.Add(userMagicField [i].CurMagicCard.ThisData.sn);
 					}
 					
 					userMagicField [i].CurMagicCard.CachedTransform.rotation = Quaternion.Euler (Vector3.zero);

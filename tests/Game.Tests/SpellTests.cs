@@ -245,6 +245,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheWitchsFuryOfTheTopPlayerSendsEachSidesCardsBackToItsOwnDeck()
+        {
+            using (var play = new Play())
+            {
+                play.Load("Battle");
+                Unit(95, Top[0]);
+                Unit(94, Bottom[0]);
+                FieldManager.Inst.TopMagicField[0].CurMagicCard = Spell(37, false);
+                FieldManager.Inst.BottomMagicField[0].CurMagicCard = Spell(41, true);
+                Cast(25, false, TargetType.FieldArea, SectorType.Top, 0);
+                Resolve();
+                Assert.Equal(new[] { 94 }, GM.Inst.BottomUnitDeck);
+                Assert.Equal(new[] { 41 }, GM.Inst.BottomMagicDeck);
+                Assert.Equal(new[] { 95, 37 }, new[] { AIManager.Inst.AIUnitDeck.Last(), AIManager.Inst.AIMagicDeck.Last() });
+            }
+        }
+
+        [Fact]
         public void TheTerrorCharmsWitchCallsOneEarringKeeperFromTheDeckOrHandToAFreeField()
         {
             using (var play = new Play())
