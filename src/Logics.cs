@@ -2773,8 +2773,12 @@ public class Logics {
 				} else {	//대상카드가 null일 경우
 					//스턴 처리 
 					userTarget.SetStun(true); 
+					BuffData bfs = new BuffData(userTarget, true);
+					bfs.isRemovePlay = true;
+					userTarget.AddBuff (aaData.attacker.ThisData, 1, bfs, BuffVerserse_Stun);
 					userTarget.IncreaseAtk (userStats.CurAtk, true);
 					userTarget.IncreaseHp (userStats.CurHp, true);
+					userTarget.thisBuffList.Add (new UnitBuffData (aaData.attacker.ThisData, 1, new BuffData(userTarget, new int[]{ userStats.CurAtk, userStats.CurHp }), BuffVerserse_2));
 				}
 			}
 		}

@@ -60,6 +60,13 @@ namespace Game.Tests
                 Assert.True(bear.isDead);
                 Assert.Equal(new[] { 8, 2 }, Stats(guard));
                 Assert.True(fox.IsStun && pup.IsStun && bia.IsStun);
+
+                // With no unit facing it, the duellist is stunned and grows alone, for the turn.
+                TurnEnd();
+                Cast(35, true, TargetType.Single, SectorType.Bottom, 5);
+                Resolve();
+                TurnEnd();
+                Assert.False(pup.IsStun);
             }
         }
 
