@@ -1081,22 +1081,17 @@ public class Logics {
 				// with nothing returned.
 				if (aaData.user) {
 					if (!aaData.targets[0].IsToken) {
-						// When the deck is empty the sn is not put back at all, since the rebuild
-						// happens only inside this branch.
-						if (GM.Inst.BottomUnitDeck.Count > 0) {
-							
-							List<int> tempList = new List<int> ();
-							
-							tempList.Add (sn);
-							
-							// The unit's sn is placed at the front and then the old deck follows,
-							// so it will be the next card drawn.
-							tempList.AddRange (GM.Inst.BottomUnitDeck.ToArray ());
+						List<int> tempList = new List<int> ();
+						
+						tempList.Add (sn);
+						
+						// The unit's sn is placed at the front and then the old deck follows,
+						// so it will be the next card drawn.
+						tempList.AddRange (GM.Inst.BottomUnitDeck.ToArray ());
 
-							GM.Inst.BottomUnitDeck.Clear ();
-							
-							GM.Inst.BottomUnitDeck = new Queue<int> (tempList);
-						}
+						GM.Inst.BottomUnitDeck.Clear ();
+						
+						GM.Inst.BottomUnitDeck = new Queue<int> (tempList);
 					}
 
 					//토큰일 경우에는 핸드에 추가하지 않고 죽인다.

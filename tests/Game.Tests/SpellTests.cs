@@ -225,6 +225,11 @@ namespace Game.Tests
                 Assert.Null(Top[2].CurUnitCard);
                 Assert.True(bear == null && Bottom[1].CurUnitCard == null);
                 Assert.Equal(new[] { 95, 97 }, GM.Inst.BottomUnitDeck);
+
+                GM.Inst.BottomUnitDeck.Clear();
+                Cast(109, true, TargetType.Single, SectorType.Bottom, 2);
+                Resolve();
+                Assert.Equal(new[] { 94 }, GM.Inst.BottomUnitDeck);
             }
         }
 
