@@ -3983,9 +3983,9 @@ public class Logics {
 							break;
 							
 						default:
-							// A front unit that is neither Human nor Beast ends the whole spell;
-							// later pairs are not checked.
-							yield break;
+							// A front unit that is neither Human nor Beast has no partner race;
+							// the later pairs are still checked.
+							break;
 						}
 						
 						// A pair gets the buff only when it is one Human and one Beast.
@@ -4021,6 +4021,8 @@ public class Logics {
 				// front fields.
 				i++;
 			}
+			
+			yield return null;
 		}
 		void BuffDarlingAssistant (BuffData bfs) {
 			//파트너 조수가 나가도 버프가 유지되는 버프 로직 

@@ -76,14 +76,17 @@ namespace Game.Tests
             using (var play = new Play())
             {
                 play.Load("Battle");
-                UnitCard bear = Unit(95, Bottom[1]), fox = Unit(5, Bottom[3]), foe = Unit(95, Top[2]), guard = Unit(94, Top[4]);
+                UnitCard bear = Unit(95, Bottom[1]), fox = Unit(5, Bottom[3]), bia = Unit(92, Bottom[2]), foe = Unit(95, Top[2]), guard = Unit(94, Top[4]);
+                Unit(93, Bottom[0]);
+                Cast(82, true, TargetType.FieldArea, SectorType.Bottom, 0);
                 Cast(34, true, TargetType.FieldArea, SectorType.Bottom, 0);
                 Cast(44, true, TargetType.FieldArea, SectorType.Bottom, 0);
                 Cast(163, true, TargetType.Single, SectorType.Top, 2);
                 Cast(74, true, TargetType.Single, SectorType.Top, 4);
                 Resolve();
-                // Two beasts: +2/+2 each for a turn; the back row +1 attack and long range for a turn.
-                Assert.Equal(new[] { 6, 5, 4, 4, 1, 2, 1, 3 }, Stats(bear, fox, foe, guard));
+                // Two beasts: +2/+2 each for a turn; the back row +1 attack and long range for a turn;
+                // the human and beast pair +1/+1 for a turn, though the spirit's pair comes first.
+                Assert.Equal(new[] { 6, 5, 5, 5, 2, 3, 1, 2, 1, 3 }, Stats(bear, fox, bia, foe, guard));
                 Assert.Equal(RangeType.Long, bear.CurRange);
 
                 TurnEnd();
