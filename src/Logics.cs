@@ -2316,6 +2316,9 @@ public class Logics {
 							// -1 is sent as the cost because no cost was paid for this drop.
 							GM.Inst.SendFieldDropData (new GM.FieldDropData (tempTarget.ThisData.sn, -1, tempTarget.BasicStats, tempField.ThisIndex, false, tempTarget.ThisData.skinid, false));
 						}
+						// With no field free the card goes back to its place in the hand.
+						else
+							GM.Inst.UnitHandController.UnitList.Insert(i, tempTarget);
 						tempField = null;
 						break;
 					}

@@ -278,7 +278,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheTerrorCharmsWitchCallsOneEarringKeeperFromTheDeckOrHandToAFreeField()
+        public void SearchesCallOneCardFromTheDeckOrHandToAFreeFieldAndLeaveItWhenNoneIsFree()
         {
             using (var play = new Play())
             {
@@ -290,13 +290,15 @@ namespace Game.Tests
                 Assert.Equal(3, Bottom[2].CurUnitCard.ThisData.sn);
                 Assert.Equal(new[] { 92, 3 }, GM.Inst.BottomUnitDeck);
 
-                // With no field free the keeper stays in the hand.
+                // With no field free the keeper, and the black star of the third visit, stay in the hand.
                 foreach (int i in new[] { 1, 3, 4, 5 })
                     Unit(92, Bottom[i]);
                 GM.Inst.UnitHandController.AddSnCard(3);
+                GM.Inst.UnitHandController.AddSnCard(2);
                 Cast(28, true, TargetType.FieldArea, SectorType.Bottom, 0);
+                Cast(31, true, TargetType.FieldArea, SectorType.Bottom, 0);
                 Resolve();
-                Assert.Equal(3, GM.Inst.UnitHandController.UnitList.Single().ThisData.sn);
+                Assert.Equal(new[] { 3, 2 }, GM.Inst.UnitHandController.UnitList.Select(c => c.ThisData.sn));
             }
         }
 
