@@ -1081,17 +1081,23 @@ public class Logics {
 				// with nothing returned.
 				if (aaData.user) {
 					if (!aaData.targets[0].IsToken) {
-						List<int> tempList = new List<int> ();
-						
-						tempList.Add (sn);
-						
-						// The unit's sn is placed at the front and then the old deck follows,
-						// so it will be the next card drawn.
-						tempList.AddRange (GM.Inst.BottomUnitDeck.ToArray ());
+						// An empty deck simply takes the sn; otherwise the deck is rebuilt.
+						if (GM.Inst.BottomUnitDeck.Count > 0) {
+							
+							List<int> tempList = new List<int> ();
+							
+							tempList.Add (sn);
+							
+							// The unit's sn is placed at the front and then the old deck follows,
+							// so it will be the next card drawn.
+							tempList.AddRange (GM.Inst.BottomUnitDeck.ToArray ());
 
-						GM.Inst.BottomUnitDeck.Clear ();
-						
-						GM.Inst.BottomUnitDeck = new Queue<int> (tempList);
+							GM.Inst.BottomUnitDeck.Clear ();
+							
+							GM.Inst.BottomUnitDeck = new Queue<int> (tempList);
+						} else {
+							GM.Inst.BottomUnitDeck.Enqueue (sn);
+						}
 					}
 
 					//토큰일 경우에는 핸드에 추가하지 않고 죽인다.
