@@ -190,14 +190,14 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 					(Application.loadedLevelName == "Battle" ? GM.Inst.CurTurn : GMSingleMode.GMSInst.CurTurn).ToString(),
 					ArcaneManager.Inst.CurArcaneTurn.ToString());
 				if ((Application.loadedLevelName == "Battle" ? GM.Inst.CurPhase : GMSingleMode.GMSInst.CurPhase) == Phase.Magic) {
-					var AMIe = ArcaneManager.Inst.ChainCardList.GetEnumerator();
+					var chainEnumerator = ArcaneManager.Inst.ChainCardList.GetEnumerator();
 					errorLog.Append("-------------------ChainCardList-------------------\n");
-					while (AMIe.MoveNext()) {
+					while (chainEnumerator.MoveNext()) {
 						errorLog.AppendFormat("User:{0}, Sn:{1}, Name:{2}, TargetCount:{3}\n", 
-							AMIe.Current.user.ToString(),
-							AMIe.Current.attacker.ThisData.sn.ToString(),
-							AMIe.Current.attacker.ThisData.name,
-							AMIe.Current.targets.Count.ToString());
+							chainEnumerator.Current.user.ToString(),
+							chainEnumerator.Current.attacker.ThisData.sn.ToString(),
+							chainEnumerator.Current.attacker.ThisData.name,
+							chainEnumerator.Current.targets.Count.ToString());
 					}
 					errorLog.Append("-------------------End-------------------\n");
 				}
@@ -1859,9 +1859,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	private int GetSendCount()
 	{
-		int num = SendCount;
+		int count = SendCount;
 		SendCount = 0;
-		return num;
+		return count;
 	}
 
 	public bool SendBattleCommend(int actType, int actTarget, int actProperty, string valueList)
