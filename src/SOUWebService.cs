@@ -2491,9 +2491,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 				DeckCreater.AddUserShardID(magics[i].UserShardID);
 			}
 
-			UserService.EventResult ds = SOUU.InsertUserDeckAndSet(MyData.UserKey, MyData.UserID, name, DeckCreater.GetDeckListValue());
+			UserService.EventResult result = SOUU.InsertUserDeckAndSet(MyData.UserKey, MyData.UserID, name, DeckCreater.GetDeckListValue());
 
-			switch (ds.ResultCode)
+			switch (result.ResultCode)
 			{
 				case (int)ExceptionCode.Failed_UserDeck_SameDeckName:
 					DataManager.EnqueueMainThreadWork("NewMain", () => {
@@ -2508,10 +2508,10 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 					});
 					break;
 				default:
-					switch (ds.ResultCode)
+					switch (result.ResultCode)
 					{
 						case (int)ExceptionCode.Success:
-							string[] split = ds.ResultReference.Split(',');
+							string[] split = result.ResultReference.Split(',');
 							MyData.SelectedDeckID = Convert.ToInt64(split[0]);
 							if (!MyData.DeckList.ContainsKey(MyData.SelectedDeckID))
 							{
@@ -2833,18 +2833,18 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public string SOUBattleEnd(bool value)
 	{
-		PlayService.EventResult ds = new PlayService.EventResult();
+		PlayService.EventResult endResult = new PlayService.EventResult();
 
 		if (MyData.BattleFieldOwner) {
-			ds = SOUP.EndBattleField(MyData.UserKey, MyData.UserID, MyData.BattleFieldID, value, true);
+			endResult = SOUP.EndBattleField(MyData.UserKey, MyData.UserID, MyData.BattleFieldID, value, true);
 		} else {
-			ds = SOUP.EndBattleField(MyData.UserKey, MyData.UserID, MyData.BattleFieldID, !value, true);
+			endResult = SOUP.EndBattleField(MyData.UserKey, MyData.UserID, MyData.BattleFieldID, !value, true);
 		}
 
 		PlayService.EventResult result = SOUP.EnterUserBattleRecord(MyData.UserKey, MyData.UserID, !value ? 0 : MyData.UserID, MyData.CurBattleType);
 
-		if (ds.ResultCode == 0) {
-			return ds.ResultReference;
+		if (endResult.ResultCode == 0) {
+			return endResult.ResultReference;
 		}
 		else {
 			return string.Empty;
