@@ -2208,20 +2208,20 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 			if (args.Result.ResultCode == 0)
 			{
 				string[] split = args.Result.ResultReference.Split(';');//item_list string / type,sn,count/type,sn,count, not toJsonString, newLine means every updated date
-				string[] getResult = null;
+				string[] reward = null;
 				for (int i = 0; i < split.Length; i++)
 				{
-					getResult = split[i].Split(',');
-					switch (Convert.ToInt32(getResult[0]))
+					reward = split[i].Split(',');
+					switch (Convert.ToInt32(reward[0]))
 					{
 						case (int)CouponRewardType.Shard:
-							CouponAlertData.Add(new BasicPopup.AlertData(null, null, getResult[1].ToString(), getResult[2].ToString()));
+							CouponAlertData.Add(new BasicPopup.AlertData(null, null, reward[1].ToString(), reward[2].ToString()));
 							break;
 						case (int)CouponRewardType.Gem:
-							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_GEM, getResult[2].ToString()), null, null));
+							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_GEM, reward[2].ToString()), null, null));
 							break;
 						case (int)CouponRewardType.Powder:
-							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_POWDER, getResult[2].ToString()), null, null));
+							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_POWDER, reward[2].ToString()), null, null));
 							break;
 						default:
 							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", "쿠폰 보상이 선물함으로 지급되었습니다.", null, null));
