@@ -1650,7 +1650,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 			return Convert.ToInt64(result.ResultReference);
 		}
 
-		return (long)(-1);
+		return -1;
 	}
 
 	public List<BattleFieldInfo> GetNormalBattleFieldList(int battleType)
@@ -1942,9 +1942,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		{
 			if (args.Result != null)
 			{
-				if (((DataSet)args.Result).Tables.Count > 0)
+				if (args.Result.Tables.Count > 0)
 				{
-					for (int i = 0; i < ((DataSet)args.Result).Tables.Count; i++)
+					for (int i = 0; i < args.Result.Tables.Count; i++)
 					{
 						for (int j = 0; j < args.Result.Tables[i].Rows.Count; j++)
 						{
@@ -2215,13 +2215,13 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 					switch (Convert.ToInt32(reward[0]))
 					{
 						case (int)CouponRewardType.Shard:
-							CouponAlertData.Add(new BasicPopup.AlertData(null, null, reward[1].ToString(), reward[2].ToString()));
+							CouponAlertData.Add(new BasicPopup.AlertData(null, null, reward[1], reward[2]));
 							break;
 						case (int)CouponRewardType.Gem:
-							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_GEM, reward[2].ToString()), null, null));
+							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_GEM, reward[2]), null, null));
 							break;
 						case (int)CouponRewardType.Powder:
-							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_POWDER, reward[2].ToString()), null, null));
+							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", string.Format(InGameText.POPUP_POWDER, reward[2]), null, null));
 							break;
 						default:
 							CouponAlertData.Add(new BasicPopup.AlertData("쿠폰 입력 성공", "쿠폰 보상이 선물함으로 지급되었습니다.", null, null));
