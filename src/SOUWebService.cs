@@ -503,9 +503,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.CheckUserSession(MyData.UserID, MyData.UserKey);
 
-		int resultCode = result.ResultCode;
-
-		if (resultCode == 0)
+		if (result.ResultCode == 0)
 		{
 			IsConnect = true;
 		}
@@ -597,9 +595,8 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		MyData.SetPlatform(platform);
 		MyData.DeviceID = deviceID;
 		UserService.EventResult result = SOUU.GetUserSession(MyData.PlatformID, MyData.DeviceID);
-		int resultCode = result.ResultCode;
 
-		switch (resultCode)
+		switch (result.ResultCode)
 		{
 			//Succes will return session key
 			case 0:
@@ -714,9 +711,8 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	public bool CheckUserAccount()
 	{
 		UserService.EventResult result = SOUU.CheckUserInfoAndUserAuth(MyData.DeviceID, MyData.SocialData.SocialId.ToString());
-		int resultCode = result.ResultCode;
 		
-		switch (resultCode)
+		switch (result.ResultCode)
 		{
 			case 0:
 				MyData.SetUserIdAndSession(result.ResultReference);
@@ -786,9 +782,8 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	public void RecordUserPush(string rgID)
 	{
 		UserService.EventResult result = SOUU.RecordUserPush(MyData.UserKey,MyData.UserID,MyData.PlatformID,rgID);
-		int resultCode = result.ResultCode;
 		
-		switch (resultCode)
+		switch (result.ResultCode)
 		{
 			case 0:
 				break;
@@ -804,9 +799,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	void PushRegistID()
 	{
-		string nickname = string.Empty;
-
-		DataManager.EnqueueMainThreadWork(nickname, () => {
+		DataManager.EnqueueMainThreadWork(string.Empty, () => {
 			if (!PlayerPrefs.HasKey("PushKey"))
 			{
 				GoogleCloudMessageService.ActionCMDRegistrationResult = result => {
@@ -910,9 +903,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.CheckAttendenceEvent(MyData.UserKey, MyData.UserID);
 
-		int resultCode = result.ResultCode;
-
-		switch (resultCode)
+		switch (result.ResultCode)
 		{
 			case 0:
 				MyData.CurAttendenceCount = Convert.ToInt32(result.ResultReference);
@@ -2386,8 +2377,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		switch (result.ResultCode)
 		{
 			case 0:
-				int deckID = Convert.ToInt32(result.ResultReference);
-				MyData.SelectedDeckID = deckID;
+				MyData.SelectedDeckID = Convert.ToInt32(result.ResultReference);
 				return true;
 		}
 
@@ -2410,9 +2400,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	[InspectorButton]
 	public void loaddeck()
 	{
-		long deckID = testid;
-
-		LoadSelectDeckByCallBack(deckID, () => {
+		LoadSelectDeckByCallBack(testid, () => {
 
 		});
 	}
