@@ -1083,9 +1083,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public bool CheckBoosterTicket()
 	{
-		if (MyData.MyTicketData.ContainsKey(1))
+		if (MyData.MyTicketData.ContainsKey(SOUCode.TICKET_BOOSTERPACK))
 		{
-			return MyData.MyTicketData[1].TicketCount > 0;
+			return MyData.MyTicketData[SOUCode.TICKET_BOOSTERPACK].TicketCount > 0;
 		}
 		else
 		{
@@ -1095,7 +1095,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public int[] UseBoosterTicket(int itemID)
 	{
-		UserService.EventResult result = SOUU.DoUseTicketByUser(MyData.UserKey, MyData.UserID, 1, itemID);
+		UserService.EventResult result = SOUU.DoUseTicketByUser(MyData.UserKey, MyData.UserID, SOUCode.TICKET_BOOSTERPACK, itemID);
 
 		BuyResult.Clear();
 
@@ -1376,7 +1376,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public void QuitSetOfflineState()
 	{
-		SOUU.UpdateUserInfo(MyData.UserKey, MyData.UserID, "PlayState", 0.ToString(), string.Empty);
+		SOUU.UpdateUserInfo(MyData.UserKey, MyData.UserID, "PlayState", ((int)UserData.State.OFFLINE).ToString(), string.Empty);
 	}
 	#endregion
 
