@@ -471,7 +471,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		switch (result.ResultCode)
 		{
 			//Succes will return session key
-			case 0:
+			case (int)ExceptionCode.Success:
 				MyData.SetUserIdAndSession(result.ResultReference);
 				CheckUserSession();
 				IsInit = true;
@@ -489,7 +489,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				UseUserService();
 				break;
 			case 10002:
@@ -503,7 +503,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.CheckUserSession(MyData.UserID, MyData.UserKey);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			IsConnect = true;
 		}
@@ -599,7 +599,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		switch (result.ResultCode)
 		{
 			//Succes will return session key
-			case 0:
+			case (int)ExceptionCode.Success:
 				MyData.SetUserIdAndSession(result.ResultReference);
 				CheckUserSession();
 				return "SucessSession";
@@ -714,7 +714,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				MyData.SetUserIdAndSession(result.ResultReference);
 				return true;
 			case 2008:
@@ -751,7 +751,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				return true;
 			case 10002:
 				CheckUserSession();
@@ -767,7 +767,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		SouGameService.EventResult eventData = SOUGS.CheckUserNickName(nickName);
 
-		if (eventData.ResultCode == 0)
+		if (eventData.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -785,7 +785,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				break;
 			default:
 				PrintResult(result.RequestMethod, result.ResultCode, result.ResultReference);
@@ -905,7 +905,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				MyData.CurAttendenceCount = Convert.ToInt32(result.ResultReference);
 				break;
 			case 1005:
@@ -1016,7 +1016,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		UserService.EventResult result = SOUU.GetExtractGemShard(MyData.UserKey, MyData.UserID);
         switch (result.ResultCode)
 		{
-            case 0:
+            case (int)ExceptionCode.Success:
 				break;
         }
 	}
@@ -1101,7 +1101,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				result.ResultReference = result.ResultReference.Trim();
 				string[] resultSets = result.ResultReference.Split(',');
 				for (int i = 0; i < resultSets.Length; i++)
@@ -1126,7 +1126,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 			.Select(_ => SOUU.UpdateMiniIconByUser(MyData.UserKey, MyData.UserID, RequestProfileData.ProfileID))
 			.First()
 			.Subscribe(a => {
-				if (a.ResultCode == 0)
+				if (a.ResultCode == (int)ExceptionCode.Success)
 				{
 					MyData.ApplyProfile = RequestProfileData;
 				}
@@ -1194,7 +1194,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.UpdateScenarioDataByUser(MyData.UserKey, MyData.UserID, nodeID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			DataManager.Inst.IsSingleClear = true;
 
@@ -1253,7 +1253,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		{
 			SOUU.GetScenarioRewardCompleted -= SOUU_GetScenarioRewardCompleted;
 
-			if (args.Result.ResultCode == 0)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success)
 			{
 				string[] splitResult = args.Result.ResultReference.Split('/');
 
@@ -1299,7 +1299,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		{
 			SOUP.CheckUserQuestForAICompleted -= SOUP_CheckUserQuestForAICompleted;
 
-			if (args.Result.ResultCode == 0)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success)
 			{
 
 			}
@@ -1317,7 +1317,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.DoUserQuestDailyReward(MyData.UserKey, MyData.UserID, questID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -1333,7 +1333,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.DoUserUserAchievementReward(MyData.UserKey, MyData.UserID, targetID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -1363,7 +1363,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		{
 			SOUU.UpdateUserInfoCompleted -= SOUU_UpdateUserInfoCompleted;
 
-			if(args.Result.ResultCode == 0)
+			if(args.Result.ResultCode == (int)ExceptionCode.Success)
 			{
 				MyData.PlayState = CachedPlayState;
 			}
@@ -1394,7 +1394,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 			UserService.EventResult result = SOUU.InsertUserInvite(MyData.UserKey, MyData.UserID,
 				TempSearchFriendList[TempSearchFriendList.Count - 1].UserID, TempSearchFriendList[TempSearchFriendList.Count - 1].NickName);
 
-			if (result.ResultCode == 0)
+			if (result.ResultCode == (int)ExceptionCode.Success)
 			{
 				return true;
 			}
@@ -1458,7 +1458,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				break;
 		}
 	}
@@ -1498,7 +1498,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.DeleteUserFriend(MyData.UserKey, MyData.UserID, data.FriendID);
 		
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -1588,7 +1588,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.TransUserGiftToInven(MyData.UserKey, MyData.UserID, giftID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -1604,7 +1604,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		PlayService.EventResult result = SOUP.OpenBattleField(MyData.UserKey, MyData.UserID, 0, battleType);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			MyData.BattleFieldID = Convert.ToInt64(result.ResultReference);
 			MyData.BattleFieldOwner = true;
@@ -1619,7 +1619,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		PlayService.EventResult result = SOUP.OpenBattleField(MyData.UserKey, MyData.UserID, friendID, (int)PlyMatchingType.FriendBattle);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			MyData.BattleFieldID = Convert.ToInt64(result.ResultReference);
 			MyData.LastBattleFieldInfo = GetBattleFieldInfo(MyData.BattleFieldID, 0);
@@ -1636,7 +1636,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		PlayService.EventResult result = SOUP.GetFriendBattleField(MyData.UserKey, MyData.UserID);
 
-		if (result.ResultCode == 0 && !result.ResultReference.Equals("0"))
+		if (result.ResultCode == (int)ExceptionCode.Success && !result.ResultReference.Equals("0"))
 		{
 			return Convert.ToInt64(result.ResultReference);
 		}
@@ -1692,7 +1692,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
         PlayService.EventResult result = SOUP.JoinBattleField(MyData.UserKey, MyData.UserID, info.ID);
 
-        if (isResultProcess && result.ResultCode == 0) {
+        if (isResultProcess && result.ResultCode == (int)ExceptionCode.Success) {
             MyData.BattleFieldID = info.ID;
             MyData.BattleFieldOwner = false;
             MyData.BattleOtherUserID = info.OwnerID;
@@ -1708,7 +1708,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		BattleFieldInfo info = GetBattleFieldInfo(targetID, 0);
 		PlayService.EventResult result = SOUP.JoinBattleField(MyData.UserKey, MyData.UserID, targetID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			MyData.LastBattleFieldInfo = info;
 			MyData.BattleFieldID = targetID;
@@ -1759,7 +1759,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		PlayService.EventResult result = SOUP.GetBattleFieldDataOfUser(MyData.UserKey, MyData.UserID, MyData.BattleOtherUserID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return long.TryParse(result.ResultReference, out MyData.BattleFieldID);
 		}
@@ -1794,7 +1794,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		SOUP.GetBattleFieldMeanTimeCompleted -= SOUP_GetBattleFieldMeanTimeCompleted;
 		try
 		{
-			if(args.Result.ResultCode == 0 || args.Result.ResultCode == 1001)
+			if(args.Result.ResultCode == (int)ExceptionCode.Success || args.Result.ResultCode == 1001)
 			{
 				MenuManager.Inst.AverageBattleReadyTime = args.Result.ResultReference;
 			}
@@ -1813,7 +1813,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		SOUP.GetBattleFieldMeanTimeOfEventCompleted -= SOUP_GetBattleFieldMeanTimeOfEventCompleted;
 		try
 		{
-			if (args.Result.ResultCode == 0 || args.Result.ResultCode == 1001)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success || args.Result.ResultCode == 1001)
 			{
 				MenuManager.Inst.AverageBattleReadyTime = args.Result.ResultReference;
 			}
@@ -1832,7 +1832,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		SOUP.GetBattleFieldMeanTimeOfRankCompleted -= SOUP_GetBattleFieldMeanTimeOfRankCompleted;
 		try
 		{
-			if (args.Result.ResultCode == 0 || args.Result.ResultCode == 1001)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success || args.Result.ResultCode == 1001)
 			{
 				MenuManager.Inst.AverageBattleReadyTime = args.Result.ResultReference;
 			}
@@ -1869,7 +1869,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 			result = SOUP.SendBattleComm(MyData.UserKey, MyData.UserID, MyData.BattleFieldID,
                 actType, actTarget, actProperty, valueList);
 
-			if (result.ResultCode == 0) {
+			if (result.ResultCode == (int)ExceptionCode.Success) {
 				SendCount++;
 
 				return true;
@@ -1978,7 +1978,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 			switch (args.Result.ResultCode)
 			{
-				case 0:
+				case (int)ExceptionCode.Success:
 					break;
 				case 2007:
 					DataManager.EnqueueMainThreadWork(string.Empty, () => {
@@ -2196,7 +2196,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		{
 			SOUU.DoUseCouponByUserCompleted -= SOUU_DoUseCouponByUserCompleted;
 
-			if (args.Result.ResultCode == 0)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success)
 			{
 				string[] split = args.Result.ResultReference.Split(';');//item_list string / type,sn,count/type,sn,count, not toJsonString, newLine means every updated date
 				string[] reward = null;
@@ -2376,7 +2376,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		switch (result.ResultCode)
 		{
-			case 0:
+			case (int)ExceptionCode.Success:
 				MyData.SelectedDeckID = Convert.ToInt32(result.ResultReference);
 				return true;
 		}
@@ -2389,7 +2389,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.InsertUserDeckSet(MyData.UserKey, MyData.UserID, MyData.SelectedDeckID, userShardID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -2539,7 +2539,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		Observable.Start(() => {
 			return SOUU.DeleteUserDeckAndSet(MyData.UserKey, MyData.UserID, deckID);
 		}, Scheduler.ThreadPool)
-		.Where(a => a.ResultCode == 0)
+		.Where(a => a.ResultCode == (int)ExceptionCode.Success)
 		.ObserveOnMainThread()
 		.Subscribe(_ => {
 			InvenPanelManager.Inst.CreateDeckSetting();
@@ -2576,7 +2576,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		try
 		{
 			SOUU.CheckUserPossibleFunctionShardCompleted -= SOUU_CheckUserPossibleFunctionShardCompleted; ;
-			if (args.Result.ResultCode == 0)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success)
 			{
 				DataManager.EnqueueMainThreadWork("NewMain", () => {
 					DetailPopup.Inst.OnOpen(new ShardActionData(args.Result.ResultReference), KeepShardActionInvenCard);
@@ -2655,7 +2655,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 		{
 			SOUU.UpdateMakingShardCompleted -= SOUU_UpdateMakingShardCompleted;
 
-			if (args.Result.ResultCode == 0)
+			if (args.Result.ResultCode == (int)ExceptionCode.Success)
 			{
 				DataManager.EnqueueMainThreadWork("NewMain", () => {
 					DetailPopup.Inst.SucessCreate();
@@ -2809,7 +2809,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.UpdateApplySkinByUser(MyData.UserKey, MyData.UserID, skinID, !isApply ? 0 : 1);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return true;
 		}
@@ -2831,7 +2831,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 		PlayService.EventResult result = SOUP.EnterUserBattleRecord(MyData.UserKey, MyData.UserID, !value ? 0 : MyData.UserID, MyData.CurBattleType);
 
-		if (endResult.ResultCode == 0) {
+		if (endResult.ResultCode == (int)ExceptionCode.Success) {
 			return endResult.ResultReference;
 		}
 		else {
@@ -2947,7 +2947,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.CheckUserCollectByCollect(MyData.UserKey, MyData.UserID, collectID);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return result.ResultReference;
 		}
@@ -2959,7 +2959,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 	{
 		UserService.EventResult result = SOUU.GetUserShardIDByShardID(MyData.UserKey, MyData.UserID, sn);
 
-		if (result.ResultCode == 0)
+		if (result.ResultCode == (int)ExceptionCode.Success)
 		{
 			return Convert.ToInt32(result.ResultReference);
 		}
@@ -2984,7 +2984,7 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 				switch(a.ResultCode)
 				{
-					case 0:
+					case (int)ExceptionCode.Success:
 						MyData.MyRankingData = ConvertRankingData(a.ResultReference);
 						break;
 					case (int)ExceptionCode.Failed_UserRank_InPlacement:
