@@ -36,36 +36,35 @@ public class BaseView<T1, T2, T3> : BaseUI<UIPanel> where T1 : UnityEngine.Objec
     }
     public virtual void Init()
     {
-        T3 tSC = null;
+        T3 item = null;
         for (int i = 0; i < DataList.Count; ++i)
         {
             // Existing rows are reused by index and only missing ones are created, so a refill
             // keeps the earlier objects.
             if (i < ItemList.Count)
             {
-                tSC = ItemList[i];
+                item = ItemList[i];
             }
             else
             {
-                tSC = NGUITools.AddChild(ItemParent.cachedGameObject, ObjRankingItem).GetComponent<T3>();
-                ItemList.Add(tSC);
+                item = NGUITools.AddChild(ItemParent.cachedGameObject, ObjRankingItem).GetComponent<T3>();
+                ItemList.Add(item);
             }
             if (ItemCreateFromPosY != 0)
             {
             // A nonzero offset starts each row lower by that amount so it slides up into place;
             // zero leaves rows where they are.
-            tSC.cachedTransform().localPosition = new Vector3(0,-(tSC.GetHeight()+PaddingY)*i - ItemCreateFromPosY,0);
+            item.cachedTransform().localPosition = new Vector3(0,-(item.GetHeight()+PaddingY)*i - ItemCreateFromPosY,0);
             }
             // Row i ends at -(height+PaddingY)*i, e.g. height 80 and padding 10 put row 2 at -180.
-            tSC.cachedTransform().DOLocalMoveY(-(tSC.GetHeight()+PaddingY)*i, 0.3f);
-            tSC.SetData(DataList[i]);
+            item.cachedTransform().DOLocalMoveY(-(item.GetHeight()+PaddingY)*i, 0.3f);
+            item.SetData(DataList[i]);
         }
         // Rows past the data count are destroyed from the back so RemoveAt never shifts the
         // indexes still to be visited; empty data clears every row.
         for(int i = ItemList.Count-1; i >= DataList.Count; --i)
         {
-            T3 tSC2=ItemList[i];
-            Destroy(tSC2.gameObject);
+            Destroy(ItemList[i].gameObject);
             ItemList.RemoveAt(i);
         }
     }
