@@ -232,9 +232,8 @@ public class BattlePanel : MenuPanel
                 break;
 
             case BattleMode.Rank:
-                // 463 and 800 match DeckSelectTitleDefaultY and DeckSelectDefaultHeight, putting
-                // back the layout OpenUIBattleRank changed.
-                DeckSelectTitle.DOLocalMoveY(463f, 0.3f);
+                // Puts back the layout OpenUIBattleRank changed.
+                DeckSelectTitle.DOLocalMoveY(DeckSelectTitleDefaultY, 0.3f);
 
                 DeckSelectScrollView.DisableSpring(); 
 
@@ -242,7 +241,7 @@ public class BattlePanel : MenuPanel
 
                 TempVec4 = DeckSelectScrollPanel.baseClipRegion;
 
-                TempVec4.w = 800f;
+                TempVec4.w = DeckSelectDefaultHeight;
 
                 DeckSelectScrollPanel.baseClipRegion = TempVec4;
 
