@@ -118,8 +118,6 @@ public class BattlePanel : MenuPanel
 
         DeckListKeys.AddRange(SOUWebService.Inst.MyData.DeckList.Keys);
 
-        GameObject tempGO = null;
-
         VSDeckItem tempItem = null;
 
         for (int i = 0; i < DeckListKeys.Count; i++)
@@ -133,9 +131,7 @@ public class BattlePanel : MenuPanel
 
             else
             {
-                tempGO = NGUITools.AddChild(BattleDeckParent, BattleDeckPrefab);
-
-                tempItem = tempGO.GetComponent<VSDeckItem>();
+                tempItem = NGUITools.AddChild(BattleDeckParent, BattleDeckPrefab).GetComponent<VSDeckItem>();
 
                 tempItem.SetDeckData(SOUWebService.Inst.MyData.DeckList[DeckListKeys[i]]);
 
