@@ -85,8 +85,8 @@ public class BoosterBayPopUp : MonoBehaviour
     void Awake()
     {
         float Height = 50f;
-        float Iy = 100f;
-        float Rright = 10f;
+        float UpY = 100f;
+        float RightX = 10f;
         // Rest pose. PopUpInit puts these values back, and the opening tweens move away from them.
         BayShardScale = BayShardImg.cachedTransform.localScale;
         BayShardPos = BayShardImg.cachedTransform.localPosition;
@@ -118,21 +118,21 @@ public class BoosterBayPopUp : MonoBehaviour
             ShardCardLeftPos.Add(new Vector3(-500f, ShardCardPos[iCnt].y, ShardCardPos[iCnt].z));
             // The fanned-out positions step right by 25 each, so with three cards the x values are
             // 10, 35 and 60. Only the y and z of the rest pose are kept.
-            ShardCardRightPos.Add(new Vector3(Rright, ShardCardPos[iCnt].y, ShardCardPos[iCnt].z));
-            Rright += 25f;
+            ShardCardRightPos.Add(new Vector3(RightX, ShardCardPos[iCnt].y, ShardCardPos[iCnt].z));
+            RightX += 25f;
 
         }
 
         OneBayPos = OneBay.cachedTransform.localPosition;
         OneBayUpPos = OneBayPos;
-        OneBayUpPos.y += Iy;
+        OneBayUpPos.y += UpY;
 
         // MaxBay is read only for Booster popups. In the other types it is never touched.
         if (shardType == ShardType.Booster)
         {
             MaxBayPos = MaxBay.cachedTransform.localPosition;
             MaxBayUpPos = MaxBayPos;
-            MaxBayUpPos.y += Iy;
+            MaxBayUpPos.y += UpY;
         }
 
         MoveJualPos = MoveJual.cachedTransform.localPosition;
