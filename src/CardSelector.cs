@@ -90,9 +90,9 @@ public class CardSelector : MonoBehaviour
         for (int i = 0; i< WhiteMaskAnimList.Count; i++)
         {
             // Each mask hides itself when its animation ends, so PlayWhiteMask can be replayed.
-            WhiteMaskAnimList[i].AnimationCompleted = (t1, t2) =>
+            WhiteMaskAnimList[i].AnimationCompleted = (animator, clip) =>
             {
-                t1.gameObject.SetActive(false);
+                animator.gameObject.SetActive(false);
             };
             WhiteMaskAnimList[i].gameObject.SetActive(false);
         }
