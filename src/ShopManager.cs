@@ -91,7 +91,6 @@ public class ShopManager : MonoBehaviour
     private void InitShopItem()
     {
         GameObject item     = null;
-        GameObject newItem  = null;
         
         ShopItem shopItem = null;
 
@@ -128,8 +127,7 @@ public class ShopManager : MonoBehaviour
             {
                 if (!ShopItemList.ContainsKey(enumerator.Current.ShopID))
                 {
-                    newItem = NGUITools.AddChild(GridList[i].cachedGameObject, item);
-                    shopItem = newItem.GetComponent<ShopItem>();
+                    shopItem = NGUITools.AddChild(GridList[i].cachedGameObject, item).GetComponent<ShopItem>();
 
                     shopItem.SetData(enumerator.Current);
                     ShopItemList.Add(shopItem.ThisData.ShopID, shopItem);
