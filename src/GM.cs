@@ -620,11 +620,11 @@ public class GM : MonoBehaviour
 	}
 
 	/// <summary>Sends the command to the other player of an online battle; offline there is no one to tell.</summary>
-	public bool SendSOUComm(SendCommType type, string value = "", int a = 0, int b = 0, int c = 0)
+	public bool SendSOUComm(SendCommType type, string value = "", int actType = 0, int actTarget = 0, int actProperty = 0)
 	{
 		if (!StaticManager.IsOnlineBattle)
 			return true;
-		return SOUWebService.Inst.SendBattleCommend(a, b, c, JsonMapper.ToJson(new CommandValueData(type, value)));
+		return SOUWebService.Inst.SendBattleCommend(actType, actTarget, actProperty, JsonMapper.ToJson(new CommandValueData(type, value)));
 	}
 
 	/// <summary>Sends go out at once (the web service's call returns when sent).</summary>
