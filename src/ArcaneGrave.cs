@@ -390,10 +390,10 @@ public class ArcaneGrave : Field
     }
 
     /// <summary>
-    /// Despite the name, this adds the arguments to the current pools rather than replacing them,
-    /// and does not clamp; negative values can push a pool below zero.
+    /// Adds the arguments to the current pools rather than replacing them, and does not clamp;
+    /// negative values can push a pool below zero.
     /// </summary>
-    public void SetCurCost(int good, int none, int evil)
+    public void AddCurCost(int good, int none, int evil)
     {
         AdjCurGood(good);
         AdjCurNone(none);
