@@ -74,7 +74,7 @@ public class ArcaneGrave : Field
 
     public bool thisField;
 
-    private UIUserInfo om;
+    private UIUserInfo userInfo;
     private GM gm;
 
     private float DefaultDeltaX = 1.5f;
@@ -123,7 +123,7 @@ public class ArcaneGrave : Field
 
     void Start()
     {
-        om = UIUserInfo.Inst;
+        userInfo = UIUserInfo.Inst;
         gm = GM.Inst;
     }
 
