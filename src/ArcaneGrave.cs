@@ -299,7 +299,7 @@ public class ArcaneGrave : Field
             ViewCard.Reset(throwCard, false);
 
             // 타입별로 아케인 그레이브를 안개 채운다
-            if ((int)throwCard.attr == 0)
+            if (throwCard.attr == CardTypes.AttributeType.None)
             {
                 StackNone++;
             }
@@ -335,7 +335,7 @@ public class ArcaneGrave : Field
         ViewCard.Reset(endCard, false);
 
         // 타입별로 아케인 그레이브를 안개 채운다
-        if ((int)endCard.attr == 0)
+        if (endCard.attr == CardTypes.AttributeType.None)
         {
             StackNone++;
         }
