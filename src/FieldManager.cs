@@ -310,42 +310,42 @@ public class FieldManager : BaseBehavior<FullSerializerSerializer>
                 break;
 
             case FieldPosition.OppositeLineUnit:
-                UnitCard[,] field2;
+                UnitCard[,] oppositeField;
                 if (unit.ThisField)//상대편 선택했을 때
-                    field2 = FieldManager.Inst.TopOFFieldUnit;
+                    oppositeField = FieldManager.Inst.TopOFFieldUnit;
                 else
-                    field2 = FieldManager.Inst.BottomOFFieldUnit;
+                    oppositeField = FieldManager.Inst.BottomOFFieldUnit;
 
                 switch (unit.SimplePosition.Col)
                 {
                     case 0:
-                        if (field2[0, 2] != null)
+                        if (oppositeField[0, 2] != null)
                         {
-                            ResultUnits.Add(field2[0, 2]);
+                            ResultUnits.Add(oppositeField[0, 2]);
                         }
-                        if (field2[1, 2] != null)
+                        if (oppositeField[1, 2] != null)
                         {
-                            ResultUnits.Add(field2[1, 2]);
+                            ResultUnits.Add(oppositeField[1, 2]);
                         }
                         break;
                     case 1:
-                        if (field2[0, 1] != null)
+                        if (oppositeField[0, 1] != null)
                         {
-                            ResultUnits.Add(field2[0, 1]);
+                            ResultUnits.Add(oppositeField[0, 1]);
                         }
-                        if (field2[1, 1] != null)
+                        if (oppositeField[1, 1] != null)
                         {
-                            ResultUnits.Add(field2[1, 1]);
+                            ResultUnits.Add(oppositeField[1, 1]);
                         }
                         break;
                     case 2:
-                        if (field2[0, 0] != null)
+                        if (oppositeField[0, 0] != null)
                         {
-                            ResultUnits.Add(field2[0, 0]);
+                            ResultUnits.Add(oppositeField[0, 0]);
                         }
-                        if (field2[1, 0] != null)
+                        if (oppositeField[1, 0] != null)
                         {
-                            ResultUnits.Add(field2[1, 0]);
+                            ResultUnits.Add(oppositeField[1, 0]);
                         }
                         break;
                 }
