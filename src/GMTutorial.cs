@@ -1376,12 +1376,12 @@ public class GMTutorial : GM {
     /// The unit is created from the bottom dead-card position and moved into the slot. CurUnitCard
     /// is set before the move, so the slot counts as taken during the animation.
     /// </summary>
-    IEnumerator CreateUnit( CardData data , Field field , bool isReturnDeck )
+    IEnumerator CreateUnit( CardData data , Field field , bool isToken )
     {
         GameObject go = Instantiate( UnitHandController.CardPrefab , TutoInst.BottomDeadCardTransform.position , Quaternion.identity ) as GameObject;
         UnitCard unit = go.GetComponent<UnitCard>();
         unit.ThisData = data;
-        unit.IsToken = isReturnDeck;
+        unit.IsToken = isToken;
         unit.ThisField = field.ThisUser;
         field.CurUnitCard = unit;
         TutoInst.PositionTo( unit.CachedTransform , new Vector3( unit.CachedTransform.position.x , unit.CachedTransform.position.y , TutoInst.FieldArea ) );
