@@ -756,8 +756,8 @@ public class GMTutorial : GM {
         MagicHandController.MagicList[2].thisCollider.enabled = false;
         MagicHandController.MagicList[3].SetHighlight( true , true );
 
-        // These units are kept aside, like in stage 2. In the shown code they are never put back
-        // into their slots.
+        // These units are kept aside, like in stage 2, but they are never put back into their
+        // slots.
         UnitCard topfield2KeepUnit = FieldManager.Inst.TopUnitField[2].CurUnitCard;
         UnitCard botfield2KeepUnit = FieldManager.Inst.BottomUnitField[2].CurUnitCard;
         UnitCard botfield3KeepUnit = FieldManager.Inst.BottomUnitField[3].CurUnitCard;
