@@ -942,7 +942,7 @@ public class Logics {
 			}
 
 			//소환실패로 인해 필살기 게이지 시전 카드 소모량의 절반을 깍음
-			UIUserInfo.Inst.AddCurCost (!aaData.user, Mathf.CeilToInt ((float)targetData.attacker.CurCost / 2f));
+			UIUserInfo.Inst.AddCurCost (!aaData.user, Mathf.CeilToInt (targetData.attacker.CurCost / 2f));
 	
 			yield return new WaitForSeconds (0.3f);
 			
