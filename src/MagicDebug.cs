@@ -15,9 +15,9 @@ public class MagicDebug : MonoBehaviour
     public Transform Base;
     public Transform Target;
     private IDisposable wTestStream;
-     private bool a;
-    private bool b;
-    private bool c;
+     private bool isFromCoTest;
+    private bool isFromCoLoop;
+    private bool isBitForeach;
 
     void Awake()
     {
@@ -129,27 +129,27 @@ public class MagicDebug : MonoBehaviour
     }
 
     /// <summary>
-    /// Once a has fired, b stays set, so every later frame starts another FromCoTest and the c
-    /// branch is not reached.
+    /// Once isFromCoTest has fired, isFromCoLoop stays set, so every later frame starts another
+    /// FromCoTest and the isBitForeach branch is not reached.
     /// </summary>
     void Update()
     {
-        if (a)
+        if (isFromCoTest)
         {
             UniRx.Observable.FromCoroutine(() => FromCoTest(), false);
             Foreach();
-            a = false;
-            b = true;
+            isFromCoTest = false;
+            isFromCoLoop = true;
         }
-        else if (b)
+        else if (isFromCoLoop)
         {
 
             this.StartCoroutine(FromCoTest());
         }
-        else if (c)
+        else if (isBitForeach)
         {
             BitForeach();
-            c = false;
+            isBitForeach = false;
         }
     }
 
