@@ -104,7 +104,7 @@ public class EffectManager : MonoBehaviour
 
                 // New instances get their key stored so ReturnEffect can queue them under the same
                 // pool entry.
-                GameObject go = Instantiate(EffectTable[key].gameObject, pos, Quaternion.identity) as GameObject;
+                GameObject go = Instantiate(EffectTable[key].gameObject, pos, Quaternion.identity);
                 BsEffect ef = go.GetComponent<BsEffect>();
                 ChangeEffectRotation(unit, ef);
                 ef.thisKey = key;
@@ -132,7 +132,7 @@ public class EffectManager : MonoBehaviour
             }
             else
             {
-                GameObject go = Instantiate(EffectTable[key].gameObject, GetEffectPosition(postiion), Quaternion.identity) as GameObject;
+                GameObject go = Instantiate(EffectTable[key].gameObject, GetEffectPosition(postiion), Quaternion.identity);
                 BsEffect ef = go.GetComponent<BsEffect>();
                 ChangeEffectRotation(unit, ef);
                 ef.thisKey = key;
@@ -219,7 +219,7 @@ public class EffectManager : MonoBehaviour
         position.z -= 2;
         if (HitEffectQueue.Count == 0)
         {
-            GameObject go = Instantiate(HitEffect, position, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(HitEffect, position, Quaternion.identity);
             dmgEf = go.GetComponent<DmgEffect>();
         }
         else
@@ -252,7 +252,7 @@ public class EffectManager : MonoBehaviour
         BasicObject objDamage = null;
         if (PlayerDamageQueue.Count == 0)
         {
-            GameObject go = Instantiate(PlayerDamage.gameObject, GetEffectPosition(deathCard.CachedTransform.position), Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(PlayerDamage.gameObject, GetEffectPosition(deathCard.CachedTransform.position), Quaternion.identity);
             objDamage = go.GetComponent<BasicObject>();
         }
         else
@@ -317,7 +317,7 @@ public class EffectManager : MonoBehaviour
             }
         }
 
-        GameObject go = Instantiate(DropEffect, position, Quaternion.identity) as GameObject;
+        GameObject go = Instantiate(DropEffect, position, Quaternion.identity);
         DropList.Add(go.GetComponent<DropEffect>());
     }
 
@@ -330,7 +330,7 @@ public class EffectManager : MonoBehaviour
         tk2dBasicEffectBase clone = null;
         if (EffectData.ContainsKey(keyword))
         {
-            GameObject go = Instantiate(EffectData[keyword].gameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(EffectData[keyword].gameObject, Vector3.zero, Quaternion.identity);
             clone = go.GetComponent<tk2dBasicEffectBase>();
             clone.IsEndActive = false;
         }

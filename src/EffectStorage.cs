@@ -368,7 +368,7 @@ public class EffectStorage : BaseBehavior<FullSerializerSerializer>
 
         if(PrefabRevive != null)
         {
-            GameObject tempobj = Instantiate(PrefabRevive, position, Quaternion.identity) as GameObject;
+            GameObject tempobj = Instantiate(PrefabRevive, position, Quaternion.identity);
             tk2dBasicEffectBase temp = tempobj.GetComponent<tk2dBasicEffectBase>();
             ReviveEffectPool.Add(temp);
         }
