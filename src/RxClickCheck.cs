@@ -39,7 +39,7 @@ public class RxClickCheck : MonoBehaviour
 
         // A field of view of 40 zooms in and 60 zooms back out. Any running zoom tween was killed
         // first, so a quick click reverses partway.
-        var z = Camera.main.DOFieldOfView(IsZoomin ? 60 : 40, 0.3f)
+        Camera.main.DOFieldOfView(IsZoomin ? 60 : 40, 0.3f)
                           .SetId("zoom");
 
         IsZoomin = !IsZoomin;
