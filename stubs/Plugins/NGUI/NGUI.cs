@@ -49,7 +49,7 @@ public static class NGUITools
     /// <summary>A copy of the prefab under the parent, at its local origin, unrotated and unscaled.</summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        var go = (GameObject)UnityEngine.Object.Instantiate(prefab, parent.transform);
+        var go = UnityEngine.Object.Instantiate(prefab, parent.transform);
         var t = go.transform;
         t.localPosition = Vector3.zero;
         t.localRotation = Quaternion.identity;
