@@ -1083,9 +1083,9 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public bool CheckBoosterTicket()
 	{
-		if (MyData.MyTicketData.ContainsKey(SOUCode.TICKET_BOOSTERPACK))
+		if (MyData.MyTicketData.ContainsKey(1))
 		{
-			return MyData.MyTicketData[SOUCode.TICKET_BOOSTERPACK].TicketCount > 0;
+			return MyData.MyTicketData[1].TicketCount > 0;
 		}
 		else
 		{
@@ -1095,13 +1095,13 @@ public class SOUWebService : BaseBehavior<FullInspector.FullSerializerSerializer
 
 	public int[] UseBoosterTicket(int itemID)
 	{
-		UserService.EventResult result = SOUU.DoUseTicketByUser(MyData.UserKey, MyData.UserID, SOUCode.TICKET_BOOSTERPACK, itemID);
+		UserService.EventResult result = SOUU.DoUseTicketByUser(MyData.UserKey, MyData.UserID, 1, itemID);
 
 		BuyResult.Clear();
 
 		switch (result.ResultCode)
 		{
-			case (int)ExceptionCode.Success:
+			case 0:
 				result.ResultReference = result.ResultReference.Trim();
 				string[] resultSets = result.ResultReference.Split(',');
 				for (int i = 0; i < resultSets.Length; i++)
