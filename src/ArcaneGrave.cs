@@ -110,7 +110,7 @@ public class ArcaneGrave : Field
         {
             // Pool of hidden cards reused by OpenLastCard; colliders are off so they cannot be
             // picked up.
-            GameObject go = Instantiate(MagicPrefab, thisTransform.position, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(MagicPrefab, thisTransform.position, Quaternion.identity);
             MagicCard mc = go.GetComponent<MagicCard>();
             mc.CachedTransform.SetParent(thisTransform);
             mc.thisCollider.enabled = false;

@@ -39,7 +39,7 @@ public class EnterTutorial : MonoBehaviour
         if (PlayerPrefs.HasKey("FirstTuto") == false)
         {
             PlayerPrefs.SetInt("FirstTuto", 1);
-            GameObject tmpTuto = Instantiate(AssetBundleManager.Inst.GetAsset<GameObject>("tutorial.unity3d", string.Format("{0}_FirstTuto", StaticManager.LANGUAGE)), Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject tmpTuto = Instantiate(AssetBundleManager.Inst.GetAsset<GameObject>("tutorial.unity3d", string.Format("{0}_FirstTuto", StaticManager.LANGUAGE)), Vector3.zero, Quaternion.identity);
 
             FadeCollider.enabled = true;
             NodesBox[0].enabled = true;

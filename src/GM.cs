@@ -412,7 +412,7 @@ public class GM : MonoBehaviour
 	T TakeCard<T>(List<T> pool, GameObject prefab) where T : Card
 	{
 		if (pool.Count == 0)
-			return ((GameObject)Instantiate(prefab, BottomDeadCardTransform.position, Quaternion.identity)).GetComponent<T>();
+			return Instantiate(prefab, BottomDeadCardTransform.position, Quaternion.identity).GetComponent<T>();
 		T card = pool[0];
 		pool.RemoveAt(0);
 		card.cachedGameObject.SetActive(true);
@@ -976,7 +976,7 @@ public class GM : MonoBehaviour
 				yield break;
 			}
 
-			var card = Instantiate( UnitPrefab , TopPos.position , Quaternion.identity ) as GameObject;
+			var card = Instantiate( UnitPrefab , TopPos.position , Quaternion.identity );
 			UnitCard unit = card.GetComponent<UnitCard>();
 
 			unit.SetData( DataManager.Inst.GetCardData( fdd.sn ).ToCopy() , false );
@@ -1006,7 +1006,7 @@ public class GM : MonoBehaviour
 				yield break;
 			}
 
-			var card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity ) as GameObject;
+			var card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity );
 			MagicCard magic = card.GetComponent<MagicCard>();
 
 			magic.ThisData = DataManager.Inst.GetCardData( fdd.sn ).ToCopy();
@@ -1043,7 +1043,7 @@ public class GM : MonoBehaviour
 		MagicCard magic = null;
 
 		if( !uvd.isReverse ) {
-			GameObject card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity ) as GameObject;
+			GameObject card = Instantiate( MagicPrefab , TopPos.position , Quaternion.identity );
 
 			magic = card.GetComponent<MagicCard>();
 			magic.ThisData = DataManager.Inst.GetCardData( uvd.sn ).ToCopy();

@@ -73,7 +73,7 @@ public class GMTutorial : GM {
         {
             GameObject go = Instantiate( AssetBundleManager.Inst.GetAsset<GameObject>(
                   "tutorial.unity3d" , string.Format( "{0}_{1}" , StaticManager.LANGUAGE , SlideName[DataManager.Inst.SelectStageString] ) )
-                  , Vector3.zero , Quaternion.identity ) as GameObject;
+                  , Vector3.zero , Quaternion.identity );
             if( !DataManager.Inst.SelectStageString.Equals( "1" ) ) {
                 Slide = go.GetComponent<TutorialSlide>();
             }
@@ -663,8 +663,8 @@ public class GMTutorial : GM {
     {
         // The slide is placed slightly below the origin at y -0.06. It is created here because
         // stage 3 is not in SlideName.
-        Tuto3Slide = (Instantiate( AssetBundleManager.Inst.GetAsset<GameObject>( "tutorial.unity3d" , string.Format( "{0}_Tuto3Slide" , StaticManager.LANGUAGE ) )
-            , new Vector3( 0 , -0.06f , 0 ) , Quaternion.identity ) as GameObject).GetComponent<NewTutoSlide>();
+        Tuto3Slide = Instantiate( AssetBundleManager.Inst.GetAsset<GameObject>( "tutorial.unity3d" , string.Format( "{0}_Tuto3Slide" , StaticManager.LANGUAGE ) )
+            , new Vector3( 0 , -0.06f , 0 ) , Quaternion.identity ).GetComponent<NewTutoSlide>();
 
         CurTurn = true;
         CurPhase = Phase.None;
@@ -955,7 +955,7 @@ public class GMTutorial : GM {
         for( int i = 0; i < fs.unit.Count; i++ ) {
             Field currentField = CurUnitField[ fs.unit[i].num ];
 
-            GameObject unitGo = Instantiate( UnitPrefab ) as GameObject;
+            GameObject unitGo = Instantiate( UnitPrefab );
             UnitCard unit = unitGo.GetComponent<UnitCard>();
 
             CardData cardData = DataManager.Inst.GetCardData( fs.unit[i].sn ).ToCopy();
@@ -991,7 +991,7 @@ public class GMTutorial : GM {
         for( int i = 0; i < fs.magic.Count; i++ ) {
             Field currentField = CurMagicField[fs.magic[i].num];
 
-            GameObject magicGo = Instantiate( MagicPrefab ) as GameObject;
+            GameObject magicGo = Instantiate( MagicPrefab );
             MagicCard magic = magicGo.GetComponent<MagicCard>();
 
             CardData cardData = DataManager.Inst.GetCardData( fs.magic[i].sn ).ToCopy();
@@ -1378,7 +1378,7 @@ public class GMTutorial : GM {
     /// </summary>
     IEnumerator CreateUnit( CardData data , Field field , bool isToken )
     {
-        GameObject go = Instantiate( UnitHandController.CardPrefab , TutoInst.BottomDeadCardTransform.position , Quaternion.identity ) as GameObject;
+        GameObject go = Instantiate( UnitHandController.CardPrefab , TutoInst.BottomDeadCardTransform.position , Quaternion.identity );
         UnitCard unit = go.GetComponent<UnitCard>();
         unit.ThisData = data;
         unit.IsToken = isToken;

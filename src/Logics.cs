@@ -2027,7 +2027,7 @@ public class Logics {
 							
 							if(GM.Inst.UnitCardPool.Count == 0){
 								//ShowUnit 메서드와 동일한 로직으로 카드를 생성시킴. 카드는 핸드로...
-								GameObject go = GameObject.Instantiate (GM.Inst.UnitHandController.CardPrefab, GM.Inst.BottomDeadCardTransform.position, Quaternion.identity) as GameObject;
+								GameObject go = GameObject.Instantiate (GM.Inst.UnitHandController.CardPrefab, GM.Inst.BottomDeadCardTransform.position, Quaternion.identity);
 								
 								SearchCard = go.GetComponent<UnitCard> ();
 								SearchCard.ThisData = DataManager.Inst.GetCardData (3).ToCopy();

@@ -55,7 +55,7 @@ public class SOUMapFactory : BaseBehavior<FullSerializerSerializer>
         // stays null.
         if (EpiMaps.ContainsKey(DataManager.Inst.SelectEpisodeID))
         {
-            var obj = Instantiate(EpiMaps[DataManager.Inst.SelectEpisodeID].Map, Vector3.zero, Quaternion.identity) as GameObject;
+            var obj = Instantiate(EpiMaps[DataManager.Inst.SelectEpisodeID].Map, Vector3.zero, Quaternion.identity);
             CurNodeManager = obj.GetComponent<SOUNodeManager>();
 
 			LabelEpisodeName.text = LocalizeManager.GetData(EpiMaps[DataManager.Inst.SelectEpisodeID].Name);
@@ -80,7 +80,7 @@ public class SOUMapFactory : BaseBehavior<FullSerializerSerializer>
         // Icon types with no prefab are ignored without error.
         if (OpenIcons.ContainsKey(type))
         {
-            var obj = Instantiate(OpenIcons[type], pos.position, Quaternion.identity) as GameObject;
+            var obj = Instantiate(OpenIcons[type], pos.position, Quaternion.identity);
             obj.GetComponent<SOUNodeIcon>().TargetPosition = pos;
             // Each spawned icon destroys itself after 1.4 seconds.
             Destroy(obj, 1.4f);
